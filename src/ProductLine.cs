@@ -1,0 +1,268 @@
+using MellaZo;
+using UnityEngine;
+
+public class ProductLine : Industry
+{
+	public float makeSpeed;
+
+	public SaveDataPacket.MakeNeedItem[] needitem;
+
+	private float makeCost;
+
+	private float num;
+
+	private float makeNum;
+
+	private float lastNum;
+
+	private float getNum;
+
+	public bool iswork;
+
+	private XmlData itemConfig;
+
+	public int GetStaffNum()
+	{
+		return data.Staffs.Num;
+	}
+
+	public ProductLine(string typeid, Company com, PlayerInfo player = null)
+		: base(player)
+	{
+		this.com = com;
+		data.Typeid = typeid;
+		data.IndutyType = SaveDataPacket.IndustryType.Productline;
+		XmlData xmlData = new XmlData("Company");
+		SetProductId(xmlData[typeid]["product"].Split(';')[0]);
+		InitSelf();
+	}
+
+	public ProductLine(SaveDataPacket.IndustryData data, Company com, PlayerInfo player = null)
+		: base(data, player)
+	{
+		this.com = com;
+		data.IndutyType = SaveDataPacket.IndustryType.Productline;
+		SetProductId(data.Proudctid);
+		InitSelf();
+	}
+
+	public override void InitSelf()
+	{
+		itemConfig = new XmlData("Item");
+		XmlData xmlData = new XmlData("Company");
+		itemConfig[productId]["makeneed"].Split(';');
+		makeCost = MyConvert.StringToFloat(itemConfig[productId]["makecost"]);
+		makeSpeed = MyConvert.StringToFloat(itemConfig[productId]["makespeed"]);
+		data.Staffs.Wages = MyConvert.StringToInt(xmlData[data.Typeid]["makewages"]);
+		SetStaffsWorkNum();
+	}
+
+	public override void SetStaffs(int num)
+	{
+		base.SetStaffs(num);
+		SetStaffsWorkNum();
+	}
+
+	public override void SetProductId(string productid)
+	{
+		base.SetProductId(productid);
+		XmlData xmlData = new XmlData("Item");
+		string[] array = xmlData[productId]["makeneed"].Split(';');
+		needitem = new SaveDataPacket.MakeNeedItem[array.Length];
+		makeSpeed = MyConvert.StringToInt(xmlData[productId]["makespeed"]);
+		for (int i = 0; i < array.Length; i++)
+		{
+			needitem[i] = new SaveDataPacket.MakeNeedItem();
+			needitem[i].Id = array[i].Split('|')[0];
+			needitem[i].Num = MyConvert.StringToInt(array[i].Split('|')[1]);
+		}
+		SetStaffsWorkNum();
+	}
+
+	/// <summary>
+	/// Lastplan collects fractional progress. Each tick adds nowPlan * makeNum; for example, 0.3 *
+	/// 2 adds 0.6.
+	/// </summary>
+	public override void OnFarem(float nowPlan)
+	{
+		if (makeNum <= 0f)
+		{
+			base.OnFarem(nowPlan);
+			data.Lastplan = 0f;
+			iswork = false;
+			return;
+		}
+		float num = nowPlan * makeNum;
+		// The request is at least 1, so materials and cash are checked even on ticks that would
+		// not finish a unit.
+		int num2 = (int)System.Math.Floor(data.Lastplan + num);
+		if (num2 == 0)
+		{
+			num2 = 1;
+		}
+		// With auto mode or an assigned manager, missing buyable materials are bought with company
+		// money.
+		int num3 = JudgeCanMakeNum(num2, player.setting.IsAuto || (com.manager.Id != "" && com.manager.Id != null));
+		if (num3 == 0)
+		{
+			base.OnFarem(nowPlan);
+			iswork = false;
+			return;
+		}
+		data.Lastplan += num;
+		iswork = true;
+		// Goods are made only once progress passes 1; whole units are removed and the fraction is
+		// kept.
+		if (data.Lastplan > 1f)
+		{
+			ProductNum(num3, false);
+			data.Lastplan -= Mathf.Floor(data.Lastplan);
+		}
+		base.OnFarem(nowPlan);
+	}
+
+	/// <summary>
+	/// Caps value by stock of each material, then by cash. A buyprice of "-1" marks a material that
+	/// cannot be bought, so only stock limits it. If buying missing material costs more than the
+	/// company has, it returns 0.
+	/// </summary>
+	public int JudgeCanMakeNum(int value, bool isHaveManager)
+	{
+		float num = 0f;
+		for (int i = 0; i < needitem.Length; i++)
+		{
+			if (!isHaveManager)
+			{
+				num = player.packet.getNum(needitem[i].Id) / (float)needitem[i].Num;
+				if ((float)value > num)
+				{
+					value = (int)num;
+				}
+			}
+			else if (itemConfig[needitem[i].Id]["buyprice"] == "-1")
+			{
+				num = player.packet.getNum(needitem[i].Id) / (float)needitem[i].Num;
+				if ((float)value > num)
+				{
+					value = (int)num;
+				}
+			}
+			else
+			{
+				float num2 = player.packet.getNum(needitem[i].Id);
+				if (num2 * player.GetMakeCostAddition(productId, data.Typeid) < (float)value)
+				{
+					float num3 = player.GetItemBuyPrice(needitem[i].Id, com.typeid) * ((float)value - num2);
+					if (num3 > com.GetAllMoney())
+					{
+						return 0;
+					}
+					player.packet.AddItem(needitem[i].Id, (float)value - num2);
+					com.UseMoney(num3);
+				}
+			}
+		}
+		num = MoneyCanMake();
+		if ((float)value > num)
+		{
+			value = (int)num;
+		}
+		return value;
+	}
+
+	public float GetNowProductPanel()
+	{
+		return data.Lastplan;
+	}
+
+	public int GetProductNum()
+	{
+		int num = Mathf.FloorToInt(this.num + lastNum - getNum);
+		string text = "  已取:" + getNum + "  消耗:";
+		for (int i = 0; i < needitem.Length; i++)
+		{
+			needitem[i].Use = (float)(num * needitem[i].Num) * player.GetMakeCostAddition(productId, data.Typeid);
+			player.packet.UseItem(needitem[i].Id, needitem[i].Use);
+			text = text + "--" + needitem[i].Id + ":" + needitem[i].Use + "个";
+		}
+		_ = makeCost;
+		player.GetMakeCostAddition(productId, data.Typeid);
+		getNum = 0f;
+		this.num = this.num + lastNum - getNum - (float)num;
+		return num;
+	}
+
+	/// <summary>
+	/// Uses materials, charges makeCost times the cost addition per unit, and adds gnum products to
+	/// the packet.
+	/// </summary>
+	public void ProductNum(int gnum, bool isNeedRaw = false)
+	{
+		for (int i = 0; i < needitem.Length; i++)
+		{
+			needitem[i].Use = gnum * needitem[i].Num;
+			player.packet.UseItem(needitem[i].Id, needitem[i].Use);
+		}
+		float num = (float)gnum * makeCost * player.GetMakeCostAddition(productId, data.Typeid);
+		com.UseMoney(num);
+		player.packet.AddItem(productId, gnum);
+		getNum += (float)gnum;
+	}
+
+	/// <summary>
+	/// Whole units that both cash and stock allow, clamped to at least 0.
+	/// </summary>
+	public int CanProductNum()
+	{
+		float num = MoneyCanMake();
+		for (int i = 0; i < needitem.Length; i++)
+		{
+			float num2 = player.packet.getNum(needitem[i].Id) / (float)needitem[i].Num;
+			if (num > num2)
+			{
+				num = num2;
+			}
+		}
+		if (num < 0f)
+		{
+			num = 0f;
+		}
+		return (int)System.Math.Floor(num);
+	}
+
+	/// <summary>
+	/// A makeCost of zero or less means cash never limits output, so it returns a value near
+	/// int.MaxValue. Zero or negative cash allows nothing.
+	/// </summary>
+	public float MoneyCanMake()
+	{
+		if (makeCost <= 0f)
+		{
+			return 2.1474836E+09f;
+		}
+		if ((float)com.money <= 0f)
+		{
+			return 0f;
+		}
+		return (float)com.money / (makeCost * player.GetMakeCostAddition(productId, data.Typeid));
+	}
+
+	/// <summary>
+	/// Output per tick = makeSpeed * speed addition * staff, so zero staff stops production.
+	/// </summary>
+	public override void SetStaffsWorkNum()
+	{
+		makeNum = makeSpeed * player.GetMakeSpeedAddition(productId, data.Typeid) * (float)data.Staffs.Num;
+	}
+
+	public override int GetStaffsMakeNum()
+	{
+		return (int)makeNum;
+	}
+
+	public override void AettleAccounts()
+	{
+		base.AettleAccounts();
+		SetStaffsWorkNum();
+	}
+}
