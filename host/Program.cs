@@ -1,0 +1,1 @@
+class HostProgram { static void Main() { } }
