@@ -107,7 +107,7 @@ public class BulidManage
         if ((buildData.Time != null ? (play.GameTime() - buildData.Time.ToDateTime()).Days : 7) >= 7)
         {
             play.message.addMessage("新的楼盘开售了", MessageType.House,"3");
-            buildData.Time = ObjectManage.GM.GetObject<PlayerInfo>().GameTime().SaveTimeParse();
+            buildData.Time = ObjectManage.GM.GetObject<PlayerInfo>().GameTime().toSaveTime();
             InitShowBuild(time);
         }
     }

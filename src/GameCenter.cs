@@ -240,7 +240,7 @@ public class GameCenter : BaseGmManage
         if (!haveSave)
         {
             // The first-play tip and guide are delayed by 10 on the default tick.
-            TickManage.DeaultTick(delegate
+            TickManage.DeaultTick.Invoke(delegate
             {
                 player.unLockManage.SetShowFirstTips("1", delegate
                 {

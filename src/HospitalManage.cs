@@ -703,7 +703,7 @@ public class HospitalManage
                 time += makeMedratio;
                 UnityEngine.Debug.Log(makeMedratio);
             }
-            update.Add(id, new UpdateSATDate() { Id = id, StratTime = start.SaveTimeParse(), Time = time });
+            update.Add(id, new UpdateSATDate() { Id = id, StratTime = start.toSaveTime(), Time = time });
         }
         // It returns true even when UseMoney fails and nothing is queued.
         return true;

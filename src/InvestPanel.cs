@@ -5,9 +5,8 @@ using Random = UnityEngine.Random;
 using UnityEngine.UI;
 using DG.Tweening;
 using DG.Tweening.Plugins.Options;
-using CF_Project;
 using MellaZo;
-using ObjectManage;
+using static ObjectManage;
 
 /// <summary>
 /// Menu for the investment area; each section button stays masked with its unlock time until that

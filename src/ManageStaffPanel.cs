@@ -71,7 +71,7 @@ public class ManageStaffPanel : PopupUIbase
                 {
                     SetNum(numofOne);
 
-                }, 500, Time: 50);
+                }, 500, invokeTime: 50);
         });
         btnAdd10.OnPointDown.AddListener(() =>
         {
@@ -81,7 +81,7 @@ public class ManageStaffPanel : PopupUIbase
                {
                    SetNum(numofTen);
 
-               }, 500, Time: 50);
+               }, 500, invokeTime: 50);
         });
         btnMinus1.OnPointDown.AddListener(() =>
         {
@@ -91,7 +91,7 @@ public class ManageStaffPanel : PopupUIbase
                 {
                     SetNum(-numofOne);
 
-                }, 500, Time: 50);
+                }, 500, invokeTime: 50);
         });
         btnMinus10.OnPointDown.AddListener(() =>
         {
@@ -101,7 +101,7 @@ public class ManageStaffPanel : PopupUIbase
                 {
                     SetNum(-numofTen);
 
-                }, 500, Time: 50);
+                }, 500, invokeTime: 50);
         });
         // Releasing any step button stops the shared timer and clears it, so the next press can
         // start a new one.

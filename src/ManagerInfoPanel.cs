@@ -4,7 +4,6 @@ using SaveDataPacket;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Order;
 using Google.Protobuf.Collections;
 using Google.Protobuf;
 using DG.Tweening;

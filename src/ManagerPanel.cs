@@ -1,6 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
-using ObjectManage;
+using static ObjectManage;
 using UnityEngine.Events;
 using System;
 using MellaZo;

@@ -67,7 +67,7 @@ public class MessageManage
                     return;
                 }
             }
-            if(MessageType.Build == type)
+            if(MessageType.House == type)
             {
                 if (!play.setting.BuildAttention)
                 {

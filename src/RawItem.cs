@@ -4,7 +4,7 @@ using MellaZo;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static SaveDataPacket;
+using SaveDataPacket;
 /// <summary>
 /// 界面脚本
 /// </summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ObjectManage;
+using static ObjectManage;
 using System;
 using MellaZo;
 
