@@ -86,14 +86,13 @@ public class AchievesManage :BaseGmManage
         while (ite.MoveNext())
         {
             Dictionary<string, string> temp = ite.Current.Value;
-            string id = temp["value"];
+            string id = temp["id"];
             string type = temp["type"];
 
-            // This return stops the whole setup loop, not just this entry, so no achievement after
-            // the first one already completed this game gets a handler.
+            // An achievement already completed this game gets no handler.
             if (AchieveData.ContainsKey(id) && AchieveData[id].ThisGameISComplete)
             {
-                return;
+                continue;
             }
 
             switch (type)

@@ -299,7 +299,7 @@ public class Company
 			industry[i].SetStaffs(0);
 		}
 		staffs.Num = 0;
-		string[] array = indata[typeid]["material"].Split(':');
+		string[] array = indata[typeid]["material"].Split(';');
 		for (int j = 0; j < array.Length; j++)
 		{
 			play.packet.ClearItem(array[j]);

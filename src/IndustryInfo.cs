@@ -277,7 +277,7 @@ public class IndustryInfo : BaseGmManage
             }
         });
         btnAdvert.onClick_AddListener(() => { managestaff.ShowMakeStaff(market); });
-        btnChangeSell.onClick_AddListener(() => { changePanel.ShowView(market); });
+        btnChangeSell.onClick_AddListener(() => { changePanel.ShowView(market, true); });
 
 
         btnMAS.onClick.AddListener(() =>
@@ -450,7 +450,7 @@ public class IndustryInfo : BaseGmManage
 
             staffsAndBuildPanel.HideView();
             SATPanel.HideView();
-            buildPanel.HideView();
+            if (buildPanel.IsActive()) buildPanel.HideView();
             managerPanel.HideView();
             MIPanel.HideView();
             coomperationPanel.HideView();

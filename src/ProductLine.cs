@@ -70,6 +70,7 @@ public class ProductLine : Industry
 		string[] array = xmlData[productId]["makeneed"].Split(';');
 		needitem = new SaveDataPacket.MakeNeedItem[array.Length];
 		makeSpeed = MyConvert.StringToInt(xmlData[productId]["makespeed"]);
+		makeCost = MyConvert.StringToFloat(xmlData[productId]["makecost"]);
 		for (int i = 0; i < array.Length; i++)
 		{
 			needitem[i] = new SaveDataPacket.MakeNeedItem();

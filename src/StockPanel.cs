@@ -92,7 +92,7 @@ public class StockPanel : BaseGmManage
 
         float temp = play.stock.GetTodayAverage();
 
-        labratio.text =temp.ToString("F2")+"%";
+        labratio.text =(temp*100).ToString("F2")+"%";
         labindexNum.text = play.stock.GetIndexNum().ToString("F2");
         if (temp > 0)
         {
