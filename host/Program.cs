@@ -1,1 +1,41 @@
-class HostProgram { static void Main() { } }
+// Does Unity's part: builds what the Init scene holds and runs the player loop, with the console as screen and input.
+using System;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class HostProgram
+{
+    static void Main()
+    {
+        Console.OutputEncoding = Encoding.UTF8;
+        Console.InputEncoding = Encoding.UTF8;
+        SceneManager.sceneBuilder = BuildScene;
+        BuildScene("Init");
+        Console.WriteLine(ScreenConsole.Help);
+        ScreenConsole.Run(Console.In, Console.Out, Console.IsInputRedirected);
+    }
+
+    /// <summary>
+    /// The Init scene. Each object is filled in while inactive, as a scene's saved fields are set
+    /// before Awake.
+    /// </summary>
+    public static void BuildScene(string name)
+    {
+        GameObject canvas = new GameObject("GameCenter");
+        canvas.SetActive(false);
+        GameObject loading = new GameObject("Loading");
+        loading.transform.SetParent(canvas.transform, false);
+        canvas.AddComponent<AssetsLoadScript>();
+        canvas.AddComponent<GameCenter>();
+        canvas.SetActive(true);
+        new GameObject("TickManage").AddComponent<TickManage>();
+        new GameObject("PopupUIManage").AddComponent<PopupUIManage>();
+        GameObject http = new GameObject("HttpManage");
+        http.SetActive(false);
+        // TODO: confirm with HttpManage's address setting (being mended): this machine, port 8989.
+        http.AddComponent<HttpManage>().ipAddress = HttpManage.AddressEnum.thisMachine;
+        http.SetActive(true);
+        new GameObject("GameStart").AddComponent<GameStart>();
+    }
+}

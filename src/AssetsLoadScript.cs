@@ -12,7 +12,10 @@ public class AssetsLoadScript : MonoBehaviour
 {
     private List<string[]> DataConfig;
 
-    private bool isLoad;
+    /// <summary>
+    /// True while a run is loading; callers wait for it to clear before reading the tables.
+    /// </summary>
+    public bool isLoad { get; private set; }
 
     /// <summary>
     /// Shared tables; every one of them comes from the "data" bundle.
@@ -170,10 +173,9 @@ public class AssetsLoadScript : MonoBehaviour
 
     private IEnumerator LoadAsset()
     {
-        // isLoad is never reset, so only the first LoadAsset call loads anything; a later call,
-        // such as the one for difficulty data, does nothing unless it runs before that first run
-        // finishes, in which case the loop picks up the newly appended entries because Count is
-        // read on every pass.
+        // One run at a time: a call made while a run goes on only appends its entries, which the
+        // loop picks up because Count is read on every pass. The run then empties the list and
+        // clears isLoad, so a later call, such as one for another difficulty, loads its own.
         if (!isLoad)
         {
             isLoad = true;
@@ -184,6 +186,8 @@ public class AssetsLoadScript : MonoBehaviour
                 yield return 0;
                 LoadDataConfig(DataConfig[i][0], DataConfig[i][1], DataConfig[i][2]);
             }
+            DataConfig.Clear();
+            isLoad = false;
             Resources.UnloadUnusedAssets();
             GC.Collect(0, GCCollectionMode.Optimized);
         }
@@ -193,8 +197,9 @@ public class AssetsLoadScript : MonoBehaviour
     {
         Debug.Log("开始加载ab " + ConfigName);
         // The bundle loaded under configFileName is registered under ConfigName; the two names
-        // differ, as with Item/Company.
-        MellaZo.XmlLoad.LoadByString(MellaZo.ABLoad.LoadAssetBundles(GlobalData.AssetPath() + abFileName, true).LoadAsset<TextAsset>(configFileName).text, ConfigName);
+        // differ, as with Item/Company. The byte overload replaces a table already cached under
+        // that name, so another difficulty's tables take the place of the earlier ones.
+        MellaZo.XmlLoad.Load(System.Text.Encoding.UTF8.GetBytes(MellaZo.ABLoad.LoadAssetBundles(GlobalData.AssetPath() + abFileName, true).LoadAsset<TextAsset>(configFileName).text), ConfigName);
         Debug.Log("加载ab成功 " + ConfigName);
     }
 }

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Text;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.Networking;
 
 /// <summary>
 /// Client for the game's account and purchase requests; every call goes through SendMessage, and
@@ -228,8 +229,13 @@ public class HttpManage : BaseGmManage
         value.Add("method", method);
         value.Add("id", 1);
         string input = JsonMapper.ToJson(value);
-        Uri.EscapeDataString(input);
-        yield return 0;
+        UnityWebRequest request = UnityWebRequest.Get(httpAddress + HttpCMD + "?" + Uri.EscapeDataString(input));
+        yield return request.SendWebRequest();
+        // A failed request (no server) runs no callback and the game goes on.
+        if (request.error == null && CallBack != null)
+        {
+            CallBack(Json.Deserialize(request.downloadHandler.text) as Dictionary<string, object>);
+        }
     }
 
     private void OnDestroy()
@@ -239,6 +245,8 @@ public class HttpManage : BaseGmManage
 
     public enum AddressEnum
     {
+        [Description("http://127.0.0.1")]
+        thisMachine = 0,
         [Description("http://192.168.100.151")]
         local = 1,
         [Description("http://203.0.113.10")]

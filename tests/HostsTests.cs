@@ -1,0 +1,178 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The hosts: HttpManage against the account server stand-in, and the bar's ads and purchases
+/// through AndroidSDK and the device SDK stand-in.
+/// </summary>
+[Collection("Engine")]
+public class HostsTests : IDisposable
+{
+    private readonly int port;
+
+    private PlayerInfo player;
+
+    public HostsTests()
+    {
+        foreach (GameObject go in Driver.Roots())
+        {
+            UnityEngine.Object.Destroy(go);
+        }
+        Driver.Frame();
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "HostsTests-" + Guid.NewGuid());
+        Unit.loginData = null;
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+    }
+
+    public void Dispose()
+    {
+        foreach (GameObject go in Driver.Roots())
+        {
+            UnityEngine.Object.Destroy(go);
+        }
+        Driver.Frame();
+    }
+
+    /// <summary>
+    /// The Init scene as the host builds it, with HttpManage at this machine on the test's port;
+    /// then a new easy game, its day clock stopped so no day passes during the test.
+    /// </summary>
+    private void StartNewGame()
+    {
+        SceneManager.sceneBuilder = name =>
+        {
+            GameObject canvas = new GameObject("GameCenter");
+            canvas.SetActive(false);
+            new GameObject("Loading").transform.SetParent(canvas.transform, false);
+            canvas.AddComponent<AssetsLoadScript>();
+            canvas.AddComponent<GameCenter>();
+            canvas.SetActive(true);
+            new GameObject("TickManage").AddComponent<TickManage>();
+            new GameObject("PopupUIManage").AddComponent<PopupUIManage>();
+            GameObject http = new GameObject("HttpManage");
+            http.SetActive(false);
+            HttpManage httpManage = http.AddComponent<HttpManage>();
+            httpManage.ipAddress = HttpManage.AddressEnum.thisMachine;
+            httpManage.port = port.ToString();
+            http.SetActive(true);
+            new GameObject("GameStart").AddComponent<GameStart>();
+        };
+        SceneManager.sceneBuilder("Init");
+        StartScene start = null;
+        RunUntil(() => (start = GameCenter.Single.GetComponentInChildren<StartScene>()) != null);
+        Driver.Click(start.transform.Find("Easy").gameObject);
+        RunUntil(() => (player = ObjectManage.GM.GetObject<PlayerInfo>()) != null && GameCenter.Single.barPanel != null);
+        GameCenter.Single.StopGame();
+    }
+
+    private static void RunUntil(Func<bool> done)
+    {
+        DateTime end = DateTime.UtcNow.AddSeconds(20);
+        while (!done())
+        {
+            Assert.True(DateTime.UtcNow < end, "timed out");
+            Driver.Frame();
+            Thread.Sleep(5);
+        }
+    }
+
+    [Fact]
+    public void LoginCreatesAnAccountAndStoresItsId()
+    {
+        AccountServer.Server server = new AccountServer.Server(port);
+        server.Start();
+        try
+        {
+            StartNewGame();
+            Assert.False(PlayerPrefs.HasKey("id"));
+            ObjectManage.GM.GetObject<HttpManage>().SendLogin();
+            RunUntil(() => Unit.loginData != null);
+
+            Assert.Equal("1", PlayerPrefs.GetString("id"));
+            Assert.Equal("", Unit.loginData["month_card"]);
+            Assert.Equal(true, Unit.loginData["is_first"]);
+            Assert.True(player.unLockManage.Isfrist);
+            Assert.False(GameCenter.Single.barPanel.IsSuperVip());
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void AdRewardIsPaidOnceThenCoolsDown()
+    {
+        StartNewGame();
+        GameCenter.Single.ShowBarPanel();
+        double before = player.flowMoney;
+
+        ClickBarRow("天使基金");
+        double paid = player.flowMoney;
+        Assert.True(paid > before);
+        Assert.Equal("冷却中", BarRow("天使基金").transform.Find("Button/Text").GetComponent<Text>().text);
+
+        ClickBarRow("天使基金");
+        Assert.Equal(paid, player.flowMoney);
+    }
+
+    [Fact]
+    public void PurchaseAnsweredUnpaidGrantsNothing()
+    {
+        StartNewGame();
+        GameCenter.Single.ShowBarPanel();
+        AchievesManage achieves = ObjectManage.GM.GetObject<AchievesManage>();
+        double money = player.flowMoney;
+        float medicine = player.collect.getNum("200");
+
+        GameCenter.Single.barPanel.SendMessage((int)PayType.skipad, 12);
+        GameCenter.Single.barPanel.SendMessage((int)PayType.hpMed, 32);
+        GameCenter.Single.barPanel.SendMessage((int)PayType.speed, 6);
+        Driver.Frame();
+
+        Assert.False(achieves.isBuyADSkip);
+        Assert.False(achieves.isBuySpeed);
+        Assert.Equal(money, player.flowMoney);
+        Assert.Equal(medicine, player.collect.getNum("200"));
+
+        // Only a test's own call makes the device SDK answer paid: the same purchase is then granted.
+        DeviceSDK.Sdk.PayAnswersPaid = true;
+        try
+        {
+            GameCenter.Single.barPanel.SendMessage((int)PayType.skipad, 12);
+        }
+        finally
+        {
+            DeviceSDK.Sdk.PayAnswersPaid = false;
+        }
+        Assert.True(achieves.isBuyADSkip);
+    }
+
+    private GameObject BarRow(string title)
+    {
+        foreach (BarMessageItem row in GameCenter.Single.barPanel.GetComponentsInChildren<BarMessageItem>())
+        {
+            if (row.transform.Find("Mtype").GetComponent<Text>().text == title)
+            {
+                return row.gameObject;
+            }
+        }
+        throw new Exception("no bar row " + title);
+    }
+
+    private void ClickBarRow(string title)
+    {
+        Driver.Click(BarRow(title).transform.Find("Button").gameObject);
+        Driver.Frame();
+    }
+}

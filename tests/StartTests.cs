@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Threading;
+using MellaZo;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The start through the Init scene as the host builds it, driven by console commands: a new
+/// game, continue, a bad save restored from the backup, game over back to the title.
+/// </summary>
+[Collection("Engine")]
+public class StartTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+
+    public StartTests()
+    {
+        Application.persistentDataPath = dir;
+        Clear();
+        SceneManager.sceneBuilder = HostProgram.BuildScene;
+        SceneManager.LoadScene("Init");
+        Until("StartScene/Easy");
+    }
+
+    public void Dispose()
+    {
+        Clear();
+        Directory.Delete(dir, true);
+    }
+
+    static void Clear()
+    {
+        foreach (GameObject root in Driver.Roots())
+        {
+            UnityEngine.Object.Destroy(root);
+        }
+        Driver.Frame();
+    }
+
+    static string Screen(string path = "")
+    {
+        var output = new StringWriter();
+        ScreenConsole.Print(output, path);
+        return output.ToString();
+    }
+
+    static void Do(string command)
+    {
+        var output = new StringWriter();
+        ScreenConsole.Execute(command, output);
+        Assert.Equal("", output.ToString());
+        Driver.Frame();
+    }
+
+    /// <summary>Runs frames until the screen holds text, for at most ten seconds.</summary>
+    static string Until(string text)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!Screen().Contains(text))
+        {
+            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
+            Driver.Frame();
+            Thread.Sleep(2);
+        }
+        return Screen();
+    }
+
+    /// <summary>A new game; the first goal tip is confirmed and the guide points at the company.</summary>
+    static string NewGame(string difficulty)
+    {
+        Do("click " + difficulty);
+        Assert.DoesNotContain("StartScene", Screen());
+        Until("\"目标\"");
+        Do("click 确定");
+        return Until("Button/Arrow \"点这里\"");
+    }
+
+    static string SavePath(string ext)
+    {
+        return GlobalData.SavePath() + "/SaveFile." + ext;
+    }
+
+    [Fact]
+    public void NewGameShowsDateMoneyAndFirstCompany()
+    {
+        Assert.Contains("StartScene/Continue [button, disabled]", Screen());
+        string screen = NewGame("Hard");
+        Assert.Contains("创办时间:考拉70年1月1日", screen);
+        Assert.Equal(SaveDataPacket.DifficultyMode.Hard, Unit.nowDifficulty);
+        Assert.Equal(2, PlayerPrefs.GetInt(Unit.difficultKey));
+        Assert.Contains("\"考拉70\"", screen);
+        Assert.Contains(new XmlData("Company")["1"]["name"], screen);
+        Until(new XmlData("DefaultValue")["start_money"]["value"]);
+    }
+
+    [Fact]
+    public void ContinueFromSave()
+    {
+        NewGame("Normal");
+        ObjectManage.GM.GetObject<PlayerInfo>().GetMoney(12345);
+        ObjectManage.GM.GetObject<PlayerInfo>().SaveData();
+        double money = ObjectManage.GM.GetObject<PlayerInfo>().flowMoney;
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("创办时间:考拉70年1月1日");
+        Assert.Equal(money, ObjectManage.GM.GetObject<PlayerInfo>().flowMoney);
+        Assert.Equal(SaveDataPacket.DifficultyMode.Normal, Unit.nowDifficulty);
+    }
+
+    [Fact]
+    public void BadSaveRestoredFromBackup()
+    {
+        NewGame("Easy");
+        ObjectManage.GM.GetObject<PlayerInfo>().SaveData();
+        File.Copy(SavePath("sav"), SavePath("bank"), true);
+        File.WriteAllText(SavePath("sav"), "not a save\n");
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("上次保存数据异常尝试还原");
+        Do("click 确定");
+        Until("创办时间:考拉70年1月1日");
+        Assert.NotNull(ObjectManage.GM.GetObject<PlayerInfo>());
+    }
+
+    [Fact]
+    public void GameOverBackToTitle()
+    {
+        NewGame("Easy");
+        ObjectManage.GM.GetObject<PlayerInfo>().SaveData();
+        ObjectManage.GM.GetObject<PlayerInfo>().hospital.ShowIsRevive();
+        Until("\"游戏结束\"");
+        Do("click 确定");
+        Until("StartAnimationPanel/NewPaper/labtitle \"很遗憾，父亲因病去世\"");
+        Assert.Contains("StartAnimationPanel/NewPaper/labtime \"考拉70年", Screen());
+        Do("click StartAnimationPanel/Back");
+        Until("StartScene/Easy");
+        Assert.Contains("StartScene/Continue [button, disabled]", Screen());
+        Assert.False(File.Exists(SavePath("sav")));
+    }
+}
