@@ -92,7 +92,8 @@ public class UiClassesTests
 
         Driver.PointerDown(btn.gameObject);
         Assert.Equal(1, num);
-        // The repeat starts after 500 ticks of the day clock's timer thread, however fast that runs.
+        // The repeat starts after 500 ms as TickManage's timer thread counts it (10 ms a tick,
+        // however late the ticks come), so the hold lasts until it has repeated.
         Stopwatch clock = Stopwatch.StartNew();
         while (num < 4 && clock.Elapsed.TotalSeconds < 20)
         {
