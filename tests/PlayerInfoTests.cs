@@ -16,7 +16,7 @@ public class PlayerInfoTests
     static readonly string saveDir = Path.Combine(Path.GetTempPath(), "playerinfo-tests-" + Environment.ProcessId);
 
     /// <summary>
-    /// Builds the Init scene once (as the host does), lets GameStart load the tables, then starts
+    /// Builds the Init scene once through the host, lets GameStart load the tables, then starts
     /// a new game with its day clock stopped, so days pass only when a test says.
     /// </summary>
     static PlayerInfo NewGame()
@@ -24,15 +24,7 @@ public class PlayerInfoTests
         Application.persistentDataPath = saveDir;
         if (GameCenter.Single == null || ObjectManage.GM.GetObject<AchievesManage>() == null)
         {
-            GameObject root = new GameObject("GameCenter");
-            root.SetActive(false);
-            new GameObject("Loading").transform.SetParent(root.transform, false);
-            root.AddComponent<AssetsLoadScript>();
-            root.AddComponent<GameCenter>();
-            root.SetActive(true);
-            new GameObject("TickManage").AddComponent<TickManage>();
-            new GameObject("PopupUIManage").AddComponent<PopupUIManage>();
-            new GameObject("GameStart").AddComponent<GameStart>();
+            HostProgram.BuildScene("Init");
             for (int i = 0; i < 200 && ObjectManage.GM.GetObject<AchievesManage>() == null; i++)
             {
                 Driver.Frame();
