@@ -90,6 +90,10 @@ public class StartTests : IDisposable
         Assert.Contains("创办时间:考拉70年1月1日", screen);
         Assert.Equal(SaveDataPacket.DifficultyMode.Hard, Unit.nowDifficulty);
         Assert.Equal(2, PlayerPrefs.GetInt(Unit.difficultKey));
+        // The start loaded the easy tables; the hard ones took their place.
+        var hard = new System.Xml.XmlDocument();
+        hard.Load(Application.streamingAssetsPath + "/data-hard/Hospital.xml");
+        Assert.Equal(hard.SelectSingleNode("Config/Hosevent/Hosevent[@id='1']").Attributes["cd"].Value, new XmlData("Hosevent")["1"]["cd"]);
         Assert.Contains("\"考拉70\"", screen);
         Assert.Contains(new XmlData("Company")["1"]["name"], screen);
         Until(new XmlData("DefaultValue")["start_money"]["value"]);
@@ -132,6 +136,7 @@ public class StartTests : IDisposable
         NewGame("Easy");
         ObjectManage.GM.GetObject<PlayerInfo>().SaveData();
         ObjectManage.GM.GetObject<PlayerInfo>().hospital.ShowIsRevive();
+        Driver.Frame();
         Until("\"游戏结束\"");
         Do("click 确定");
         Until("StartAnimationPanel/NewPaper/labtitle \"很遗憾，父亲因病去世\"");

@@ -13,8 +13,9 @@ namespace UnityEngine
 {
     /// <summary>
     /// The console screen, built on the Driver API only. A path names an object from its root by
-    /// names joined with '/', "(Clone)" left out and "#n" added where siblings share a name; a
-    /// command takes any unique ending of a path, or the label of a button. Not part of Unity.
+    /// names joined with '/', "(Clone)" left out and "#n" added where siblings on screen share a
+    /// name; a command takes any unique ending of a path, or the label of a button. Not part of
+    /// Unity.
     /// </summary>
     public static class ScreenConsole
     {
@@ -76,6 +77,7 @@ namespace UnityEngine
             string path = last < 0 ? rest : rest.Substring(0, last).Trim();
             string value = last < 0 ? "" : rest.Substring(last + 1);
             GameObject go;
+            // A command with a missing or bad value falls through to the help.
             switch (cmd)
             {
                 case "":
@@ -89,55 +91,34 @@ namespace UnityEngine
                         Driver.Click(go);
                     }
                     break;
-                case "hold":
-                    if (Seconds(output, value, out float held) && (go = Target(output, path, Clickable)) != null)
+                case "hold" when Number(value, out float held):
+                    if ((go = Target(output, path, Clickable)) != null)
                     {
                         Driver.PointerDown(go);
                         Driver.RunFor(held);
                         Driver.PointerUp(go);
                     }
                     break;
-                case "toggle":
-                    if ((value == "on" || value == "off") && (go = Target(output, path, g => g.GetComponent<Toggle>() != null)) != null)
+                case "toggle" when value == "on" || value == "off":
+                    if ((go = Target(output, path, Has<Toggle>)) != null && go.GetComponent<Toggle>().isOn != (value == "on"))
                     {
-                        if (go.GetComponent<Toggle>().isOn != (value == "on"))
-                        {
-                            Driver.Click(go);
-                        }
-                    }
-                    else if (value != "on" && value != "off")
-                    {
-                        output.WriteLine("toggle <path> on|off");
+                        Driver.Click(go);
                     }
                     break;
-                case "drag":
-                    if (float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) && (go = Target(output, path, g => g.GetComponent<Scrollbar>() != null)) != null)
+                case "drag" when Number(value, out float v):
+                    if ((go = Target(output, path, Has<Scrollbar>)) != null)
                     {
                         Driver.Drag(go.GetComponent<Scrollbar>(), v);
-                    }
-                    else if (!float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out v))
-                    {
-                        output.WriteLine("drag <path> <0..1>");
                     }
                     break;
                 case "esc":
                     Driver.Press(KeyCode.Escape);
                     break;
-                case "focus":
-                    if (rest == "on" || rest == "off")
-                    {
-                        Driver.Focus(rest == "on");
-                    }
-                    else
-                    {
-                        output.WriteLine("focus on|off");
-                    }
+                case "focus" when rest == "on" || rest == "off":
+                    Driver.Focus(rest == "on");
                     break;
-                case "wait":
-                    if (Seconds(output, rest, out float seconds))
-                    {
-                        Driver.RunFor(seconds);
-                    }
+                case "wait" when Number(rest, out float seconds):
+                    Driver.RunFor(seconds);
                     break;
                 case "quit":
                     return false;
@@ -148,14 +129,15 @@ namespace UnityEngine
             return true;
         }
 
-        static bool Seconds(TextWriter output, string text, out float seconds)
+        static bool Number(string text, out float n)
         {
-            if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) && seconds >= 0)
-            {
-                return true;
-            }
-            output.WriteLine("seconds expected: " + text);
-            return false;
+            return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out n) && n >= 0;
+        }
+
+        /// <summary>GetComponents, since GetComponent on a placeholder would add the component.</summary>
+        static bool Has<T>(GameObject go)
+        {
+            return go.GetComponents<T>().Length > 0;
         }
 
         static bool Clickable(GameObject go)
@@ -183,24 +165,16 @@ namespace UnityEngine
             return list;
         }
 
+        /// <summary>Only active objects are walked, so "#n" counts those on screen.</summary>
         static void Walk(List<Transform> level, string prefix, List<KeyValuePair<string, GameObject>> list)
         {
+            level = level.FindAll(t => t.gameObject.activeInHierarchy);
             var seen = new Dictionary<string, int>();
-            var count = new Dictionary<string, int>();
-            foreach (Transform t in level)
-            {
-                string n = Name(t);
-                count[n] = count.TryGetValue(n, out int c) ? c + 1 : 1;
-            }
             foreach (Transform t in level)
             {
                 string n = Name(t);
                 seen[n] = seen.TryGetValue(n, out int s) ? s + 1 : 1;
-                if (!t.gameObject.activeInHierarchy)
-                {
-                    continue;
-                }
-                string path = prefix + n + (count[n] > 1 ? "#" + seen[n] : "");
+                string path = prefix + n + (level.FindAll(o => Name(o) == n).Count > 1 ? "#" + seen[n] : "");
                 list.Add(new KeyValuePair<string, GameObject>(path, t.gameObject));
                 var children = new List<Transform>();
                 for (int i = 0; i < t.childCount; i++)
@@ -307,8 +281,8 @@ namespace UnityEngine
             {
                 foreach (KeyValuePair<string, GameObject> kv in all)
                 {
-                    Text text = kv.Value.GetComponent<Text>();
-                    if (text != null && text.isActiveAndEnabled && text.text == path)
+                    Text[] text = kv.Value.GetComponents<Text>();
+                    if (text.Length > 0 && text[0].isActiveAndEnabled && text[0].text == path)
                     {
                         for (Transform t = kv.Value.transform; t != null; t = t.parent)
                         {
@@ -328,7 +302,7 @@ namespace UnityEngine
             {
                 return found[0].Value;
             }
-            output.WriteLine(found.Count == 0 ? "nothing on screen matches: " + path : "more than one matches: " + path);
+            output.WriteLine(found.Count == 0 ? "nothing on screen matches: " + path : found.Count + " match: " + path);
             for (int i = 0; i < found.Count && i < 10; i++)
             {
                 output.WriteLine("  " + found[i].Key);
