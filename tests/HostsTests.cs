@@ -41,6 +41,7 @@ public class HostsTests : IDisposable
             UnityEngine.Object.Destroy(go);
         }
         Driver.Frame();
+        Directory.Delete(Application.persistentDataPath, true);
     }
 
     /// <summary>
