@@ -6,12 +6,13 @@ using UnityEngine.SceneManagement;
 
 public static class HostProgram
 {
-    static void Main()
+    static void Main(string[] args)
     {
         Console.OutputEncoding = Encoding.UTF8;
         Console.InputEncoding = Encoding.UTF8;
-        SceneManager.sceneBuilder = BuildScene;
-        BuildScene("Init");
+        bool examples = args.Length > 0 && args[0] == SpringGUI.ExampleScene.Name;
+        SceneManager.sceneBuilder = examples ? scene => SpringGUI.ExampleScene.Build() : BuildScene;
+        SceneManager.sceneBuilder("Init");
         Console.WriteLine(ScreenConsole.Help);
         ScreenConsole.Run(Console.In, Console.Out, Console.IsInputRedirected);
     }
@@ -33,7 +34,7 @@ public static class HostProgram
         new GameObject("PopupUIManage").AddComponent<PopupUIManage>();
         GameObject http = new GameObject("HttpManage");
         http.SetActive(false);
-        // TODO: confirm with HttpManage's address setting (being mended): this machine, port 8989.
+        // The account server stand-in on this machine, port 8989.
         http.AddComponent<HttpManage>().ipAddress = HttpManage.AddressEnum.thisMachine;
         http.SetActive(true);
         new GameObject("GameStart").AddComponent<GameStart>();

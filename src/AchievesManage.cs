@@ -50,6 +50,7 @@ public class AchievesManage :BaseGmManage
 
     public void ResetTimeBackTimes() {
         data.TimeTimes = 0;
+        Save();
     }
 
     /// <summary>
@@ -59,6 +60,7 @@ public class AchievesManage :BaseGmManage
         data.TimeTimes++;
         if (data.TimeTimes >= 100)
             data.TimeTimes = 0;
+        Save();
         return data.TimeTimes;
     }
 

@@ -207,7 +207,7 @@ public class BuyRawItem : BaseGmManage
         {
             price = player.GetItemSellPrice(id,compay.typeid);
         }
-        labMoney.text = "单价:" + play.GetItemBuyPrice(id);
+        labMoney.text = "单价:" + play.GetItemBuyPrice(id, compay.typeid);
         SetTolta();
     }
 

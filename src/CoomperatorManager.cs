@@ -90,7 +90,10 @@ public class CoomperatorManager
 		rangeMax = MyConvert.StringToInt(array[1]);
 		needRodamCom = new Dictionary<string, List<string>>();
 		SetLastCom();
-		RandomUnCoomperation();
+		if (data.Time == null)
+		{
+			RandomUnCoomperation();
+		}
 	}
 
 	public void SetLastCom()

@@ -54,9 +54,9 @@ public class CooperPanel : PopupUIbase
             {
                 ObjectManage.GM.GetObject<HintPanel>().ShowHint("系统提示", "将消耗一个邀请函，是否确认使用", new string[] { "确定", "取消" }, new UnityAction[] { () =>
                 {
+                    ObjectManage.GM.GetObject<HintPanel>().HideView();
                     play.coompManage.RefeshComCooomperation(com.typeid);
                     ShowView(com);
-                    ObjectManage.GM.GetObject<HintPanel>().HideView();
                 },() =>
                 {
                     ObjectManage.GM.GetObject<HintPanel>().HideView();

@@ -226,7 +226,7 @@ public class GameCenter : BaseGmManage
         }
         else if (player.setting.Speed4 == 1)
         {
-            ChangADaySpeed(4f);
+            ChangADaySpeed(2f);
         }
         homeFrame.SetYearMonthDay(player.GameTime());
         homeFrame.SetDifficult();

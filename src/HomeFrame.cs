@@ -171,12 +171,13 @@ public class HomeFrame : BaseGmManage
 
 
     /// <summary>
-    /// Adds the handlers without checking for an existing subscription, so calling this while
-    /// enabled makes each money change fire twice.
+    /// Adds the handlers once: a subscription OnEnable already made (loaded game) is replaced.
     /// </summary>
     public void AddDeglet()
     {
         PlayerInfo play= this.GetObject<PlayerInfo>();
+        play.OnFixedChange -= SetFixedMoney;
+        play.OnFlowChange -= SetFlowMoney;
         play.OnFixedChange += SetFixedMoney;
         play.OnFlowChange += SetFlowMoney;
     }

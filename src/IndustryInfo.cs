@@ -655,7 +655,7 @@ public class IndustryInfo : BaseGmManage
 
         if (monyChangePanel != null && monyChangePanel.IsActive())
         {
-            monyChangePanel.RefreshView();
+            monyChangePanel.OnRefresh();
         }
 
     }

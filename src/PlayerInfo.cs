@@ -340,8 +340,11 @@ public class PlayerInfo : BaseInter
                 hospital.UseLifeUp();
                 break;
             case "100":
-                // Pick the company whose property cap rises; the popup takes the item.
-                GameCenter.Single.investPanel.transform.Find("ChangeSllot").GetComponent<BuildChangeSllot>().ShowPanelView();
+                // Pick the company whose property cap rises; the popup takes the item. The popup sets
+                // itself up only in its company-choice mode, so that mode opens first and is redrawn.
+                BuildChangeSllot sllot = GameCenter.Single.investPanel.transform.Find("ChangeSllot").GetComponent<BuildChangeSllot>();
+                sllot.ShowSelectComView();
+                sllot.ShowPanelView();
                 break;
             case Unit.foodBuildCard:
             case Unit.costumeBuilCard:
@@ -394,6 +397,7 @@ public class PlayerInfo : BaseInter
             JudgeGameTimes((GameTime() - Unit.StartTime).TotalDays);
         }
         fixedMoney = 0.0;
+        GameCenter.Single.RefeshCharmShow();
         string str = ProtobufSerializer.Serialize(GetSaveData());
         bank.Data.Add(str);
         if (bank.Data.Count > Unit.MaxBankDay + 1)

@@ -125,7 +125,7 @@ public class RobotRacePanel : BaseGmManage
                         // rank.
                         if (Robot.Rank < 3)//获得加成
                         {
-                            labLastResult.text += string.Format("\n当前效果:{0}公司所有产品销量增加{1}%", play.myPLine.GetComById(play.robotManage.RaceData().Comid).name, play.robotManage.addtionValue[Robot.Rank]);
+                            labLastResult.text += string.Format("\n当前效果:{0}所有产品销量增加{1}%", play.myPLine.GetComById(play.robotManage.RaceData().Comid).name, play.robotManage.addtionValue[Robot.Rank]);
                         }
                         btnJoin.gameObject.SetActive(false);
                         houses[index].gameObject.SetActive(true);

@@ -399,7 +399,7 @@ namespace MellaZo
                     str = "考拉" + Trage.Year + "年" + Trage.Month + "月" + Trage.Day + "日";
                     break;
                 case 2:
-                    str = "考拉" + Trage.Year + "年" + Trage.Month + "月";
+                    str = "考拉" + (Trage.Year - 1900) + "年" + Trage.Month + "月";
                     break;
             }
             return str;

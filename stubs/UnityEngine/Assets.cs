@@ -122,6 +122,8 @@ namespace UnityEngine
             {
                 if (!types.TryGetValue(name, out Type found))
                 {
+                    // Unity loads all script assemblies; .NET loads one on first use.
+                    Array.ForEach(Assembly.GetEntryAssembly().GetReferencedAssemblies(), r => Assembly.Load(r));
                     foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
                     {
                         foreach (Type t in TypesOf(a))
@@ -174,6 +176,20 @@ namespace UnityEngine
                 foreach (FieldInfo f in Cloner.Fields(c.GetType()))
                 {
                     Type ft = f.FieldType;
+                    if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()) && f.IsPublic && f.GetValue(c) == null && !Assigned(f))
+                    {
+                        // A prefab's list of art: one blank asset per view line named after the field.
+                        int n = c.transform.children.FindAll(t => t.go.name == f.Name).Count;
+                        var list = Array.CreateInstance(ft.GetElementType(), n);
+                        for (int i = 0; i < n; i++)
+                        {
+                            var one = (Object)Activator.CreateInstance(ft.GetElementType(), true);
+                            one.name = f.Name;
+                            list.SetValue(one, i);
+                        }
+                        f.SetValue(c, list);
+                        continue;
+                    }
                     if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)
                         || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.GetValue(c) != null || Assigned(f))
                     {

@@ -1,0 +1,447 @@
+using System;
+using System.IO;
+using System.Threading;
+using MellaZo;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The hospital, the bar, business cooperation, achievements, unlocks and the value popup, played
+/// through the Init scene as the host builds it. Days are passed with the day's own settlement.
+/// </summary>
+[Collection("Engine")]
+public class HospitalJobsTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "r4-" + Guid.NewGuid().ToString("N"));
+
+    public HospitalJobsTests()
+    {
+        Application.persistentDataPath = dir;
+        Clear();
+        SceneManager.sceneBuilder = HostProgram.BuildScene;
+        SceneManager.LoadScene("Init");
+        Until("StartScene/Easy");
+        Do("click Normal");
+        Until("\"目标\"");
+        Do("click 确定");
+        Until("Button/Arrow \"点这里\"");
+        // The day clock is held; each test passes days itself. The daily ad notice is turned off.
+        GameCenter.Single.StopGame(true);
+        Play.setting.AwardAttention = false;
+    }
+
+    public void Dispose()
+    {
+        Clear();
+        Directory.Delete(dir, true);
+    }
+
+    static void Clear()
+    {
+        foreach (GameObject root in Driver.Roots())
+        {
+            UnityEngine.Object.Destroy(root);
+        }
+        Driver.Frame();
+    }
+
+    static PlayerInfo Play => ObjectManage.GM.GetObject<PlayerInfo>();
+
+    static AchievesManage Achieves => ObjectManage.GM.GetObject<AchievesManage>();
+
+    static string Screen(string path = "")
+    {
+        var output = new StringWriter();
+        ScreenConsole.Print(output, path);
+        return output.ToString();
+    }
+
+    static void Do(string command)
+    {
+        var output = new StringWriter();
+        ScreenConsole.Execute(command, output);
+        Assert.Equal("", output.ToString());
+        Driver.Frame();
+    }
+
+    static string Until(string text)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!Screen().Contains(text))
+        {
+            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
+            Driver.Frame();
+            Thread.Sleep(2);
+        }
+        return Screen();
+    }
+
+    /// <summary>Closes the hints on screen with their last button, until one holds the text.</summary>
+    static void CloseHints(string until = null)
+    {
+        var button = new System.Text.RegularExpressions.Regex(@"PopupUIManage/HintPanel/BG/Buttons/Button(#\d+)?(?= \[button\])");
+        for (var all = button.Matches(Screen()); all.Count > 0 && (until == null || !Screen().Contains(until)); all = button.Matches(Screen()))
+        {
+            Do("click " + all[all.Count - 1].Value);
+        }
+    }
+
+    static void Days(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            Play.AccountOnDay();
+        }
+        CloseHints();
+        GameCenter.Single.RefeshView();
+        Driver.Frame();
+    }
+
+    static string OpenHospital()
+    {
+        Do("click btnStock");
+        CloseHints();
+        GameCenter.Single.hospital.RefreshView();
+        return Screen("HospitalPanel");
+    }
+
+    [Fact]
+    public void FatherRecoversFromCriticalThenSurgeryRestoresHealth()
+    {
+        string screen = OpenHospital();
+        Assert.Contains("hpB \"100/100\"", screen);
+        Assert.Contains("state \"病危抢救中，5天后脱离危险\"", screen);
+        Assert.Contains("name \"护理技术   等级:1\"", screen);
+        Do("click BtnOperation");
+        Assert.Contains("当前状态下无法进行手术治疗", Screen());
+        CloseHints();
+
+        HospitalManage hospital = Play.hospital;
+        Days(5);
+        Assert.Equal("3", hospital.State);
+        hospital.hosHp = 50;
+        float fee = hospital.opMoney;
+        Do("click BtnOperation");
+        Assert.Equal("2", hospital.State);
+        Assert.Equal(fee, hospital.totalOpMoney);
+        Assert.Contains("opMoney \"" + fee.ToUnitString() + "(共1次)\"", Screen("HospitalPanel"));
+        int surgeryDays = MyConvert.StringToInt(hospital.hosStatusConfing["2"]["value"]);
+        int gain = hospital.hosSurgery;
+        Days(surgeryDays);
+        if (hospital.State == "3")
+        {
+            Assert.Equal(50 + gain - surgeryDays * hospital.hosDown, hospital.hosHp);
+        }
+        else
+        {
+            // A worsening during surgery fails it.
+            Assert.Equal("5", hospital.State);
+        }
+    }
+
+    [Fact]
+    public void MedicineStopsAWorsening()
+    {
+        OpenHospital();
+        HospitalManage hospital = Play.hospital;
+        Days(5);
+        hospital.StartWorsenEvent(false);
+        int down = hospital.hosDown;
+        Do("click BtnMedcine");
+        Assert.Contains("contect \"对症下药\"", Screen());
+        Do("click 确定");
+        Assert.Contains("药物使用成功", Screen());
+        Assert.Equal("3", hospital.State);
+        Assert.Equal(down - MyConvert.StringToInt(hospital.hoseventConfing["1"]["downup"]), hospital.hosDown);
+        Assert.True(Achieves.AchieveData["5"].Iscomplete);
+    }
+
+    [Fact]
+    public void ResearchLowersTheDailyLoss()
+    {
+        OpenHospital();
+        HospitalManage hospital = Play.hospital;
+        Play.GetMoney(100000);
+        double money = Play.flowMoney;
+        int down = hospital.hosDown;
+        SaveDataPacket.HospitalSkill skill = hospital.GetDataById("101");
+        float price = skill.Money;
+        Do("click Content/item#1/Button");
+        Assert.Equal(money - price, Play.flowMoney);
+        Assert.Contains("Maxlv \"剩余", Screen("HospitalPanel/Content/item#1"));
+        Days(MyConvert.StringToInt(hospital.hosTechConfig["101"]["time"]));
+        Assert.Equal(1, skill.Lv);
+        // The daily loss is at least 1.
+        Assert.Equal(Math.Max(1, down - MyConvert.StringToInt(hospital.hosTechConfig["101"]["value"])), hospital.hosDown);
+        Assert.Contains("name \"护理技术   等级:2\"", Screen("HospitalPanel"));
+    }
+
+    [Fact]
+    public void UnpaidBillBlocksTreatmentAndDoublesTheLoss()
+    {
+        OpenHospital();
+        HospitalManage hospital = Play.hospital;
+        Days(5);
+        // From day 5 the bill is taken daily.
+        hospital.lastTotalMoney = 1e12f;
+        int down = hospital.hosDown;
+        Days(1);
+        Assert.False(hospital.isPay);
+        Assert.Equal(down * 2, hospital.hosDown);
+        Assert.Contains("(余额不足,设备停行)", Screen("HospitalPanel/Money"));
+        Do("click BtnOperation");
+        Assert.Contains("请先结算上月账单", Screen());
+        CloseHints();
+        hospital.lastTotalMoney = 1;
+        Days(1);
+        Assert.True(hospital.isPay);
+        Assert.Equal(down, hospital.hosDown);
+    }
+
+    [Fact]
+    public void LifePotionRevivesOnceThenFatherDies()
+    {
+        HospitalManage hospital = Play.hospital;
+        Days(5);
+        Play.AddCollect("200", 1);
+        hospital.hosHp = 1;
+        Play.AccountOnDay();
+        Assert.Equal(Math.Max(0, 1 - hospital.hosDown) + hospital.hospital_revive, hospital.hosHp);
+        Assert.Equal(0, Play.GetCollectNum("200"));
+        CloseHints();
+        hospital.hosHp = 1;
+        Play.AccountOnDay();
+        Driver.Frame();
+        CloseHints("父亲因病去世");
+        Do("click 了解");
+        Until("\"游戏结束\"");
+    }
+
+    [Fact]
+    public void MoneyAdPaysOnceThenCoolsDown()
+    {
+        Do("click btnBar");
+        Assert.Contains("BarItem#1/Button/Text \"观看\"", Screen("BarPanel"));
+        double money = Play.flowMoney;
+        Do("click BarItem#1/Button");
+        Assert.Equal(money + 8000, Play.flowMoney);
+        Assert.Contains("BarItem#1/Button/Text \"冷却中\"", Screen("BarPanel"));
+        Do("click BarItem#1/Button");
+        Assert.Equal(money + 8000, Play.flowMoney);
+        Days(7);
+        Do("click btnBar");
+        Assert.Contains("BarItem#1/Button/Text \"观看\"", Screen("BarPanel"));
+    }
+
+    [Fact]
+    public void HpAdLengthensTheCriticalStage()
+    {
+        Do("click btnBar");
+        Do("click BarItem#2/Button");
+        Assert.Equal(1, Play.hospital.LateDay);
+        Days(5);
+        Assert.Equal("1", Play.hospital.State);
+        Days(1);
+        Assert.Equal("3", Play.hospital.State);
+    }
+
+    [Fact]
+    public void TimeMachineGoesBackDays()
+    {
+        Days(3);
+        DateTime day = Play.GameTime();
+        for (int i = 0; i < 5; i++)
+        {
+            Achieves.AddTimeBackTimes();
+        }
+        Do("click btnBar");
+        Assert.Contains("BarItem#3/Button/Text \"使用\"", Screen("BarPanel"));
+        Do("click BarItem#3/Button");
+        Assert.Contains("ChangeValuePanel/title \"时间机器\"", Screen());
+        Do("click ChangeValuePanel/Add1");
+        Do("click ChangeValuePanel/Add1");
+        Do("click ChangeValuePanel/OK");
+        Assert.Equal(day.AddDays(-2), Play.GameTime());
+        Assert.Equal(0, Achieves.GetTimeBackTimes());
+        Assert.Contains("Day \"" + day.AddDays(-2).Day + "\"", Screen("HomeFrame"));
+    }
+
+    /// <summary>The time-back charges are kept in the settings file shared by all saves.</summary>
+    [Fact]
+    public void TimeBackChargesSurviveARestart()
+    {
+        Do("click btnBar");
+        Do("click BarItem#3/Button");
+        Assert.Equal(1, Achieves.GetTimeBackTimes());
+        Assert.Equal(1, new AchievesManage().GetTimeBackTimes());
+    }
+
+    [Fact]
+    public void HourglassSpeedIsKeptAfterReload()
+    {
+        Play.setting.SpeedTime = 5;
+        Do("click btnBar");
+        Do("click BarItem#5/Button");
+        Assert.Equal(1, Play.setting.Speed4);
+        int day = GameCenter.Single.AdayTime;
+        Assert.True(day < MyConvert.StringToInt(new XmlData("DefaultValue")["real_time"]["value"]));
+        Play.SaveData();
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("创办时间:");
+        Assert.Equal(day, GameCenter.Single.AdayTime);
+    }
+
+    static string OpenCompany()
+    {
+        CloseHints();
+        Do("click btnCompany");
+        Do("click ComItem#2/Button");
+        CloseHints();
+        return Screen("IndustryInfo");
+    }
+
+    /// <summary>Opens the cooperation on its day and accepts the offer on the company screen.</summary>
+    static string AcceptOffer(Company com, out double before)
+    {
+        Unlock("2");
+        com.GetMoney(1e9);
+        string offer = Play.coompManage.GetNowUnCoomperation(com.typeid);
+        Play.AddCollect("100", 100);
+        OpenCompany();
+        before = com.GetAllMoney();
+        Do("click Cooperation/CooperItem/Button");
+        return offer;
+    }
+
+    [Fact]
+    public void CooperationOfferAcceptedAndListed()
+    {
+        Company com = Play.myPLine.GetComById("1");
+        Do("click btnCompany");
+        Do("click ComItem#2/Button");
+        Assert.Contains("\"商务合作(将于考拉70年", Screen("IndustryInfo"));
+        Do("click Bottom/Back");
+        string offer = AcceptOffer(com, out double money);
+        XmlData config = new XmlData("Stocktech");
+        Assert.Equal(new[] { offer }, Play.coompManage.GetAllCoomperation("1"));
+        Assert.Equal(money - MyConvert.StringToInt(config[offer]["price"]) * Play.coompManage.rangeNum * 0.01f, com.GetAllMoney(), 0);
+        Assert.Equal(MyConvert.StringToInt(config[offer]["value"]), Play.coompManage.GetAddtion(config[offer]["itemid"], config[offer]["type"]));
+        Do("click isCooperation");
+        Assert.Contains("CooperItem/name \"" + config[offer]["name"] + "\"", Screen("IndustryInfo/CooperPanel"));
+    }
+
+    static GameObject FindDeep(string ending)
+    {
+        foreach (GameObject root in Driver.Roots())
+        {
+            foreach (Transform t in root.GetComponentsInChildren<Transform>())
+            {
+                string path = t.name;
+                for (Transform p = t.parent; p != null; p = p.parent)
+                {
+                    path = p.name + "/" + path;
+                }
+                if (path.EndsWith(ending) && t.gameObject.activeInHierarchy)
+                {
+                    return t.gameObject;
+                }
+            }
+        }
+        return null;
+    }
+
+    static void Unlock(string id)
+    {
+        int days = new XmlData("Unlock")[id]["days"].StringToInt();
+        while (!Play.unLockManage.GetUnLockState(id))
+        {
+            Days(1);
+        }
+        Assert.Equal(days, (Play.GameTime() - Unit.StartTime).Days + 1);
+    }
+
+    [Fact]
+    public void PendingOfferIsKeptOnLoad()
+    {
+        Unlock("2");
+        string offer = Play.coompManage.GetNowUnCoomperation("1");
+        int range = Play.coompManage.rangeNum;
+        Play.SaveData();
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("创办时间:");
+        Assert.Equal(offer, Play.coompManage.GetNowUnCoomperation("1"));
+        Assert.Equal(range, Play.coompManage.rangeNum);
+    }
+
+    /// <summary>The re-roll in the accepted-deals popup shows its result and asks no second time.</summary>
+    [Fact]
+    public void RerollInDealsPopupUsesOneLetter()
+    {
+        AcceptOffer(Play.myPLine.GetComById("1"), out _);
+        Do("click isCooperation");
+        Play.AddCollect("300", 2);
+        Do("click CooperPanel/Button");
+        Assert.Contains("将消耗一个邀请函", Screen());
+        Do("click 确定");
+        Assert.DoesNotContain("将消耗一个邀请函", Screen());
+        Assert.Contains("刷新成功", Screen());
+        Assert.Equal(1, Play.GetCollectNum("300"));
+    }
+
+    /// <summary>An achievement done this game is skipped; later ones are still tracked.</summary>
+    [Fact]
+    public void LaterAchievementStillTrackedAfterOneDoneThisGame()
+    {
+        Achieves.CompleteAchieve("2");
+        CloseHints();
+        Play.JudgeGetMoney = null;
+        Achieves.setPlayInfo(Play);
+        Play.GetMoney(200000);
+        Play.fixedMoney = 0;
+        Assert.True(Achieves.AchieveData["3"].ThisGameISComplete);
+        Assert.Contains("十万富翁", Screen());
+    }
+
+    [Fact]
+    public void AchievementListShowsTheGameYear()
+    {
+        Days(1);
+        Achieves.CompleteAchieve("1");
+        CloseHints();
+        Do("click btnAchieve");
+        Assert.Contains("\"达成时间:考拉70年1月2日\"", Screen("AchievePanel"));
+    }
+
+    [Fact]
+    public void FeatureUnlocksOnItsDay()
+    {
+        Assert.False(Play.unLockManage.GetUnLockState("2", true));
+        string open = Play.unLockManage.GetOpenPlayTime("2");
+        Assert.Contains("--" + open, Screen());
+        CloseHints();
+        Unlock("2");
+    }
+
+    [Fact]
+    public void TransferIntoCompanyTakesTheFee()
+    {
+        Play.GetMoney(100000);
+        Company com = Play.myPLine.GetComById("1");
+        double personal = Play.flowMoney;
+        double company = com.GetAllMoney();
+        OpenCompany();
+        ObjectManage.GM.GetObject<ChangeValuePanel>().ShowIntoMoney(com);
+        Driver.Frame();
+        Assert.Contains("ChangeValuePanel/title \"转入\"", Screen());
+        Do("click ChangeValuePanel/Add1");
+        Do("click ChangeValuePanel/OK");
+        float fee = com.intoFee;
+        Assert.Equal(personal - 10000, Play.flowMoney);
+        Assert.Equal(company + 10000 * (100 - fee) / 100.0, com.GetAllMoney(), 3);
+    }
+}

@@ -1,0 +1,335 @@
+using System;
+using System.IO;
+using System.Threading;
+using MellaZo;
+using SaveDataPacket;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// Managers, staff, branch buildings and research on the company screen, played through the
+/// console on a new game whose day clock is stopped: days pass through GameCenter's own next-day
+/// path, which also opens the features on their unlock days.
+/// </summary>
+[Collection("Engine")]
+public class ManagersJobsTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "managers-" + Guid.NewGuid().ToString("N"));
+    readonly PlayerInfo play;
+    readonly Company com;
+
+    public ManagersJobsTests()
+    {
+        Application.persistentDataPath = dir;
+        Clear();
+        SceneManager.sceneBuilder = HostProgram.BuildScene;
+        SceneManager.LoadScene("Init");
+        Until("StartScene/Easy");
+        Do("click Normal");
+        Until("\"目标\"");
+        Do("click 确定");
+        Until("点这里");
+        GameCenter.Single.StopGame(true);
+        Do("click 点这里");
+        Until("SATInstanceItem#1");
+        play = ObjectManage.GM.GetObject<PlayerInfo>();
+        com = play.myPLine.GetComById("1");
+        CloseHints();
+    }
+
+    public void Dispose()
+    {
+        Clear();
+        Directory.Delete(dir, true);
+    }
+
+    static void Clear()
+    {
+        foreach (GameObject root in Driver.Roots())
+        {
+            UnityEngine.Object.Destroy(root);
+        }
+        Driver.Frame();
+    }
+
+    static string Screen(string path = "")
+    {
+        var output = new StringWriter();
+        ScreenConsole.Print(output, path);
+        return output.ToString();
+    }
+
+    static void Do(string command)
+    {
+        var output = new StringWriter();
+        ScreenConsole.Execute(command, output);
+        Assert.True(output.ToString() == "", output + Screen());
+        Driver.Frame();
+    }
+
+    static void Until(string text)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!Screen().Contains(text))
+        {
+            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
+            Driver.Frame();
+            Thread.Sleep(2);
+        }
+    }
+
+    static void CloseHints()
+    {
+        HintPanel hint = ObjectManage.GM.GetObject<HintPanel>();
+        while (hint.IsActive())
+        {
+            hint.HideView();
+        }
+    }
+
+    /// <summary>The hint on screen, which is then closed with its first button.</summary>
+    static string Hint()
+    {
+        string text = Screen("PopupUIManage/HintPanel/BG/contect");
+        Do("click 确定");
+        return text;
+    }
+
+    /// <summary>Days pass as the clock passes them.</summary>
+    void Days(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            GameCenter.Single.GOToNextDay();
+        }
+        CloseHints();
+    }
+
+    ManagerData Candidate(string id)
+    {
+        var manager = new ManagerData { Id = id, Value = 8 };
+        play.managers.SetManagerSkillInfo(manager);
+        return manager;
+    }
+
+    void Market(params string[] ids)
+    {
+        play.managers.talent.Clear();
+        foreach (string id in ids)
+        {
+            play.managers.talent.Add(Candidate(id));
+        }
+    }
+
+    [Fact]
+    public void HireAndFireManager()
+    {
+        Assert.Contains("职业经理(将于考拉70年1月3日开放)", Screen("ManagerInfoPanel"));
+        Days(2);
+        Market("1", "2", "4");
+        Do("click HireManager");
+        Assert.Contains("\"张伟    初级\"", Screen("ManagerPanel"));
+        Assert.Contains("能力:食品公司原料价格降低 8%", Screen("ManagerPanel"));
+        double money = com.GetAllMoney();
+        float raw = play.GetMakeByRawMoneyAddition("11", "1");
+        Do("click ManagerPanel#1/Button");
+        Assert.DoesNotContain("ManagerPanel/", Screen());
+        Assert.Contains("\"张伟 初级\\n入职时间:考拉70年1月\\n工资:50/天\\n效果:食品公司原料价格降低8%\"", Screen("ManagerInfoPanel"));
+        Assert.Equal(money, com.GetAllMoney());
+        Assert.Equal(raw - 0.08f, play.GetMakeByRawMoneyAddition("11", "1"), 4);
+        Assert.Equal(2, play.managers.talent.Count);
+
+        Do("click ManagerInfo/btnfire");
+        Assert.Contains("是否确定解雇职业经理", Hint());
+        Assert.Contains("职业经理解雇后无法自动采购材料", Hint());
+        Assert.Equal(money - 50, com.GetAllMoney());
+        Assert.Null(play.managers.GetManager("1"));
+        Assert.DoesNotContain("ManagerInfo/staff", Screen("ManagerInfoPanel"));
+        Assert.Equal(raw, play.GetMakeByRawMoneyAddition("11", "1"), 4);
+    }
+
+    [Fact]
+    public void HireIsRefusedOrAsksFirst()
+    {
+        Days(2);
+        Market("2", "4", "1");
+        Do("click HireManager");
+        // Charm below the need.
+        Do("click ManagerPanel#1/Button");
+        Assert.Contains("魅力值未达到要求", Hint());
+        // Another company type asks first; cancelling hires nobody.
+        Do("click ManagerPanel#2/Button");
+        Assert.Contains("公司类型不匹配,特殊效果将失效", Screen("PopupUIManage/HintPanel"));
+        Do("click 取消");
+        Assert.Empty(play.managers.managers);
+        // Not enough money for one wage.
+        com.UseMoney(com.GetAllMoney() - 40);
+        Do("click ManagerPanel#3/Button");
+        Assert.Contains("公司资金不足以支付工资无法雇佣", Hint());
+        com.GetMoney(1000);
+        Do("click ManagerPanel#3/Button");
+        Assert.Equal("1", com.manager.Id);
+        // The post is taken.
+        Assert.False(play.managers.OfficeManager(play.managers.talent[1], com));
+        Driver.Frame();
+        Assert.Contains("该公司已有职业经理", Hint());
+    }
+
+    [Fact]
+    public void TalentMarketRefreshes()
+    {
+        Days(2);
+        Do("click HireManager");
+        double money = com.GetAllMoney();
+        Do("click refresh");
+        Assert.Contains("刷新将消耗公司资金200", Screen("PopupUIManage/HintPanel"));
+        Do("click 确定");
+        Assert.Equal(money - 200, com.GetAllMoney());
+        Assert.Equal(3, play.managers.talent.Count);
+        com.UseMoney(com.GetAllMoney() - 200);
+        Do("click refresh");
+        Do("click 确定");
+        Assert.Contains("公司资金不足", Hint());
+        Assert.Equal(200, com.GetAllMoney());
+
+        // The free weekly refresh, with its message.
+        Market("1");
+        Days(7);
+        Assert.Equal(3, play.managers.talent.Count);
+        Assert.Contains(play.message.message, m => m.Content == "人才市场更新简历");
+    }
+
+    [Fact]
+    public void HireFireAndAssignStaff()
+    {
+        // 6 staff, room for 10: +10 is capped at 4 new hires at 50 each.
+        double money = com.GetAllMoney();
+        Do("click Com/Staffs/btnhire");
+        Do("click Add10");
+        Assert.Contains("ManageStaffPanel/Num \"4\"", Screen("ManageStaffPanel"));
+        Assert.Contains("中介费用:200", Screen("ManageStaffPanel"));
+        Do("click ManageStaffPanel/OK");
+        Assert.Equal(10, com.GetAllStaff());
+        Assert.Equal(4, com.staffs.Num);
+        Assert.Equal(money - 200, com.GetAllMoney());
+
+        // Moving idle staff to the sales market; more than the idle pool is refused.
+        Market market = com.industry.Find(i => i is Market) as Market;
+        GameCenter.Single.industryInfo.managestaff.ShowMakeStaff(market);
+        Do("click Add1");
+        Do("click ManageStaffPanel/OK");
+        Assert.Equal(3, market.GetData().Staffs.Num);
+        Assert.Equal(3, com.staffs.Num);
+
+        // Firing takes the idle staff first.
+        Do("click Com/Staffs/btnfire");
+        Do("click Add1");
+        Do("click Add1");
+        Do("click ManageStaffPanel/OK");
+        Assert.Equal(8, com.GetAllStaff());
+        Assert.Equal(1, com.staffs.Num);
+        Assert.Equal(money - 200, com.GetAllMoney());
+    }
+
+    [Fact]
+    public void HoldingAStepButtonRepeats()
+    {
+        Do("click Com/Staffs/btnfire");
+        Do("hold Minus1 0.1");
+        Do("hold Add1 0.9");
+        int num = int.Parse(Screen("ManageStaffPanel/Num").Split('"')[1]);
+        Assert.InRange(num, 3, 6);
+        Driver.RunFor(0.2f);
+        Assert.Contains("ManageStaffPanel/Num \"" + num + "\"", Screen("ManageStaffPanel"));
+    }
+
+    [Fact]
+    public void LoweringTheTotalChargesNoFee()
+    {
+        double money = com.GetAllMoney();
+        Do("click Com/btnstaffs");
+        Do("click Add1");
+        Do("click Add1");
+        Do("click Minus10");
+        Assert.Contains("目标:0", Screen("ManageStaffPanel"));
+        Do("click ManageStaffPanel/OK");
+        Assert.Equal(0, com.GetAllStaff());
+        Assert.Equal(money, com.GetAllMoney());
+    }
+
+    [Fact]
+    public void BuyAndSellBranch()
+    {
+        Assert.Contains("分店管理(将于考拉70年1月7日开放)", Screen("shopBuild"));
+        Days(6);
+        Assert.Contains("\"分店数量:0/2\"", Screen("shopBuild"));
+        BuildManageData data = play.buildManage.GetBuildData();
+        data.TodayFee = 100;
+        data.ShowID[0].Id = "1001";
+        Do("click info/btnBuild");
+        Assert.Contains("商铺中心", Screen("BuildPanel"));
+        Assert.Contains("BuildItem#1/price \"总价:8000\"", Screen("BuildPanel"));
+        Assert.Equal(4, Screen("BuildPanel").Split("\"购买\"").Length - 1);
+
+        Do("click BuildItem#1/Button");
+        Do("click 确定");
+        Assert.Contains("公司资金不足无法购买", Hint());
+        com.GetMoney(10000);
+        double money = com.GetAllMoney();
+        Do("click BuildItem#1/Button");
+        Do("click 确定");
+        Assert.Equal(money - 8000, com.GetAllMoney());
+        Assert.Equal(20, com.GetCanStaffs());
+        Assert.Contains("BuildItem#1/Button/Text \"已售出\"", Screen("BuildPanel"));
+
+        // At the company's cap a second buy is refused.
+        com.GetMoney(100000);
+        com.companyData.MaxBuild = 1;
+        Do("click BuildItem#2/Button");
+        Do("click 确定");
+        Assert.Contains("该公司分店已达上限，无法购买", Hint());
+
+        GameCenter.Single.industryInfo.ShowMyBuild();
+        Assert.Contains("容纳员工:10个", Screen("StaffsAndBuildPanel"));
+        money = com.GetAllMoney();
+        Do("click StaffsAndBuildPanel/build/Viewport/Content/BuildItem/Button");
+        Do("click 确定");
+        Assert.Equal(money + 7200, com.GetAllMoney());
+        Assert.Equal(10, com.GetCanStaffs());
+    }
+
+    [Fact]
+    public void ResearchFinishesAndGivesItsBonus()
+    {
+        double money = com.GetAllMoney();
+        float raw = play.GetMakeByRawMoneyAddition("11", "1");
+        Do("click SATInstanceItem#1/Button");
+        Assert.Equal(money - 1000, com.GetAllMoney());
+        Assert.Contains("SATInstanceItem#1/Maxlv \"剩余3天\"", Screen("ScienceAndTechnologyPanel"));
+        Days(1);
+        Assert.Contains("SATInstanceItem#1/Maxlv \"剩余:2天\"", Screen("ScienceAndTechnologyPanel"));
+        Days(1);
+        Assert.Contains("\"原料采购  1/5\"", Screen("ScienceAndTechnologyPanel"));
+        Assert.Contains("SATInstanceItem#1/Button/Text \"升级\"", Screen("ScienceAndTechnologyPanel"));
+        Assert.Equal(raw - 0.05f, play.GetMakeByRawMoneyAddition("11", "1"), 4);
+
+        // A new product: the row leaves the open list for the finished popup.
+        com.GetMoney(5000);
+        Do("click SATInstanceItem#4/Button");
+        Assert.DoesNotContain("2", play.SatManage.products["1"]);
+        Days(2);
+        Assert.Contains("2", play.SatManage.products["1"]);
+        Assert.DoesNotContain("新品研发", Screen("MakeAndSell"));
+        GameCenter.Single.industryInfo.ShowSATBCompelet();
+        Assert.Contains("\"新品研发  1/1\"", Screen("GameCenter/IndustryInfo/ScienceAndTechnologyPanel"));
+        Assert.Contains("已满级", Screen("GameCenter/IndustryInfo/ScienceAndTechnologyPanel"));
+        Do("click ScienceAndTechnologyPanel/Close");
+
+        // Too little money starts nothing.
+        com.UseMoney(com.GetAllMoney() - 100);
+        Do("click SATInstanceItem#1/Button");
+        Assert.Contains("公司资金不足，无法升级或开启", Hint());
+        Assert.Null(play.SatManage.GetUpdateSATDate("11"));
+    }
+}
