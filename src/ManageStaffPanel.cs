@@ -280,6 +280,7 @@ public class ManageStaffPanel : PopupUIbase
                 num = play.buildManage.GetCanStaff(indus.typeid) + indus.freeRoom;
                 allFee = (num - indus.GetAllStaff()) * fee;
                 labTotal.text = $"中介费用:{(num - com.GetAllStaff()) * fee}";
+                SetTotalMoney();
             }
             labNum.text = num.ToString();
         };
@@ -295,6 +296,7 @@ public class ManageStaffPanel : PopupUIbase
                }
                else
                {
+                   allFee = 0;
                    this.labTotal.text = "";
 
                }
@@ -365,9 +367,10 @@ public class ManageStaffPanel : PopupUIbase
                 num = 0;
             if (!SetTotalMoney())
             {
-                num = play.buildManage.GetCanStaff(indus.typeid) + indus.freeRoom - indus.GetAllStaff();
+                num = Math.Max(0, play.buildManage.GetCanStaff(indus.typeid) + indus.freeRoom - indus.GetAllStaff());
                 allFee = num * fee;
                 labTotal.text = $"中介费用:{num * fee}";
+                SetTotalMoney();
             }
             labNum.text = num.ToString();
         };

@@ -152,7 +152,7 @@ public class UnLockManage
         }
         // The game is paused while the tip is open and resumed only in the confirm callback, so a
         // dismissal that skips that callback leaves it paused.
-        GameCenter.Single.StopGame(false);
+        GameCenter.Single.StopGame(true);
         string content = firstConfig[id]["content"];
         string title = "帮助";
         if(id=="1")
@@ -162,7 +162,7 @@ public class UnLockManage
         ObjectManage.GM.GetObject<HintPanel>().ShowHint(title, content, new string[] { "确定" }, new UnityAction(() =>
         {
             ObjectManage.GM.GetObject<HintPanel>().HideView();
-            GameCenter.Single.PlayGame(false);
+            GameCenter.Single.PlayGame(true);
             if (OnConfirm != null)
             {
                 OnConfirm();

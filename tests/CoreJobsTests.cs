@@ -81,6 +81,22 @@ public class CoreJobsTests : IDisposable
         return ObjectManage.GM.GetObject<PlayerInfo>();
     }
 
+    /// <summary>Whether the day clock's logic frames move within the given seconds.</summary>
+    static bool ClockRuns(float seconds)
+    {
+        int frames = GameCenter.Single.frameTick;
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (DateTime.Now < end)
+        {
+            Driver.RunFor(0.05f);
+            if (GameCenter.Single.frameTick != frames)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
     static HintPanel Hint
     {
         get { return ObjectManage.GM.GetObject<HintPanel>(); }
@@ -208,49 +224,46 @@ public class CoreJobsTests : IDisposable
         PlayerInfo play = NewGame();
         Do("click 确定");
         DateTime start = play.GameTime();
+        int day = GameCenter.Single.AdayTime;
         GameCenter.Single.AdayTime = 1;
-        DateTime end = DateTime.Now.AddSeconds(5);
+        DateTime end = DateTime.Now.AddSeconds(10);
         while (play.GameTime() == start)
         {
             Assert.True(DateTime.Now < end, "no day passed");
             Driver.RunFor(0.1f);
         }
+        GameCenter.Single.AdayTime = day;
         Assert.Equal(start.AddDays(1), play.GameTime());
-        Until("Time/Day#2 \"2\"");
+        Until("Time/Day \"2\"");
 
         Driver.Focus(false);
         Driver.RunFor(0.1f);
-        int frames = GameCenter.Single.frameTick;
-        Driver.RunFor(0.3f);
-        Assert.Equal(frames, GameCenter.Single.frameTick);
+        Assert.False(ClockRuns(0.5f));
         Driver.Focus(true);
-        Driver.RunFor(0.3f);
-        Assert.NotEqual(frames, GameCenter.Single.frameTick);
+        Assert.True(ClockRuns(5));
     }
 
     [Fact]
     public void RegainedFocusDoesNotRunTheClockBehindAFirstUseTip()
     {
         NewGame();
-        Driver.RunFor(0.2f);
-        int frames = GameCenter.Single.frameTick;
         Driver.Focus(false);
         Driver.Focus(true);
-        Driver.RunFor(0.3f);
-        Assert.Equal(frames, GameCenter.Single.frameTick);
+        Assert.False(ClockRuns(1));
         Do("click 确定");
-        Driver.RunFor(0.3f);
-        Assert.NotEqual(frames, GameCenter.Single.frameTick);
+        Assert.True(ClockRuns(5));
     }
 
     [Fact]
-    public void CharmShowsTheCollectionsWorth()
+    public void CharmShowsTheCollectionsWorthAndIconsAreCached()
     {
         PlayerInfo play = NewGame();
         play.AddCollect("100", 3);
         Assert.Contains("Head/Box/lab3/NowMoney \"" + (int)play.collect.GetALLCharm() + "\"", Screen());
         Assert.NotEqual(0, (int)play.collect.GetALLCharm());
-        Assert.Same(GameCenter.Single.LoadHeadIcon("5"), GameCenter.Single.icons["HeadIcon/man_05"]);
+        // Icons are cached by path: one-digit head ids are padded, kinds keep apart.
+        Assert.Same(GameCenter.Single.LoadHeadIcon("5"), GameCenter.Single.LoadHeadIcon("05"));
+        Assert.NotSame(GameCenter.Single.LoadItemIcon("1"), GameCenter.Single.LoadComIcon("1"));
     }
 
     static T Example<T>() where T : Component

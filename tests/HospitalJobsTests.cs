@@ -85,6 +85,8 @@ public class HospitalJobsTests : IDisposable
         {
             Do("click " + all[all.Count - 1].Value);
         }
+        // A first-use tip's confirm lets the clock run again.
+        GameCenter.Single.StopGame(true);
     }
 
     static void Days(int n)
@@ -235,6 +237,35 @@ public class HospitalJobsTests : IDisposable
     }
 
     [Fact]
+    public void AdReadyNoticeLeadsToTheBar()
+    {
+        Play.setting.AwardAttention = true;
+        Play.AccountOnDay();
+        Driver.Frame();
+        CloseHints("银行有一份天使基金待查收");
+        Do("click 前往");
+        Assert.Contains("BarItem#1/Mtype \"天使基金\"", Screen("BarPanel"));
+    }
+
+    /// <summary>The low-health warning offers the life potion for an ad, once.</summary>
+    [Fact]
+    public void LifePotionAdFromTheLowHealthWarning()
+    {
+        Days(5);
+        Play.hospital.hosHp = 10;
+        Play.AccountOnDay();
+        Driver.Frame();
+        CloseHints("观看广告");
+        Do("click 观看广告");
+        Assert.Contains("已获得广告奖励", Screen());
+        Assert.Equal(1, Play.GetCollectNum("200"));
+        CloseHints();
+        Play.AccountOnDay();
+        Driver.Frame();
+        Assert.DoesNotContain("观看广告", Screen());
+    }
+
+    [Fact]
     public void HpAdLengthensTheCriticalStage()
     {
         Do("click btnBar");
@@ -309,6 +340,7 @@ public class HospitalJobsTests : IDisposable
         Unlock("2");
         com.GetMoney(1e9);
         string offer = Play.coompManage.GetNowUnCoomperation(com.typeid);
+        // Collected items give the charm an offer may need.
         Play.AddCollect("100", 100);
         OpenCompany();
         before = com.GetAllMoney();
@@ -331,26 +363,6 @@ public class HospitalJobsTests : IDisposable
         Assert.Equal(MyConvert.StringToInt(config[offer]["value"]), Play.coompManage.GetAddtion(config[offer]["itemid"], config[offer]["type"]));
         Do("click isCooperation");
         Assert.Contains("CooperItem/name \"" + config[offer]["name"] + "\"", Screen("IndustryInfo/CooperPanel"));
-    }
-
-    static GameObject FindDeep(string ending)
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            foreach (Transform t in root.GetComponentsInChildren<Transform>())
-            {
-                string path = t.name;
-                for (Transform p = t.parent; p != null; p = p.parent)
-                {
-                    path = p.name + "/" + path;
-                }
-                if (path.EndsWith(ending) && t.gameObject.activeInHierarchy)
-                {
-                    return t.gameObject;
-                }
-            }
-        }
-        return null;
     }
 
     static void Unlock(string id)
@@ -443,5 +455,29 @@ public class HospitalJobsTests : IDisposable
         float fee = com.intoFee;
         Assert.Equal(personal - 10000, Play.flowMoney);
         Assert.Equal(company + 10000 * (100 - fee) / 100.0, com.GetAllMoney(), 3);
+    }
+
+    [Fact]
+    public void TransferOutOfCompanyTakesTheFeeAndNeedsTheFunds()
+    {
+        Company com = Play.myPLine.GetComById("1");
+        com.GetMoney(20000 - com.GetAllMoney());
+        double personal = Play.flowMoney;
+        OpenCompany();
+        ObjectManage.GM.GetObject<ChangeValuePanel>().ShowOutMoney(com);
+        Driver.Frame();
+        Assert.Contains("ChangeValuePanel/title \"转出\"", Screen());
+        Do("click ChangeValuePanel/Add1");
+        Do("click ChangeValuePanel/OK");
+        Assert.Equal(10000, com.GetAllMoney(), 3);
+        Assert.Equal(personal + 10000 * (100 - com.outFee) / 100.0, Play.flowMoney, 3);
+        // The amount stops at the company's funds; funds spent while the popup is open refuse it.
+        ObjectManage.GM.GetObject<ChangeValuePanel>().ShowOutMoney(com);
+        Do("click ChangeValuePanel/Add10");
+        Assert.Contains("ChangeValuePanel/Num \"1万\"", Screen());
+        com.UseMoney(5000);
+        Do("click ChangeValuePanel/OK");
+        Assert.Contains("公司资金不足，无法转出", Screen());
+        Assert.Equal(5000, com.GetAllMoney(), 3);
     }
 }

@@ -132,6 +132,7 @@ public class InvestJobsTests : IDisposable
         }
         Do("click BtnStock");
         Dismiss();
+        // The average is a fraction, as the rows' changes are.
         Assert.Contains("Head/ratio \"3.40%\"", Screen());
         Assert.Contains("StockItem#1/up \"3.4%\"", Screen());
     }
@@ -224,6 +225,7 @@ public class InvestJobsTests : IDisposable
         Assert.Contains(new[] { "100", "401", "501" }, id => play.GetCollectNum(id) == 1);
         Assert.Equal(play.robotManage.addtionValue[0], play.robotManage.GetAddition("1"));
         Assert.Equal(speed + play.robotManage.addtionValue[0] / 100f, play.GetMarketSellSpeedAddition("1", "1"), 3);
+        // The company's name already ends in 公司.
         Assert.Contains("当前效果:食品公司所有产品销量增加" + play.robotManage.addtionValue[0] + "%", Screen("GameCenter/InvestPanel/RobotRacePanel"));
         Assert.Contains("Robot9/odds \"1\"", Screen());
 
@@ -233,6 +235,22 @@ public class InvestJobsTests : IDisposable
         Assert.Equal(0, play.robotManage.GetAddition("1"));
         Assert.Contains("RobotRacePanel/Title \"第2期\"", Screen());
         Assert.Contains("冠军:玩家", Screen());
+    }
+
+    [Fact]
+    public void LateEntryAfterAnAd()
+    {
+        Days(8);
+        Do("click BtnHorse");
+        Dismiss();
+        Assert.Equal(1, play.robotManage.nowSkip);
+        Assert.Contains("ClickJoin/money \"补报名\\n(观看广告)\"", Screen());
+        double money = play.flowMoney;
+        Do("click ClickJoin");
+        Do("click ChangeSllot/Ok");
+        Until("参赛代表:食品公司");
+        Assert.Equal("1", play.robotManage.RaceData().Comid);
+        Assert.Equal(money - play.robotManage.applyMoney, play.flowMoney);
     }
 
     [Fact]
@@ -326,6 +344,40 @@ public class InvestJobsTests : IDisposable
         Dismiss();
         Assert.Contains("AuctionItem/name \"" + new XmlData("Auction")[lot.Id]["name"] + "\"", Screen());
         Assert.Contains("AuctionItem/price \"拥有数量:1\"", Screen());
+    }
+
+    [Fact]
+    public void LeavingGivesUpTheRoundWhichRestsUntilThe15th()
+    {
+        Days(9);
+        Do("click BtnAuction");
+        Dismiss();
+        Do("click btnStart");
+        Assert.Equal(4, play.auction.Data.Items[0].State);
+        Do("click Bottom/Back");
+        Do("click BtnAuction");
+        Assert.All(play.auction.Data.Items.Skip(1), lot => Assert.Equal(2, lot.State));
+        Assert.DoesNotContain("Button [button]", Screen("GameCenter/InvestPanel/AuctionPanel"));
+        Do("click Bottom/Back");
+
+        Days(1);
+        Do("click BtnAuction");
+        Assert.Contains("btnStart [button, disabled]", Screen());
+        Assert.Contains("btnStart/Text \"拍卖准备中\"", Screen());
+        Assert.Contains("Image/info \"1月15号-1月25号\"", Screen());
+        Do("click Bottom/Back");
+
+        GameCenter.Single.GOToNextDay();
+        GameCenter.Single.GOToNextDay();
+        GameCenter.Single.GOToNextDay();
+        GameCenter.Single.GOToNextDay();
+        Driver.Frame();
+        Dismiss("新的一期拍卖会开始了");
+        Assert.Contains("新的一期拍卖会开始了", Screen());
+        Dismiss();
+        Assert.All(play.auction.Data.Items, lot => Assert.Equal(0, lot.State));
+        Do("click BtnAuction");
+        Assert.Contains("btnStart/Text \"开始拍卖\"", Screen());
     }
 
     [Fact]

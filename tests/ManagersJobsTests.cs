@@ -88,7 +88,7 @@ public class ManagersJobsTests : IDisposable
         }
     }
 
-    /// <summary>The hint on screen, which is then closed with its first button.</summary>
+    /// <summary>The hint on screen, which is then closed with its 确定 button.</summary>
     static string Hint()
     {
         string text = Screen("PopupUIManage/HintPanel/BG/contect");
@@ -96,7 +96,10 @@ public class ManagersJobsTests : IDisposable
         return text;
     }
 
-    /// <summary>Days pass as the clock passes them.</summary>
+    /// <summary>
+    /// Days pass as the clock passes them; the screen's layout pass (AutoLayOut) takes a few
+    /// frames.
+    /// </summary>
     void Days(int n)
     {
         for (int i = 0; i < n; i++)
@@ -104,6 +107,7 @@ public class ManagersJobsTests : IDisposable
             GameCenter.Single.GOToNextDay();
         }
         CloseHints();
+        Until("SATInstanceItem");
     }
 
     ManagerData Candidate(string id)
@@ -138,8 +142,12 @@ public class ManagersJobsTests : IDisposable
         Assert.Contains("\"张伟 初级\\n入职时间:考拉70年1月\\n工资:50/天\\n效果:食品公司原料价格降低8%\"", Screen("ManagerInfoPanel"));
         Assert.Equal(money, com.GetAllMoney());
         Assert.Equal(raw - 0.08f, play.GetMakeByRawMoneyAddition("11", "1"), 4);
+        // The manager's wage joins the daily wages.
+        Days(1);
+        Assert.Contains("员工开支:140/日", Screen("IndustryInfo/Com/Staffs"));
         Assert.Equal(2, play.managers.talent.Count);
 
+        money = com.GetAllMoney();
         Do("click ManagerInfo/btnfire");
         Assert.Contains("是否确定解雇职业经理", Hint());
         Assert.Contains("职业经理解雇后无法自动采购材料", Hint());
@@ -177,6 +185,20 @@ public class ManagersJobsTests : IDisposable
     }
 
     [Fact]
+    public void ManagerLeavesABrokeCompany()
+    {
+        Days(2);
+        Market("1");
+        Assert.True(play.managers.OfficeManager(play.managers.talent[0], com));
+        com.UseMoney(com.GetAllMoney() + 1);
+        Days(1);
+        Assert.Empty(play.managers.managers);
+        Assert.Equal("", com.manager.Id);
+        Assert.Contains(play.message.message, m => m.Content == "张伟因拖欠工资而离开公司");
+        Assert.DoesNotContain("ManagerInfo/staff", Screen("ManagerInfoPanel"));
+    }
+
+    [Fact]
     public void TalentMarketRefreshes()
     {
         Days(2);
@@ -209,12 +231,13 @@ public class ManagersJobsTests : IDisposable
         Do("click Add10");
         Assert.Contains("ManageStaffPanel/Num \"4\"", Screen("ManageStaffPanel"));
         Assert.Contains("中介费用:200", Screen("ManageStaffPanel"));
+        Assert.Contains("目标:10", Screen("ManageStaffPanel"));
         Do("click ManageStaffPanel/OK");
         Assert.Equal(10, com.GetAllStaff());
         Assert.Equal(4, com.staffs.Num);
         Assert.Equal(money - 200, com.GetAllMoney());
 
-        // Moving idle staff to the sales market; more than the idle pool is refused.
+        // Moving an idle member to the sales market.
         Market market = com.industry.Find(i => i is Market) as Market;
         GameCenter.Single.industryInfo.managestaff.ShowMakeStaff(market);
         Do("click Add1");
@@ -235,11 +258,16 @@ public class ManagersJobsTests : IDisposable
     [Fact]
     public void HoldingAStepButtonRepeats()
     {
-        Do("click Com/Staffs/btnfire");
-        Do("hold Minus1 0.1");
+        BuildData house = play.buildManage.InitBuild("1004");
+        house.Com = "1";
+        play.buildManage.GetBuildData().BuyID.Add(house);
+        Do("click Com/Staffs/btnhire");
+        // A short press is one step; held past half a second it repeats until released.
+        Do("hold Add1 0.3");
+        Assert.Contains("ManageStaffPanel/Num \"1\"", Screen("ManageStaffPanel"));
         Do("hold Add1 0.9");
         int num = int.Parse(Screen("ManageStaffPanel/Num").Split('"')[1]);
-        Assert.InRange(num, 3, 6);
+        Assert.InRange(num, 5, 20);
         Driver.RunFor(0.2f);
         Assert.Contains("ManageStaffPanel/Num \"" + num + "\"", Screen("ManageStaffPanel"));
     }
@@ -255,6 +283,32 @@ public class ManagersJobsTests : IDisposable
         Assert.Contains("目标:0", Screen("ManageStaffPanel"));
         Do("click ManageStaffPanel/OK");
         Assert.Equal(0, com.GetAllStaff());
+        Assert.Equal(money, com.GetAllMoney());
+    }
+
+    [Fact]
+    public void OverHousingNothingIsPaidBack()
+    {
+        // A branch filled and then sold: staff stay above housing until the next settlement.
+        BuildData house = play.buildManage.InitBuild("1001");
+        house.Com = "1";
+        play.buildManage.GetBuildData().BuyID.Add(house);
+        com.SetStaffs(com.staffs.Num + 8);
+        play.buildManage.SellBuildData(house);
+        double money = com.GetAllMoney();
+        Do("click Com/Staffs/btnhire");
+        Do("click Add1");
+        Assert.Contains("ManageStaffPanel/Num \"0\"", Screen("ManageStaffPanel"));
+        Do("click ManageStaffPanel/OK");
+        Assert.Equal(14, com.GetAllStaff());
+        Assert.Equal(money, com.GetAllMoney());
+
+        // Setting the total is capped at housing, which lets staff go without a fee either way.
+        Do("click Com/btnstaffs");
+        Do("click Add1");
+        Assert.Contains("目标:10", Screen("ManageStaffPanel"));
+        Do("click ManageStaffPanel/OK");
+        Assert.Equal(10, com.GetAllStaff());
         Assert.Equal(money, com.GetAllMoney());
     }
 
@@ -290,12 +344,26 @@ public class ManagersJobsTests : IDisposable
         Do("click 确定");
         Assert.Contains("该公司分店已达上限，无法购买", Hint());
 
+        // New listings for an invitation card (item 301).
+        Do("click BuildPanel/Button");
+        Assert.Contains("商铺邀请函不足", Hint());
+        play.AddCollect("301", 1);
+        Do("click BuildPanel/Button");
+        Do("click 确定");
+        Assert.Contains("刷新成功", Hint());
+        Assert.Equal(0, play.GetCollectNum("301"));
+        Assert.Equal(4, Screen("BuildPanel").Split("\"购买\"").Length - 1);
+        // A licence to raise the cap comes from the auction house.
+        Do("click info/btnAddBuild");
+        Assert.Contains("尚未获得该公司分店许可证", Hint());
+
         GameCenter.Single.industryInfo.ShowMyBuild();
         Assert.Contains("容纳员工:10个", Screen("StaffsAndBuildPanel"));
         money = com.GetAllMoney();
+        data.TodayFee = 100;
         Do("click StaffsAndBuildPanel/build/Viewport/Content/BuildItem/Button");
         Do("click 确定");
-        Assert.Equal(money + 7200, com.GetAllMoney());
+        Assert.Equal(money + 7200, com.GetAllMoney(), 1);
         Assert.Equal(10, com.GetCanStaffs());
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using MellaZo;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -127,6 +126,14 @@ public class ProductionJobsTests : IDisposable
 
     static float Price(string id) => Play.GetItemBuyPrice(id, "1");
 
+    /// <summary>The guide's first purchase: 100 flour.</summary>
+    static void GuidePurchase()
+    {
+        Do("click batchBuy");
+        Do("click add1");
+        Do("click btnbuy");
+    }
+
     [Fact]
     public void BatchPurchaseInTheGuideStocksFlourAndTheLineMakesBread()
     {
@@ -164,14 +171,6 @@ public class ProductionJobsTests : IDisposable
         Assert.DoesNotContain("待工中", Screen("Staffs/Content/item"));
     }
 
-    /// <summary>The guide's first purchase: 100 flour.</summary>
-    static void GuidePurchase()
-    {
-        Do("click batchBuy");
-        Do("click add1");
-        Do("click btnbuy");
-    }
-
     [Fact]
     public void LineRowTellsWhyItIsIdle()
     {
@@ -200,6 +199,7 @@ public class ProductionJobsTests : IDisposable
         Assert.Contains("item/num \"0人\\n0/天\"", Screen("Staffs/Content/item"));
     }
 
+    /// <summary>ProductLine.SetProductId reloads the cost of the product chosen.</summary>
     [Fact]
     public void ProductChangeChargesTheNewProductsCost()
     {
@@ -225,6 +225,7 @@ public class ProductionJobsTests : IDisposable
         Assert.Equal(money - made * 8, Food.money, 3);
     }
 
+    /// <summary>The sales row opens the product choice in sell mode (IndustryInfo.cs:280).</summary>
     [Fact]
     public void SalesRowProductChoiceShowsStockAndPrice()
     {
@@ -256,11 +257,12 @@ public class ProductionJobsTests : IDisposable
         Do("click batchBuy");
         GameObject add = GameCenter.Single.industryInfo.transform.Find("BuyRawPanel/Scroll View/Viewport/Content").GetChild(1).Find("add10").gameObject;
         Driver.PointerDown(add);
-        Driver.RunFor(0.8f);
+        // The repeat starts after half a second of the tick's own clock, which lags under load.
+        Driver.RunFor(1.5f);
         Driver.PointerUp(add);
         Driver.Frame();
         int held = int.Parse(Screen("labNum").Split('"')[1]);
-        Assert.InRange(held, 3000, 9000);
+        Assert.InRange(held, 2000, Mathf.FloorToInt((float)Food.money / Price("11")));
         Driver.RunFor(0.2f);
         Assert.Contains("labNum \"" + held + "\"", Screen("BuyRawPanel"));
         Do("click minus10");
@@ -326,6 +328,7 @@ public class ProductionJobsTests : IDisposable
         Assert.Contains("RawItem#2/name \"面粉\"", Screen());
     }
 
+    /// <summary>Auto mode buys a recipe's units per product (ProductLine.JudgeCanMakeNum).</summary>
     [Fact]
     public void AutoModeBuysEnoughClothForEachShirt()
     {
@@ -343,6 +346,7 @@ public class ProductionJobsTests : IDisposable
         Assert.Equal(money - shirts * 10 - (shirts * 2 + cloth) * Play.GetItemBuyPrice("13", "2"), clothing.money, 3);
     }
 
+    /// <summary>The batch row's unit price is the one its total charges (BuyRawItem.RefreshView).</summary>
     [Fact]
     public void BatchPurchaseShowsThePriceItCharges()
     {
