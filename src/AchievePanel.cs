@@ -29,7 +29,7 @@ public class AchievePanel : BaseGmManage
             bi.transform.Find("mask").gameObject.SetActive(!(ad == null ? true : ad.Iscomplete));
             string icon = data["icon"];
             bi.transform.Find("complete").gameObject.SetActive(ad == null ? false : ad.Iscomplete);
-            string limit = (ad == null ? false : ad.Iscomplete) ? "达成时间:" + MellaZo.ToolExent.ToCnString(MellaZo.ToolExent.ToDateTime(ad.Time)) : "";
+            string limit = (ad == null ? false : ad.Iscomplete) ? "达成时间:" + MellaZo.ToolExent.ToString(ad.Time, 1) : "";
             bi.ShowContect(GameCenter.Single.LoadAchieveIcon(icon), ach, info, limit);
         }
     }

@@ -139,6 +139,7 @@ public class BuildChangeSllot : PopupUIbase
                 com.Add(comid);
             }
         }
+        btnOk.gameObject.SetActive(false);
         title.text = "增加公司房产上限";
     }
 
@@ -189,6 +190,7 @@ public class BuildChangeSllot : PopupUIbase
             }
         }
 
+        btnOk.gameObject.SetActive(true);
         title.text = "选择代表公司";
     }
 }

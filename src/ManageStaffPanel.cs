@@ -184,6 +184,7 @@ public class ManageStaffPanel : PopupUIbase
             if (!SetTotalMoney())
             {
                 num = indus.com.staffs.Num + indus.GetData().Staffs.Num;
+                SetTotalMoney();
             }
             labNum.text = num.ToString();
         };
@@ -431,7 +432,10 @@ public class ManageStaffPanel : PopupUIbase
             if (num < 0)
                 num = 0;
             if (!SetTotalMoney())
+            {
                 num = indus.GetAllStaff();
+                SetTotalMoney();
+            }
             labNum.text = num.ToString();
         };
         SetTotalMoney = () =>

@@ -241,12 +241,22 @@ public class ManagersJobsTests : IDisposable
         Market market = com.industry.Find(i => i is Market) as Market;
         GameCenter.Single.industryInfo.managestaff.ShowMakeStaff(market);
         Do("click Add1");
+        Do("click Minus1");
+        Do("click Add10");
+        Assert.Contains("目标:6", Screen("ManageStaffPanel"));
+        Do("click Minus1");
+        Do("click Minus1");
+        Do("click Minus1");
         Do("click ManageStaffPanel/OK");
         Assert.Equal(3, market.GetData().Staffs.Num);
         Assert.Equal(3, com.staffs.Num);
 
         // Firing takes the idle staff first.
         Do("click Com/Staffs/btnfire");
+        Do("click Add1");
+        Do("click Add10");
+        Assert.Contains("目标:0", Screen("ManageStaffPanel"));
+        Do("click Minus10");
         Do("click Add1");
         Do("click Add1");
         Do("click ManageStaffPanel/OK");
@@ -365,6 +375,23 @@ public class ManagersJobsTests : IDisposable
         Do("click 确定");
         Assert.Equal(money + 7200, com.GetAllMoney(), 1);
         Assert.Equal(10, com.GetCanStaffs());
+    }
+
+    [Fact]
+    public void RaisingTheBranchCapEntersNoRace()
+    {
+        play.AddCollect("100", 1);
+        double money = play.flowMoney;
+        GameCenter.Single.ShowColloctPanel();
+        CloseHints();
+        Do("click AuctionItem/Button");
+        Assert.Contains("ChangeSllot/Text \"增加公司房产上限\"", Screen());
+        // The popup's Ok belongs to the race's company choice.
+        ScreenConsole.Execute("click ChangeSllot/Ok", new StringWriter());
+        Driver.Frame();
+        Assert.Equal(money, play.flowMoney);
+        Do("click ChangeSllot/Scroll View/Viewport/Content/item");
+        Assert.Equal(3, com.GetBuildMaxNum());
     }
 
     [Fact]

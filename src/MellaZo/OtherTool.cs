@@ -263,7 +263,7 @@ namespace MellaZo
 
         /// <summary>
         /// The year is shown offset by 1900, e.g. 15 March 2024 gives the prefix + "124年3月15日".
-        /// ToString(SaveTime, 1) prints Year unchanged.
+        /// ToString(SaveTime, 1) prints the same year.
         /// </summary>
         public static string ToCnString(this DateTime date)
         {
@@ -384,8 +384,7 @@ namespace MellaZo
         /// <summary>
         /// The extra int argument keeps this from clashing with object.ToString(). 0 gives month
         /// and day, 1 gives prefix, year, month and day, and 2 gives prefix, year and month. Any
-        /// other i returns an empty string. Year is printed as stored, without the 1900 offset used
-        /// by ToCnString.
+        /// other i returns an empty string. Year is printed with the 1900 offset, as ToCnString does.
         /// </summary>
         public static string ToString(this SaveDataPacket.SaveTime Trage, int i)
         {
@@ -396,7 +395,7 @@ namespace MellaZo
                     str = Trage.Month + "月" + Trage.Day + "日";
                     break;
                 case 1:
-                    str = "考拉" + Trage.Year + "年" + Trage.Month + "月" + Trage.Day + "日";
+                    str = "考拉" + (Trage.Year - 1900) + "年" + Trage.Month + "月" + Trage.Day + "日";
                     break;
                 case 2:
                     str = "考拉" + (Trage.Year - 1900) + "年" + Trage.Month + "月";
