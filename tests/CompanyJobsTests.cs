@@ -1,10 +1,6 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using MellaZo;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -13,32 +9,19 @@ using Xunit;
 /// daily settlement and the home bar. Days pass only when a test says.
 /// </summary>
 [Collection("Engine")]
-public class CompanyJobsTests : IDisposable
+public class CompanyJobsTests : GameScene
 {
     const string Hint = "PopupUIManage/HintPanel/BG/";
     const string Row = "CommpanyList/Scroll View/Viewport/Content/ComItem#2/";
-    readonly string dir = Path.Combine(Path.GetTempPath(), "company-" + Guid.NewGuid().ToString("N"));
     PlayerInfo play;
     Company com;
 
     /// <summary>A new easy game with the first goal tip confirmed and the day clock stopped.</summary>
     public CompanyJobsTests()
     {
-        Application.persistentDataPath = dir;
-        Clear();
-        SceneManager.sceneBuilder = HostProgram.BuildScene;
-        SceneManager.LoadScene("Init");
-        Until("StartScene/Easy");
-        Do("click Easy");
-        Until("\"目标\"");
-        Do("click 确定");
+        LoadInit();
+        NewGame("Easy");
         Started();
-    }
-
-    public void Dispose()
-    {
-        Clear();
-        Directory.Delete(dir, true);
     }
 
     void Started()
@@ -47,43 +30,6 @@ public class CompanyJobsTests : IDisposable
         GameCenter.Single.StopGame(true);
         play = ObjectManage.GM.GetObject<PlayerInfo>();
         com = play.myPLine.productLine[0];
-    }
-
-    static void Clear()
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(root);
-        }
-        Driver.Frame();
-    }
-
-    static string Screen(string path = "")
-    {
-        var output = new StringWriter();
-        ScreenConsole.Print(output, path);
-        return output.ToString();
-    }
-
-    static void Do(string command)
-    {
-        var output = new StringWriter();
-        ScreenConsole.Execute(command, output);
-        Assert.Equal("", output.ToString());
-        Driver.Frame();
-    }
-
-    /// <summary>Runs frames until the screen holds text, for at most ten seconds.</summary>
-    static string Until(string text)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!Screen().Contains(text))
-        {
-            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
-            Driver.Frame();
-            Thread.Sleep(2);
-        }
-        return Screen();
     }
 
     /// <summary>Waits for a hint with this text and presses its first button.</summary>

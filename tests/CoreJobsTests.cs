@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using MellaZo;
 using SaveDataPacket;
 using SpringGUI;
@@ -15,69 +14,13 @@ using Xunit;
 /// scene the host starts on request.
 /// </summary>
 [Collection("Engine")]
-public class CoreJobsTests : IDisposable
+public class CoreJobsTests : GameScene
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "core-" + Guid.NewGuid().ToString("N"));
-
-    public CoreJobsTests()
-    {
-        Application.persistentDataPath = dir;
-        Clear();
-    }
-
-    public void Dispose()
-    {
-        Clear();
-        if (Directory.Exists(dir))
-        {
-            Directory.Delete(dir, true);
-        }
-    }
-
-    static void Clear()
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(root);
-        }
-        Driver.Frame();
-    }
-
-    static string Screen(string path = "")
-    {
-        var output = new StringWriter();
-        ScreenConsole.Print(output, path);
-        return output.ToString();
-    }
-
-    static void Do(string command)
-    {
-        var output = new StringWriter();
-        ScreenConsole.Execute(command, output);
-        Assert.Equal("", output.ToString());
-        Driver.Frame();
-    }
-
-    static string Until(string text)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!Screen().Contains(text))
-        {
-            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
-            Driver.Frame();
-            Thread.Sleep(2);
-        }
-        return Screen();
-    }
-
     /// <summary>An easy new game from the Init scene, left at the first-use tip "目标".</summary>
     static PlayerInfo NewGame()
     {
-        SceneManager.sceneBuilder = HostProgram.BuildScene;
-        SceneManager.LoadScene("Init");
-        Until("StartScene/Easy");
-        Do("click Easy");
-        Until("\"目标\"");
+        LoadInit();
+        NewGame("Easy", confirmTip: false);
         return ObjectManage.GM.GetObject<PlayerInfo>();
     }
 

@@ -1,9 +1,6 @@
 using System;
-using System.IO;
-using System.Threading;
 using MellaZo;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -11,71 +8,20 @@ using Xunit;
 /// through the Init scene as the host builds it. Days are passed with the day's own settlement.
 /// </summary>
 [Collection("Engine")]
-public class HospitalJobsTests : IDisposable
+public class HospitalJobsTests : GameScene
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "r4-" + Guid.NewGuid().ToString("N"));
-
     public HospitalJobsTests()
     {
-        Application.persistentDataPath = dir;
-        Clear();
-        SceneManager.sceneBuilder = HostProgram.BuildScene;
-        SceneManager.LoadScene("Init");
-        Until("StartScene/Easy");
-        Do("click Normal");
-        Until("\"目标\"");
-        Do("click 确定");
-        Until("Button/Arrow \"点这里\"");
+        LoadInit();
+        NewGame("Normal");
         // The day clock is held; each test passes days itself. The daily ad notice is turned off.
         GameCenter.Single.StopGame(true);
         Play.setting.AwardAttention = false;
     }
 
-    public void Dispose()
-    {
-        Clear();
-        Directory.Delete(dir, true);
-    }
-
-    static void Clear()
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(root);
-        }
-        Driver.Frame();
-    }
-
     static PlayerInfo Play => ObjectManage.GM.GetObject<PlayerInfo>();
 
     static AchievesManage Achieves => ObjectManage.GM.GetObject<AchievesManage>();
-
-    static string Screen(string path = "")
-    {
-        var output = new StringWriter();
-        ScreenConsole.Print(output, path);
-        return output.ToString();
-    }
-
-    static void Do(string command)
-    {
-        var output = new StringWriter();
-        ScreenConsole.Execute(command, output);
-        Assert.Equal("", output.ToString());
-        Driver.Frame();
-    }
-
-    static string Until(string text)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!Screen().Contains(text))
-        {
-            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
-            Driver.Frame();
-            Thread.Sleep(2);
-        }
-        return Screen();
-    }
 
     /// <summary>Closes the hints on screen with their last button, until one holds the text.</summary>
     static void CloseHints(string until = null)

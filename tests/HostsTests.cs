@@ -1,10 +1,8 @@
 using System;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -13,7 +11,7 @@ using Xunit;
 /// through AndroidSDK and the device SDK stand-in.
 /// </summary>
 [Collection("Engine")]
-public class HostsTests : IDisposable
+public class HostsTests : GameScene
 {
     private readonly int port;
 
@@ -21,27 +19,11 @@ public class HostsTests : IDisposable
 
     public HostsTests()
     {
-        foreach (GameObject go in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(go);
-        }
-        Driver.Frame();
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "HostsTests-" + Guid.NewGuid());
         Unit.loginData = null;
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-    }
-
-    public void Dispose()
-    {
-        foreach (GameObject go in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(go);
-        }
-        Driver.Frame();
-        Directory.Delete(Application.persistentDataPath, true);
     }
 
     /// <summary>
@@ -50,7 +32,7 @@ public class HostsTests : IDisposable
     /// </summary>
     private void StartNewGame()
     {
-        SceneManager.sceneBuilder = name =>
+        LoadInit(name =>
         {
             GameObject canvas = new GameObject("GameCenter");
             canvas.SetActive(false);
@@ -67,11 +49,8 @@ public class HostsTests : IDisposable
             httpManage.port = port.ToString();
             http.SetActive(true);
             new GameObject("GameStart").AddComponent<GameStart>();
-        };
-        SceneManager.sceneBuilder("Init");
-        StartScene start = null;
-        RunUntil(() => (start = GameCenter.Single.GetComponentInChildren<StartScene>()) != null);
-        Driver.Click(start.transform.Find("Easy").gameObject);
+        });
+        Driver.Click(GameCenter.Single.GetComponentInChildren<StartScene>().transform.Find("Easy").gameObject);
         RunUntil(() => (player = ObjectManage.GM.GetObject<PlayerInfo>()) != null && GameCenter.Single.barPanel != null);
         GameCenter.Single.StopGame();
     }

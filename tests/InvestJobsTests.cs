@@ -1,10 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using MellaZo;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -13,66 +11,17 @@ using Xunit;
 /// clock is held and days are passed through GameCenter's own day change.
 /// </summary>
 [Collection("Engine")]
-public class InvestJobsTests : IDisposable
+public class InvestJobsTests : GameScene
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "invest-" + Guid.NewGuid().ToString("N"));
     readonly PlayerInfo play;
 
     public InvestJobsTests()
     {
-        Application.persistentDataPath = dir;
-        Clear();
-        SceneManager.sceneBuilder = HostProgram.BuildScene;
-        SceneManager.LoadScene("Init");
-        Until("StartScene/Easy");
-        Do("click Normal");
-        Until("\"目标\"");
-        Do("click 确定");
+        LoadInit();
+        NewGame("Normal");
         GameCenter.Single.StopGame(true);
         play = ObjectManage.GM.GetObject<PlayerInfo>();
         Do("click btnInvest");
-    }
-
-    public void Dispose()
-    {
-        Clear();
-        Directory.Delete(dir, true);
-    }
-
-    static void Clear()
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(root);
-        }
-        Driver.Frame();
-    }
-
-    static string Screen(string path = "")
-    {
-        var output = new StringWriter();
-        ScreenConsole.Print(output, path);
-        return output.ToString();
-    }
-
-    static void Do(string command)
-    {
-        var output = new StringWriter();
-        ScreenConsole.Execute(command, output);
-        Assert.True(output.ToString() == "", command + ": " + output + Screen());
-        Driver.Frame();
-    }
-
-    static string Until(string text, double seconds = 10)
-    {
-        DateTime end = DateTime.Now.AddSeconds(seconds);
-        while (!Screen().Contains(text))
-        {
-            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
-            Driver.Frame();
-            Thread.Sleep(2);
-        }
-        return Screen();
     }
 
     /// <summary>Closes open hints, newest first, with a confirm or cancel button, until one says text.</summary>

@@ -1,10 +1,7 @@
-using System;
 using System.IO;
-using System.Threading;
 using MellaZo;
 using SaveDataPacket;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -13,70 +10,21 @@ using Xunit;
 /// path, which also opens the features on their unlock days.
 /// </summary>
 [Collection("Engine")]
-public class ManagersJobsTests : IDisposable
+public class ManagersJobsTests : GameScene
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "managers-" + Guid.NewGuid().ToString("N"));
     readonly PlayerInfo play;
     readonly Company com;
 
     public ManagersJobsTests()
     {
-        Application.persistentDataPath = dir;
-        Clear();
-        SceneManager.sceneBuilder = HostProgram.BuildScene;
-        SceneManager.LoadScene("Init");
-        Until("StartScene/Easy");
-        Do("click Normal");
-        Until("\"目标\"");
-        Do("click 确定");
-        Until("点这里");
+        LoadInit();
+        NewGame("Normal");
         GameCenter.Single.StopGame(true);
         Do("click 点这里");
         Until("SATInstanceItem#1");
         play = ObjectManage.GM.GetObject<PlayerInfo>();
         com = play.myPLine.GetComById("1");
         CloseHints();
-    }
-
-    public void Dispose()
-    {
-        Clear();
-        Directory.Delete(dir, true);
-    }
-
-    static void Clear()
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(root);
-        }
-        Driver.Frame();
-    }
-
-    static string Screen(string path = "")
-    {
-        var output = new StringWriter();
-        ScreenConsole.Print(output, path);
-        return output.ToString();
-    }
-
-    static void Do(string command)
-    {
-        var output = new StringWriter();
-        ScreenConsole.Execute(command, output);
-        Assert.True(output.ToString() == "", output + Screen());
-        Driver.Frame();
-    }
-
-    static void Until(string text)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!Screen().Contains(text))
-        {
-            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
-            Driver.Frame();
-            Thread.Sleep(2);
-        }
     }
 
     static void CloseHints()

@@ -1,7 +1,6 @@
 using MellaZo;
 using SaveDataPacket;
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -11,25 +10,15 @@ using Xunit;
 /// machine, storeroom.
 /// </summary>
 [Collection("Engine")]
-public class PlayerInfoTests
+public class PlayerInfoTests : GameScene
 {
-    static readonly string saveDir = Path.Combine(Path.GetTempPath(), "playerinfo-tests-" + Environment.ProcessId);
-
     /// <summary>
-    /// Builds the Init scene once through the host, lets GameStart load the tables, then starts
-    /// a new game with its day clock stopped, so days pass only when a test says.
+    /// Builds the Init scene through the host, where GameStart loads the tables, then starts a new
+    /// game with its day clock stopped, so days pass only when a test says.
     /// </summary>
     static PlayerInfo NewGame()
     {
-        Application.persistentDataPath = saveDir;
-        if (GameCenter.Single == null || ObjectManage.GM.GetObject<AchievesManage>() == null)
-        {
-            HostProgram.BuildScene("Init");
-            for (int i = 0; i < 200 && ObjectManage.GM.GetObject<AchievesManage>() == null; i++)
-            {
-                Driver.Frame();
-            }
-        }
+        LoadInit();
         GameCenter.Single.StartGame();
         GameCenter.Single.StopGame(true);
         return ObjectManage.GM.GetObject<PlayerInfo>();

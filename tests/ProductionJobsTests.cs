@@ -1,9 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -12,22 +9,13 @@ using Xunit;
 /// The day clock is held; production and sales run by the game's own logic frame.
 /// </summary>
 [Collection("Engine")]
-public class ProductionJobsTests : IDisposable
+public class ProductionJobsTests : GameScene
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "r1b-" + Guid.NewGuid().ToString("N"));
-
     /// <summary>A new game on Normal with the food company's screen open and its first tip closed.</summary>
     public ProductionJobsTests()
     {
-        Application.persistentDataPath = dir;
-        Clear();
-        SceneManager.sceneBuilder = HostProgram.BuildScene;
-        SceneManager.LoadScene("Init");
-        Until("StartScene/Easy");
-        Do("click Normal");
-        Until("\"目标\"");
-        Do("click 确定");
-        Until("Button/Arrow \"点这里\"");
+        LoadInit();
+        NewGame("Normal");
         GameCenter.Single.StopGame(true);
         Do("click 点这里");
         Until("生产需要原料");
@@ -44,21 +32,6 @@ public class ProductionJobsTests : IDisposable
         }
     }
 
-    public void Dispose()
-    {
-        Clear();
-        Directory.Delete(dir, true);
-    }
-
-    static void Clear()
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(root);
-        }
-        Driver.Frame();
-    }
-
     static PlayerInfo Play => ObjectManage.GM.GetObject<PlayerInfo>();
 
     static Company Food => Play.myPLine.productLine[0];
@@ -66,33 +39,6 @@ public class ProductionJobsTests : IDisposable
     static ProductLine Line => Food.industry.OfType<ProductLine>().First();
 
     static Market Sales => Food.industry.OfType<Market>().First();
-
-    static string Screen(string path = "")
-    {
-        var output = new StringWriter();
-        ScreenConsole.Print(output, path);
-        return output.ToString();
-    }
-
-    static void Do(string command)
-    {
-        var output = new StringWriter();
-        ScreenConsole.Execute(command, output);
-        Assert.True(output.ToString() == "", output + Screen());
-        Driver.Frame();
-    }
-
-    static string Until(string text)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!Screen().Contains(text))
-        {
-            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
-            Driver.Frame();
-            Thread.Sleep(2);
-        }
-        return Screen();
-    }
 
     /// <summary>Runs the game's logic frames for a share of a day, then one screen frame.</summary>
     static void Run(float days)

@@ -1,9 +1,6 @@
-using System;
 using System.IO;
-using System.Threading;
 using MellaZo;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -11,70 +8,11 @@ using Xunit;
 /// game, continue, a bad save restored from the backup, game over back to the title.
 /// </summary>
 [Collection("Engine")]
-public class StartTests : IDisposable
+public class StartTests : GameScene
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
-
     public StartTests()
     {
-        Application.persistentDataPath = dir;
-        Clear();
-        SceneManager.sceneBuilder = HostProgram.BuildScene;
-        SceneManager.LoadScene("Init");
-        Until("StartScene/Easy");
-    }
-
-    public void Dispose()
-    {
-        Clear();
-        Directory.Delete(dir, true);
-    }
-
-    static void Clear()
-    {
-        foreach (GameObject root in Driver.Roots())
-        {
-            UnityEngine.Object.Destroy(root);
-        }
-        Driver.Frame();
-    }
-
-    static string Screen(string path = "")
-    {
-        var output = new StringWriter();
-        ScreenConsole.Print(output, path);
-        return output.ToString();
-    }
-
-    static void Do(string command)
-    {
-        var output = new StringWriter();
-        ScreenConsole.Execute(command, output);
-        Assert.Equal("", output.ToString());
-        Driver.Frame();
-    }
-
-    /// <summary>Runs frames until the screen holds text, for at most ten seconds.</summary>
-    static string Until(string text)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!Screen().Contains(text))
-        {
-            Assert.True(DateTime.Now < end, "not on screen: " + text + "\n" + Screen());
-            Driver.Frame();
-            Thread.Sleep(2);
-        }
-        return Screen();
-    }
-
-    /// <summary>A new game; the first goal tip is confirmed and the guide points at the company.</summary>
-    static string NewGame(string difficulty)
-    {
-        Do("click " + difficulty);
-        Assert.DoesNotContain("StartScene", Screen());
-        Until("\"目标\"");
-        Do("click 确定");
-        return Until("Button/Arrow \"点这里\"");
+        LoadInit();
     }
 
     static string SavePath(string ext)
