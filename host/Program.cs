@@ -17,6 +17,9 @@ public static class HostProgram
         ScreenConsole.Run(Console.In, Console.Out, Console.IsInputRedirected);
     }
 
+    /// <summary>The account server stand-in's port on this machine.</summary>
+    public static string accountPort = "8989";
+
     /// <summary>
     /// The Init scene. Each object is filled in while inactive, as a scene's saved fields are set
     /// before Awake.
@@ -34,8 +37,10 @@ public static class HostProgram
         new GameObject("PopupUIManage").AddComponent<PopupUIManage>();
         GameObject http = new GameObject("HttpManage");
         http.SetActive(false);
-        // The account server stand-in on this machine, port 8989.
-        http.AddComponent<HttpManage>().ipAddress = HttpManage.AddressEnum.thisMachine;
+        // The account server stand-in on this machine.
+        HttpManage httpManage = http.AddComponent<HttpManage>();
+        httpManage.ipAddress = HttpManage.AddressEnum.thisMachine;
+        httpManage.port = accountPort;
         http.SetActive(true);
         new GameObject("GameStart").AddComponent<GameStart>();
     }

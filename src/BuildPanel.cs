@@ -227,10 +227,14 @@ public class BuildPanel : PopupUIbase
     }
     public override void HideView()
     {
+        bool isShow = IsActive();
         base.HideView();
         // Closing this screen also refreshes IndustryInfo, so changes to property counts show
-        // there.
-        this.GetObject<IndustryInfo>().RefreshView();
+        // there; hiding it when already closed refreshes nothing.
+        if (isShow)
+        {
+            this.GetObject<IndustryInfo>().RefreshView();
+        }
     }
 
 

@@ -219,12 +219,8 @@ public class GameCenter : BaseGmManage
         {
             InitPlayerInfo();
         }
-        // Speed4 wins over Speed2 when both are set.
-        if (player.setting.Speed2 == 1 && player.setting.Speed4 != 1)
-        {
-            ChangADaySpeed(2f);
-        }
-        else if (player.setting.Speed4 == 1)
+        // Either speed-up doubles the speed, as the bar's "加速100%" says.
+        if (player.setting.Speed2 == 1 || player.setting.Speed4 == 1)
         {
             ChangADaySpeed(2f);
         }

@@ -450,7 +450,7 @@ public class IndustryInfo : BaseGmManage
 
             staffsAndBuildPanel.HideView();
             SATPanel.HideView();
-            if (buildPanel.IsActive()) buildPanel.HideView();
+            buildPanel.HideView();
             managerPanel.HideView();
             MIPanel.HideView();
             coomperationPanel.HideView();

@@ -151,14 +151,15 @@ public class ProductLine : Industry
 			else
 			{
 				float num2 = player.packet.getNum(needitem[i].Id);
-				if (num2 * player.GetMakeCostAddition(productId, data.Typeid) < (float)(value * needitem[i].Num))
+				float need = value * needitem[i].Num;
+				if (num2 * player.GetMakeCostAddition(productId, data.Typeid) < need)
 				{
-					float num3 = player.GetItemBuyPrice(needitem[i].Id, com.typeid) * ((float)(value * needitem[i].Num) - num2);
+					float num3 = player.GetItemBuyPrice(needitem[i].Id, com.typeid) * (need - num2);
 					if (num3 > com.GetAllMoney())
 					{
 						return 0;
 					}
-					player.packet.AddItem(needitem[i].Id, (float)(value * needitem[i].Num) - num2);
+					player.packet.AddItem(needitem[i].Id, need - num2);
 					com.UseMoney(num3);
 				}
 			}

@@ -32,24 +32,8 @@ public class HostsTests : GameScene
     /// </summary>
     private void StartNewGame()
     {
-        LoadInit(name =>
-        {
-            GameObject canvas = new GameObject("GameCenter");
-            canvas.SetActive(false);
-            new GameObject("Loading").transform.SetParent(canvas.transform, false);
-            canvas.AddComponent<AssetsLoadScript>();
-            canvas.AddComponent<GameCenter>();
-            canvas.SetActive(true);
-            new GameObject("TickManage").AddComponent<TickManage>();
-            new GameObject("PopupUIManage").AddComponent<PopupUIManage>();
-            GameObject http = new GameObject("HttpManage");
-            http.SetActive(false);
-            HttpManage httpManage = http.AddComponent<HttpManage>();
-            httpManage.ipAddress = HttpManage.AddressEnum.thisMachine;
-            httpManage.port = port.ToString();
-            http.SetActive(true);
-            new GameObject("GameStart").AddComponent<GameStart>();
-        });
+        HostProgram.accountPort = port.ToString();
+        LoadInit();
         Driver.Click(GameCenter.Single.GetComponentInChildren<StartScene>().transform.Find("Easy").gameObject);
         RunUntil(() => (player = ObjectManage.GM.GetObject<PlayerInfo>()) != null && GameCenter.Single.barPanel != null);
         GameCenter.Single.StopGame();

@@ -12,8 +12,8 @@ namespace AccountServer
     {
         readonly HttpListener listener = new HttpListener();
 
-        /// <summary>Account id to whether it has logged in before.</summary>
-        readonly Dictionary<string, bool> accounts = new Dictionary<string, bool>();
+        /// <summary>Account ids that have logged in.</summary>
+        readonly HashSet<string> loggedIn = new HashSet<string>();
 
         int lastAccount, lastOrder;
 
@@ -87,12 +87,10 @@ namespace AccountServer
             {
                 case "CreateAccount":
                     lastAccount++;
-                    accounts[lastAccount.ToString()] = false;
                     return lastAccount.ToString();
                 case "Login":
                     // An id from before a restart of this server is taken as an existing account.
-                    bool first = !accounts.ContainsKey(args[1]) || !accounts[args[1]];
-                    accounts[args[1]] = true;
+                    bool first = loggedIn.Add(args[1]);
                     // No month card is ever bought, and no charge is ever paid, so the daily charge stays open.
                     return new Dictionary<string, object> { { "month_card", "" }, { "is_first", first }, { "can_daily_charge", true } };
                 case "ChargeRequest":

@@ -58,7 +58,7 @@ namespace UnityEngine
     internal static class Views
     {
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
-        static HashSet<FieldInfo> assigned;
+        static readonly HashSet<FieldInfo> assigned = new HashSet<FieldInfo>();
         static int depth;
 
         internal static GameObject Build(string path)
@@ -66,13 +66,14 @@ namespace UnityEngine
             string name = path.Substring(path.LastIndexOf('/') + 1);
             Type type = ComponentType(name);
             string file = Path.Combine(Application.dataPath, "Resources", path + ".view");
-            if (type == null && !File.Exists(file))
+            bool hasFile = File.Exists(file);
+            if (type == null && !hasFile)
             {
                 return null;
             }
             var root = new GameObject(name, false) { asset = true, view = true };
             var made = new List<Component>();
-            if (File.Exists(file))
+            if (hasFile)
             {
                 var stack = new List<Transform> { root.transform };
                 foreach (string raw in File.ReadAllLines(file))
@@ -88,8 +89,9 @@ namespace UnityEngine
                     line = line.Replace("[inactive]", "");
                     string[] parts = line.Split(':');
                     var child = new GameObject(parts[0].Trim(), false) { view = true, self = !inactive };
-                    child.transform.AttachTo(stack[Math.Min(level, stack.Count - 1)]);
-                    stack.RemoveRange(Math.Min(level, stack.Count - 1) + 1, stack.Count - Math.Min(level, stack.Count - 1) - 1);
+                    int parent = Math.Min(level, stack.Count - 1);
+                    child.transform.AttachTo(stack[parent]);
+                    stack.RemoveRange(parent + 1, stack.Count - parent - 1);
                     stack.Add(child.transform);
                     if (parts.Length > 1)
                     {
@@ -225,10 +227,6 @@ namespace UnityEngine
         /// <summary>Whether any method (not a constructor) of the field's assembly stores to the field.</summary>
         static bool Assigned(FieldInfo field)
         {
-            if (assigned == null)
-            {
-                assigned = new HashSet<FieldInfo>();
-            }
             lock (assigned)
             {
                 Module module = field.Module;
@@ -243,11 +241,16 @@ namespace UnityEngine
                         }
                     }
                 }
-                FieldInfo def = field.DeclaringType.IsGenericType
-                    ? field.DeclaringType.GetGenericTypeDefinition().GetField(field.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    : field;
-                return assigned.Contains(def);
+                return assigned.Contains(Definition(field));
             }
+        }
+
+        /// <summary>The field as its generic type definition declares it, or the field itself.</summary>
+        static FieldInfo Definition(FieldInfo f)
+        {
+            return f.DeclaringType.IsGenericType && !f.DeclaringType.IsGenericTypeDefinition
+                ? f.DeclaringType.GetGenericTypeDefinition().GetField(f.Name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                : f;
         }
 
         static readonly HashSet<Module> scanned = new HashSet<Module>();
@@ -284,11 +287,7 @@ namespace UnityEngine
                 }
                 try
                 {
-                    FieldInfo f = module.ResolveField(token, typeArgs, methodArgs);
-                    if (f.DeclaringType.IsGenericType && !f.DeclaringType.IsGenericTypeDefinition)
-                    {
-                        f = f.DeclaringType.GetGenericTypeDefinition().GetField(f.Name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-                    }
+                    FieldInfo f = Definition(module.ResolveField(token, typeArgs, methodArgs));
                     if (f != null)
                     {
                         assigned.Add(f);

@@ -88,11 +88,7 @@ namespace UnityEngine
                 {
                     if (on)
                     {
-                        mb.Wake();
-                        if (mb.on && activeInHierarchy)
-                        {
-                            mb.Enable();
-                        }
+                        mb.WakeAndEnable();
                     }
                     else
                     {
@@ -139,11 +135,7 @@ namespace UnityEngine
             }
             if (c is MonoBehaviour mb && activeInHierarchy)
             {
-                mb.Wake();
-                if (mb.on && activeInHierarchy)
-                {
-                    mb.Enable();
-                }
+                mb.WakeAndEnable();
             }
             return c;
         }

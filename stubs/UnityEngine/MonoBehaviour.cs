@@ -56,6 +56,16 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Awake once, then OnEnable if enabled and its object is still active after Awake.</summary>
+        internal void WakeAndEnable()
+        {
+            Wake();
+            if (on && gameObject.activeInHierarchy)
+            {
+                Enable();
+            }
+        }
+
         internal void Enable()
         {
             if (!live)
@@ -238,11 +248,6 @@ namespace UnityEngine
                 }
                 return found;
             }
-        }
-
-        internal static bool Has(MonoBehaviour mb, string message)
-        {
-            return Find(mb.GetType(), message, 0) != null;
         }
 
         /// <summary>An exception is logged and the caller goes on, as in Unity.</summary>

@@ -207,15 +207,24 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The game's and UI fields of a component type; the engine core's own are left out.</summary>
+        static readonly Dictionary<Type, List<FieldInfo>> fields = new Dictionary<Type, List<FieldInfo>>();
+
+        /// <summary>The game's and UI fields of a component type, worked out once a type; the engine core's own are left out.</summary>
         internal static IEnumerable<FieldInfo> Fields(Type type)
         {
-            for (Type t = type; t != null && !(t.Assembly == typeof(Object).Assembly && t.Namespace == "UnityEngine"); t = t.BaseType)
+            lock (fields)
             {
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                List<FieldInfo> list;
+                if (!fields.TryGetValue(type, out list))
                 {
-                    yield return f;
+                    list = new List<FieldInfo>();
+                    for (Type t = type; t != null && !(t.Assembly == typeof(Object).Assembly && t.Namespace == "UnityEngine"); t = t.BaseType)
+                    {
+                        list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+                    }
+                    fields[type] = list;
                 }
+                return list;
             }
         }
 

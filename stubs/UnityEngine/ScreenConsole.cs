@@ -169,12 +169,18 @@ namespace UnityEngine
         static void Walk(List<Transform> level, string prefix, List<KeyValuePair<string, GameObject>> list)
         {
             level = level.FindAll(t => t.gameObject.activeInHierarchy);
+            var count = new Dictionary<string, int>();
+            foreach (Transform t in level)
+            {
+                string n = Name(t);
+                count[n] = count.TryGetValue(n, out int c) ? c + 1 : 1;
+            }
             var seen = new Dictionary<string, int>();
             foreach (Transform t in level)
             {
                 string n = Name(t);
                 seen[n] = seen.TryGetValue(n, out int s) ? s + 1 : 1;
-                string path = prefix + n + (level.FindAll(o => Name(o) == n).Count > 1 ? "#" + seen[n] : "");
+                string path = prefix + n + (count[n] > 1 ? "#" + seen[n] : "");
                 list.Add(new KeyValuePair<string, GameObject>(path, t.gameObject));
                 var children = new List<Transform>();
                 for (int i = 0; i < t.childCount; i++)
@@ -228,6 +234,7 @@ namespace UnityEngine
         public static void Print(TextWriter output, string path)
         {
             string under = null;
+            List<KeyValuePair<string, GameObject>> all = Objects();
             if (path.Length > 0)
             {
                 GameObject go = Target(output, path, g => true);
@@ -235,7 +242,7 @@ namespace UnityEngine
                 {
                     return;
                 }
-                foreach (KeyValuePair<string, GameObject> kv in Objects())
+                foreach (KeyValuePair<string, GameObject> kv in all)
                 {
                     if (kv.Value == go)
                     {
@@ -243,7 +250,7 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (KeyValuePair<string, GameObject> kv in Objects())
+            foreach (KeyValuePair<string, GameObject> kv in all)
             {
                 if (under != null && kv.Key != under && !kv.Key.StartsWith(under + "/"))
                 {
