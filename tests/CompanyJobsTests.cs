@@ -19,8 +19,7 @@ public class CompanyJobsTests : GameScene
     /// <summary>A new easy game with the first goal tip confirmed and the day clock stopped.</summary>
     public CompanyJobsTests()
     {
-        LoadInit();
-        NewGame("Easy");
+        StartGame("Easy");
         Started();
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -71,6 +72,37 @@ public abstract class GameScene : IDisposable
         }
         Do("click 确定");
         return Until("Button/Arrow \"点这里\"");
+    }
+
+    protected static PlayerInfo Play => ObjectManage.GM.GetObject<PlayerInfo>();
+
+    /// <summary>A new game at this difficulty with the goal tip confirmed and the day clock held; tests pass days themselves.</summary>
+    protected static PlayerInfo StartGame(string difficulty)
+    {
+        LoadInit();
+        NewGame(difficulty);
+        GameCenter.Single.StopGame(true);
+        // What the timer thread queued before it stopped runs now, not in the middle of a test.
+        Thread.Sleep(50);
+        Driver.Frame();
+        return Play;
+    }
+
+    /// <summary>
+    /// Closes the hints on screen with their last button, until one holds the text. With holdClock the
+    /// clock is stopped again after, as a first-use tip's confirm lets it run.
+    /// </summary>
+    protected static void CloseHints(string until = null, bool holdClock = false)
+    {
+        var button = new Regex(@"PopupUIManage/HintPanel/BG/Buttons/Button(#\d+)?(?= \[button\])");
+        for (var all = button.Matches(Screen()); all.Count > 0 && (until == null || !Screen().Contains(until)); all = button.Matches(Screen()))
+        {
+            Do("click " + all[all.Count - 1].Value);
+        }
+        if (holdClock)
+        {
+            GameCenter.Single.StopGame(true);
+        }
     }
 
     protected static string Screen(string path = "")

@@ -12,28 +12,12 @@ public class HospitalJobsTests : GameScene
 {
     public HospitalJobsTests()
     {
-        LoadInit();
-        NewGame("Normal");
         // The day clock is held; each test passes days itself. The daily ad notice is turned off.
-        GameCenter.Single.StopGame(true);
+        StartGame("Normal");
         Play.setting.AwardAttention = false;
     }
 
-    static PlayerInfo Play => ObjectManage.GM.GetObject<PlayerInfo>();
-
     static AchievesManage Achieves => ObjectManage.GM.GetObject<AchievesManage>();
-
-    /// <summary>Closes the hints on screen with their last button, until one holds the text.</summary>
-    static void CloseHints(string until = null)
-    {
-        var button = new System.Text.RegularExpressions.Regex(@"PopupUIManage/HintPanel/BG/Buttons/Button(#\d+)?(?= \[button\])");
-        for (var all = button.Matches(Screen()); all.Count > 0 && (until == null || !Screen().Contains(until)); all = button.Matches(Screen()))
-        {
-            Do("click " + all[all.Count - 1].Value);
-        }
-        // A first-use tip's confirm lets the clock run again.
-        GameCenter.Single.StopGame(true);
-    }
 
     static void Days(int n)
     {
@@ -41,7 +25,7 @@ public class HospitalJobsTests : GameScene
         {
             Play.AccountOnDay();
         }
-        CloseHints();
+        CloseHints(holdClock: true);
         GameCenter.Single.RefeshView();
         Driver.Frame();
     }
@@ -49,7 +33,7 @@ public class HospitalJobsTests : GameScene
     static string OpenHospital()
     {
         Do("click btnStock");
-        CloseHints();
+        CloseHints(holdClock: true);
         GameCenter.Single.hospital.RefreshView();
         return Screen("HospitalPanel");
     }
@@ -63,7 +47,7 @@ public class HospitalJobsTests : GameScene
         Assert.Contains("name \"护理技术   等级:1\"", screen);
         Do("click BtnOperation");
         Assert.Contains("当前状态下无法进行手术治疗", Screen());
-        CloseHints();
+        CloseHints(holdClock: true);
 
         HospitalManage hospital = Play.hospital;
         Days(5);
@@ -140,7 +124,7 @@ public class HospitalJobsTests : GameScene
         Assert.Contains("(余额不足,设备停行)", Screen("HospitalPanel/Money"));
         Do("click BtnOperation");
         Assert.Contains("请先结算上月账单", Screen());
-        CloseHints();
+        CloseHints(holdClock: true);
         hospital.lastTotalMoney = 1;
         Days(1);
         Assert.True(hospital.isPay);
@@ -157,11 +141,11 @@ public class HospitalJobsTests : GameScene
         Play.AccountOnDay();
         Assert.Equal(Math.Max(0, 1 - hospital.hosDown) + hospital.hospital_revive, hospital.hosHp);
         Assert.Equal(0, Play.GetCollectNum("200"));
-        CloseHints();
+        CloseHints(holdClock: true);
         hospital.hosHp = 1;
         Play.AccountOnDay();
         Driver.Frame();
-        CloseHints("父亲因病去世");
+        CloseHints("父亲因病去世", holdClock: true);
         Do("click 了解");
         Until("\"游戏结束\"");
     }
@@ -188,7 +172,7 @@ public class HospitalJobsTests : GameScene
         Play.setting.AwardAttention = true;
         Play.AccountOnDay();
         Driver.Frame();
-        CloseHints("银行有一份天使基金待查收");
+        CloseHints("银行有一份天使基金待查收", holdClock: true);
         Do("click 前往");
         Assert.Contains("BarItem#1/Mtype \"天使基金\"", Screen("BarPanel"));
     }
@@ -201,11 +185,11 @@ public class HospitalJobsTests : GameScene
         Play.hospital.hosHp = 10;
         Play.AccountOnDay();
         Driver.Frame();
-        CloseHints("观看广告");
+        CloseHints("观看广告", holdClock: true);
         Do("click 观看广告");
         Assert.Contains("已获得广告奖励", Screen());
         Assert.Equal(1, Play.GetCollectNum("200"));
-        CloseHints();
+        CloseHints(holdClock: true);
         Play.AccountOnDay();
         Driver.Frame();
         Assert.DoesNotContain("观看广告", Screen());
@@ -273,10 +257,10 @@ public class HospitalJobsTests : GameScene
 
     static string OpenCompany()
     {
-        CloseHints();
+        CloseHints(holdClock: true);
         Do("click btnCompany");
         Do("click ComItem#2/Button");
-        CloseHints();
+        CloseHints(holdClock: true);
         return Screen("IndustryInfo");
     }
 
@@ -356,7 +340,7 @@ public class HospitalJobsTests : GameScene
     public void LaterAchievementStillTrackedAfterOneDoneThisGame()
     {
         Achieves.CompleteAchieve("2");
-        CloseHints();
+        CloseHints(holdClock: true);
         Play.JudgeGetMoney = null;
         Achieves.setPlayInfo(Play);
         Play.GetMoney(200000);
@@ -370,7 +354,7 @@ public class HospitalJobsTests : GameScene
     {
         Days(1);
         Achieves.CompleteAchieve("1");
-        CloseHints();
+        CloseHints(holdClock: true);
         Do("click btnAchieve");
         Assert.Contains("\"达成时间:考拉70年1月2日\"", Screen("AchievePanel"));
     }
@@ -381,7 +365,7 @@ public class HospitalJobsTests : GameScene
         Assert.False(Play.unLockManage.GetUnLockState("2", true));
         string open = Play.unLockManage.GetOpenPlayTime("2");
         Assert.Contains("--" + open, Screen());
-        CloseHints();
+        CloseHints(holdClock: true);
         Unlock("2");
     }
 

@@ -17,10 +17,7 @@ public class InvestJobsTests : GameScene
 
     public InvestJobsTests()
     {
-        LoadInit();
-        NewGame("Normal");
-        GameCenter.Single.StopGame(true);
-        play = ObjectManage.GM.GetObject<PlayerInfo>();
+        play = StartGame("Normal");
         Do("click btnInvest");
     }
 

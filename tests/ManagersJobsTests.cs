@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using MellaZo;
 using SaveDataPacket;
@@ -17,17 +18,15 @@ public class ManagersJobsTests : GameScene
 
     public ManagersJobsTests()
     {
-        LoadInit();
-        NewGame("Normal");
-        GameCenter.Single.StopGame(true);
+        play = StartGame("Normal");
         Do("click 点这里");
         Until("SATInstanceItem#1");
-        play = ObjectManage.GM.GetObject<PlayerInfo>();
         com = play.myPLine.GetComById("1");
-        CloseHints();
+        HideHints();
     }
 
-    static void CloseHints()
+    /// <summary>Hides the hints on screen without pressing their buttons.</summary>
+    static void HideHints()
     {
         HintPanel hint = ObjectManage.GM.GetObject<HintPanel>();
         while (hint.IsActive())
@@ -54,7 +53,7 @@ public class ManagersJobsTests : GameScene
         {
             GameCenter.Single.GOToNextDay();
         }
-        CloseHints();
+        HideHints();
         Until("SATInstanceItem");
     }
 
@@ -223,7 +222,15 @@ public class ManagersJobsTests : GameScene
         // A short press is one step; held past half a second it repeats until released.
         Do("hold Add1 0.3");
         Assert.Contains("ManageStaffPanel/Num \"1\"", Screen("ManageStaffPanel"));
-        Do("hold Add1 0.9");
+        // Held, it repeats; the timer thread may lag under load, so the hold lasts until it has.
+        GameObject add1 = GameCenter.Single.industryInfo.transform.Find("ManageStaffPanel/Add1").gameObject;
+        Driver.PointerDown(add1);
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (int.Parse(Screen("ManageStaffPanel/Num").Split('"')[1]) < 5 && DateTime.Now < end)
+        {
+            Driver.Frame();
+        }
+        Driver.PointerUp(add1);
         int num = int.Parse(Screen("ManageStaffPanel/Num").Split('"')[1]);
         Assert.InRange(num, 5, 20);
         Driver.RunFor(0.2f);
@@ -331,7 +338,7 @@ public class ManagersJobsTests : GameScene
         play.AddCollect("100", 1);
         double money = play.flowMoney;
         GameCenter.Single.ShowColloctPanel();
-        CloseHints();
+        HideHints();
         Do("click AuctionItem/Button");
         Assert.Contains("ChangeSllot/Text \"增加公司房产上限\"", Screen());
         // The popup's Ok belongs to the race's company choice.

@@ -14,9 +14,7 @@ public class ProductionJobsTests : GameScene
     /// <summary>A new game on Normal with the food company's screen open and its first tip closed.</summary>
     public ProductionJobsTests()
     {
-        LoadInit();
-        NewGame("Normal");
-        GameCenter.Single.StopGame(true);
+        StartGame("Normal");
         Do("click 点这里");
         Until("生产需要原料");
         Do("click 确定");
@@ -31,8 +29,6 @@ public class ProductionJobsTests : GameScene
             Driver.Frame();
         }
     }
-
-    static PlayerInfo Play => ObjectManage.GM.GetObject<PlayerInfo>();
 
     static Company Food => Play.myPLine.productLine[0];
 
@@ -58,16 +54,6 @@ public class ProductionJobsTests : GameScene
         Until("\"新品上市\"");
         CloseHints();
         Settle();
-    }
-
-    static void CloseHints()
-    {
-        Transform buttons = ObjectManage.GM.GetObject<HintPanel>().transform.Find("BG/Buttons");
-        while (buttons.gameObject.activeInHierarchy)
-        {
-            Driver.Click(buttons.GetChild(buttons.childCount - 1).gameObject);
-            Driver.Frame();
-        }
     }
 
     static float Price(string id) => Play.GetItemBuyPrice(id, "1");
