@@ -189,8 +189,14 @@ public class ProductionJobsTests : GameScene
         Do("click batchBuy");
         GameObject add = GameCenter.Single.industryInfo.transform.Find("BuyRawPanel/Scroll View/Viewport/Content").GetChild(1).Find("add10").gameObject;
         Driver.PointerDown(add);
-        // The repeat starts after half a second of the tick's own clock, which lags under load.
-        Driver.RunFor(1.5f);
+        // The repeat starts after half a second of the tick's own clock, which lags under load, so
+        // the hold lasts until it has repeated.
+        DateTime end = DateTime.Now.AddSeconds(10);
+        do
+        {
+            Driver.RunFor(0.1f);
+        }
+        while (int.Parse(Screen("labNum").Split('"')[1]) < 2000 && DateTime.Now < end);
         Driver.PointerUp(add);
         Driver.Frame();
         int held = int.Parse(Screen("labNum").Split('"')[1]);
