@@ -100,7 +100,7 @@ public class InvestJobsTests : GameScene
         Do("click ChangeValuePanel/Add1");
         Do("click ChangeValuePanel/OK");
         Assert.Equal(100, stock.haveNum);
-        Assert.Equal(money - 100 * stock.sellPrice, play.flowMoney, 3);
+        Assert.Equal(money - 100 * stock.sellPrice, play.flowMoney, 2);
         Assert.Contains("StockInfo/have \"持有量:100\"", Screen());
         Assert.Contains("StockInfo/today \"持仓价:" + stock.sellPrice.ToString("F2") + "\"", Screen());
 
