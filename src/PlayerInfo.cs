@@ -102,8 +102,6 @@ public class PlayerInfo : BaseInter
         hospital = new HospitalManage(this);
         auction = new Auction(this);
         horseRace = new HorseRaceManage(this);
-        // Its daily check needs a round already running.
-        horseRace.InitHorses();
         robotManage = new RobotManager(this);
         coompManage = new CoomperatorManager(this);
         awradManage = new AwardManage(this);
@@ -387,7 +385,6 @@ public class PlayerInfo : BaseInter
         managers.Accounts();
         hospital.Accounts();
         auction.Accounts();
-        horseRace.Account();
         robotManage.Accounts();
         coompManage.Accounts();
         awradManage.Account();

@@ -63,7 +63,10 @@ public class InvestJobsTests : GameScene
         Do("click BtnHorse");
         Until("机器人大赛--将于考拉70年1月8日开放");
         Dismiss();
-        Days(7);
+        Days(6);
+        // Nothing posts contest news before the contest opens on 1月8日.
+        Assert.DoesNotContain(play.message.message, m => m.Type == SaveDataPacket.MessageType.Horse);
+        Days(1);
         screen = Screen(Menu);
         Assert.DoesNotContain("BtnHorse/mask", screen);
         Assert.Contains("BtnAuction/mask/Text \"将于考拉70年1月10日开放\"", screen);
