@@ -117,6 +117,7 @@ public class IndustryInfo : BaseGmManage
         MIPanel.Init();
         SATPanel = tran.Find("ScienceAndTechnologyPanel").GetComponent<ScienceAndTechnologyPanel>();
         SATPanel.Init();
+        tran.Find("ScienceAndTechnologyPanel/btnCompelet").GetComponent<ButtonExtend>().onClick_AddListener(ShowSATBCompelet);
 
         // 购买
         prefabRawItem = tran.Find("Buy/RawContent/RawItem").GetComponent<RawItem>();

@@ -209,11 +209,6 @@ public class CoreJobsTests : GameScene
         Assert.NotSame(GameCenter.Single.LoadItemIcon("1"), GameCenter.Single.LoadComIcon("1"));
     }
 
-    static T Example<T>() where T : Component
-    {
-        return Driver.Roots().Find(root => root.GetComponent<T>() != null).GetComponent<T>();
-    }
-
     [Fact]
     public void SpringGuiExamplesRunAsTheirOwnScene()
     {
@@ -221,22 +216,9 @@ public class CoreJobsTests : GameScene
         SceneManager.LoadScene(ExampleScene.Name);
         Driver.Frame();
         Do("click ColorPicker/Red");
-        Assert.Equal(Color.red, Example<ColorPickerExample>().Image.color);
-        Assert.Equal(2, Example<PieGraphExample>().PieGraph.pies.data.Count);
-        Assert.Equal(4, Example<FunctionalGraphExample>().FunctionalGraph.formulas.Count);
-        TextWriter stderr = Console.Error;
-        var log = new StringWriter();
-        Console.SetError(log);
-        try
-        {
-            Do("click DoubleClickButton");
-            Do("click DoubleClickButton");
-            Do("hold LongClickButton 1.2");
-        }
-        finally
-        {
-            Console.SetError(stderr);
-        }
-        Assert.Equal("[Log] Double click button\n[Log] Long click button\n", log.ToString().Replace("\r", ""));
+        Assert.Contains("ColorPickerExample/Image [colour #FF0000FF]", Screen());
+        // Each Inject replaces the pie: the last one's two values are left.
+        Assert.Contains("PieGraphExample/PieGraph [pie 8 53%, 7 47%]", Screen());
+        Assert.Contains("FunctionalGraph [graph Sin #FF0000FF, Cos #00FF00FF, Log10 #FFEB04FF, Abs #00FFFFFF]", Screen());
     }
 }

@@ -93,6 +93,7 @@ public class InvestJobsTests : GameScene
         Dismiss();
         Do("click StockItem#1");
         StockInfo stock = play.stock.GetAllStock()[0];
+        Assert.Contains("StockInfo/LineChart [chart axis 0 ", Screen());
         double money = play.flowMoney;
         Do("click StockInfo/buy");
         Do("click ChangeValuePanel/Add10");

@@ -89,6 +89,7 @@ public class ManagersJobsTests : GameScene
         Assert.Contains("\"张伟 初级\\n入职时间:考拉70年1月\\n工资:50/天\\n效果:食品公司原料价格降低8%\"", Screen("ManagerInfoPanel"));
         Assert.Equal(money, com.GetAllMoney());
         Assert.Equal(raw - 0.08f, play.GetMakeByRawMoneyAddition("11", "1"), 4);
+        Assert.Contains("Buy/info/Text \"自动采购\"", Screen("MakeAndSell"));
         // The manager's wage joins the daily wages.
         Days(1);
         Assert.Contains("员工开支:140/日", Screen("IndustryInfo/Com/Staffs"));
@@ -371,7 +372,7 @@ public class ManagersJobsTests : GameScene
         Days(2);
         Assert.Contains("2", play.SatManage.products["1"]);
         Assert.DoesNotContain("新品研发", Screen("MakeAndSell"));
-        GameCenter.Single.industryInfo.ShowSATBCompelet();
+        Do("click btnCompelet");
         Assert.Contains("\"新品研发  1/1\"", Screen("GameCenter/IndustryInfo/ScienceAndTechnologyPanel"));
         Assert.Contains("已满级", Screen("GameCenter/IndustryInfo/ScienceAndTechnologyPanel"));
         Do("click ScienceAndTechnologyPanel/Close");

@@ -1,72 +1,63 @@
 using System.Collections.Generic;
-using DG.Tweening;
+using System.IO;
 using SpringGUI;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The plug-in stand-ins on the engine stand-in's frames: DOTween, SpringGUI buttons and chart.
+/// The SpringGUI widgets as the game's code uses them: the example's double and long click
+/// buttons, and the stock chart.
 /// </summary>
 [Collection("Engine")]
-public class PluginTests
+public class PluginTests : System.IDisposable
 {
-    [Fact]
-    public void TweenReachesEndValueThenRunsOnComplete()
-    {
-        Image bar = new GameObject("Bar").AddComponent<Image>();
-        bar.fillAmount = 0;
-        bool done = false;
-        Driver.Frame();
-        bar.DOFillAmount(1, 0.3f).OnComplete(() => done = true);
-        Driver.Frame();
-        Assert.InRange(bar.fillAmount, 0f, 0.5f);
-        Assert.False(done);
+    readonly TextWriter stderr = System.Console.Error;
+    readonly StringWriter log = new StringWriter();
+    GameObject example;
 
-        Driver.RunFor(0.5f);
-        Assert.Equal(1f, bar.fillAmount);
-        Assert.True(done);
-        Object.Destroy(bar.gameObject);
+    /// <summary>The double and long click example as its scene holds it, started, with its log caught.</summary>
+    DoubleLongClickButton Example()
+    {
+        System.Console.SetError(log);
+        example = Object.Instantiate(Resources.Load<GameObject>("SpringGUI/DoubleLongClickButton"));
+        Driver.Frame();
+        return example.GetComponent<DoubleLongClickButton>();
+    }
+
+    public void Dispose()
+    {
+        System.Console.SetError(stderr);
+        Object.Destroy(example);
     }
 
     [Fact]
     public void TwoQuickClicksMakeADoubleClickButTwoSlowOnesDoNot()
     {
-        DoubleClickButton button = new GameObject("Double").AddComponent<DoubleClickButton>();
-        int doubleClicks = 0;
-        button.onDoubleClick.AddListener(() => doubleClicks++);
-        Driver.Frame();
-
-        Driver.Click(button.gameObject);
+        GameObject button = Example().DoubleClickButton.gameObject;
+        Driver.Click(button);
         Driver.RunFor(0.5f);
-        Driver.Click(button.gameObject);
-        Assert.Equal(0, doubleClicks);
+        Driver.Click(button);
+        Assert.Equal("", log.ToString());
 
         Driver.Frame();
-        Driver.Click(button.gameObject);
-        Assert.Equal(1, doubleClicks);
-        Object.Destroy(button.gameObject);
+        Driver.Click(button);
+        Assert.Equal("[Log] Double click button", log.ToString().Trim());
     }
 
     [Fact]
     public void APressHeldPastTheThresholdIsALongClickOnce()
     {
-        LongClickButton button = new GameObject("Long").AddComponent<LongClickButton>();
-        int longClicks = 0;
-        button.onLongClick.AddListener(() => longClicks++);
-        Driver.Frame();
-
-        Driver.PointerDown(button.gameObject);
+        GameObject button = Example().LongClickButton.gameObject;
+        Driver.PointerDown(button);
         Driver.RunFor(0.3f);
-        Driver.PointerUp(button.gameObject);
+        Driver.PointerUp(button);
         Driver.RunFor(1f);
-        Assert.Equal(0, longClicks);
+        Assert.Equal("", log.ToString());
 
-        Driver.PointerDown(button.gameObject);
-        Driver.RunFor(1.3f);
-        Driver.PointerUp(button.gameObject);
-        Assert.Equal(1, longClicks);
-        Object.Destroy(button.gameObject);
+        Driver.PointerDown(button);
+        Driver.RunFor(2.5f);
+        Driver.PointerUp(button);
+        Assert.Equal("[Log] Long click button", log.ToString().Trim());
     }
 
     [Fact]

@@ -52,7 +52,8 @@ namespace UnityEngine
     /// <summary>
     /// Prefabs are not written: a view is a template GameObject whose root holds the component named
     /// by the path's last part, with the children listed in Assets/Resources/path.view (one line a
-    /// child, two spaces of indent a level, "name", "name: Comp1, Comp2", "name [inactive]").
+    /// child, two spaces of indent a level, "name", "name: Comp1, Comp2", "name [inactive]", and a
+    /// Text's label after them in quotes, "name: Text \"label\"").
     /// Missing children and unassigned serialized fields become blank placeholders.
     /// </summary>
     internal static class Views
@@ -87,6 +88,9 @@ namespace UnityEngine
                     line = line.Trim();
                     bool inactive = line.Contains("[inactive]");
                     line = line.Replace("[inactive]", "");
+                    int quote = line.IndexOf('"');
+                    string label = quote < 0 ? null : line.Substring(quote).Trim('"');
+                    line = quote < 0 ? line : line.Substring(0, quote);
                     string[] parts = line.Split(':');
                     var child = new GameObject(parts[0].Trim(), false) { view = true, self = !inactive };
                     int parent = Math.Min(level, stack.Count - 1);
@@ -104,6 +108,10 @@ namespace UnityEngine
                             }
                             made.Add(child.AddComponent(t, false));
                         }
+                    }
+                    if (label != null)
+                    {
+                        child.GetComponent<UI.Text>().text = label;
                     }
                 }
             }

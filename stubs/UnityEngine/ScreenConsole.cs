@@ -196,7 +196,7 @@ namespace UnityEngine
             return t.name.Replace("(Clone)", "");
         }
 
-        /// <summary>What an object shows: its text, button, toggle or scrollbar; "" when nothing.</summary>
+        /// <summary>What an object shows: its text, button, toggle, scrollbar, colour or data; "" when nothing.</summary>
         static string Describe(GameObject go)
         {
             var sb = new StringBuilder();
@@ -221,6 +221,14 @@ namespace UnityEngine
                 else if (mb is Button button)
                 {
                     sb.Append(button.interactable ? " [button]" : " [button, disabled]");
+                }
+                else if (mb is Image image && !image.color.Equals(Color.white))
+                {
+                    sb.Append(" [colour #" + ColorUtility.ToHtmlStringRGBA(image.color) + "]");
+                }
+                else if (mb is IShownData shown)
+                {
+                    sb.Append(" [" + shown.ShownData() + "]");
                 }
                 else if (!(mb is Selectable) && (mb is IPointerClickHandler || mb is IPointerDownHandler))
                 {
@@ -316,5 +324,11 @@ namespace UnityEngine
             }
             return null;
         }
+    }
+
+    /// <summary>A widget whose data the console prints on its line, such as a chart's. Not part of Unity.</summary>
+    public interface IShownData
+    {
+        string ShownData();
     }
 }

@@ -1,6 +1,7 @@
 // Stands in for SpringGUI's FunctionalGraph: keeps the function formulas it is given to plot.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace SpringGUI
@@ -19,10 +20,16 @@ namespace SpringGUI
         }
     }
 
-    public class FunctionalGraph : MonoBehaviour
+    public class FunctionalGraph : MonoBehaviour, IShownData
     {
         /// <summary>The curves drawn, in the order injected.</summary>
         public readonly List<FunctionFormula> formulas = new List<FunctionFormula>();
+
+        /// <summary>Each curve's function and colour.</summary>
+        public string ShownData()
+        {
+            return "graph" + string.Join(",", formulas.Select(f => " " + f.formula.Method.Name + " #" + ColorUtility.ToHtmlStringRGBA(f.color)));
+        }
 
         public void Inject(Func<float, float> formula, Color color, float thickness)
         {

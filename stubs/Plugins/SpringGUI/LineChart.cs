@@ -1,11 +1,13 @@
 // Stands in for SpringGUI's LineChart (the variant with xunit): keeps the lines it is given and its value-axis labels.
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
 namespace SpringGUI
 {
-    public class LineChart : MonoBehaviour
+    public class LineChart : MonoBehaviour, IShownData
     {
         /// <summary>Step between the value-axis grid lines; the axis has ten steps.</summary>
         public int xunit;
@@ -33,6 +35,13 @@ namespace SpringGUI
             units.Clear();
             for (int i = 0; i <= 10; i++)
                 units.Add((i * xunit).ToString());
+        }
+
+        /// <summary>The axis labels, then each line's points as x,y.</summary>
+        public string ShownData()
+        {
+            return "chart axis " + string.Join(" ", units) + string.Concat(lines.Select((line, i) =>
+                "; line " + (i + 1) + ":" + string.Concat(line.Select(p => string.Format(CultureInfo.InvariantCulture, " {0:0.##},{1:0.##}", p.x, p.y)))));
         }
 
         static List<Vector2> Points<T>(IList<T> data)

@@ -1,5 +1,7 @@
 // Stands in for SpringGUI's PieGraph: keeps the slices it is given as shares of their total.
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 namespace SpringGUI
@@ -28,13 +30,20 @@ namespace SpringGUI
         }
     }
 
-    public class PieGraph : MonoBehaviour
+    public class PieGraph : MonoBehaviour, IShownData
     {
         // Colours given to slices injected as bare values, in turn.
         static readonly Color[] palette = { Color.red, Color.yellow, Color.green, Color.cyan, Color.blue, Color.magenta };
 
         /// <summary>The pie now shown; each Inject replaces it.</summary>
         public Pies pies;
+
+        /// <summary>Each slice's value and share of the pie.</summary>
+        public string ShownData()
+        {
+            return "pie" + (pies == null ? "" : string.Join(",", pies.data.Select(slice =>
+                string.Format(CultureInfo.InvariantCulture, " {0:0.##} {1:0%}", slice.value, slice.share))));
+        }
 
         public void Inject(Pies pies)
         {
