@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using MellaZo;
 using SaveDataPacket;
 using SpringGUI;
