@@ -56,7 +56,7 @@ public class AwardManage
     }
 
     public bool JudgeIsCD(AdAwardType id) {
-        if (data.Data == null) {
+        if (data.Data.Count == 0) {
             for (int i = 0; i < Enum.GetValues(typeof(AdAwardType)).Length; i++)
             {
                 data.Data.Add(-1);

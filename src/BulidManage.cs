@@ -150,8 +150,8 @@ public class BulidManage
             return;
         }
         // Uses reference equality, so only an object from the current ShowID batch is accepted; a
-        // batch reroll makes older references unbuyable.
-        if(!buildData.ShowID.Contains(buid))
+        // batch reroll makes older references unbuyable, and one already bought stays sold.
+        if(!buildData.ShowID.Contains(buid) || buid.IsSell)
         {
             ObjectManage.GM.GetObject<HintPanel>().ShowHint("提示", "该房已售出，不可购买", new string[] { "确定" }, new UnityAction(() =>
             {

@@ -90,7 +90,8 @@ public class HorseRaceManage
     {
         rights.Clear();
         raceData.Horses.Clear();
-        raceData.MaxNum = 0;
+        // Horse 0's fixed threshold of 50 is the largest, so the roll runs up to it.
+        raceData.MaxNum = 50;
         raceData.NowSkip = 0;
         raceData.Time = ToolExent.toSaveTime(player.GameTime());
         raceData.PhaseNum++;

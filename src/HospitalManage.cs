@@ -366,11 +366,10 @@ public class HospitalManage
             ratio = 0.8f;
 
         }
-        // The price is rounded up. With the discount it drops 20% for good, because the rounded
-        // value is saved back into medMoney; 100 becomes 80, and then 64 on the next discounted
-        // use.
-        medMoney = Mathf.Ceil(medMoney * ratio);
-        totalMedMoney += medMoney;
+        // The price is rounded up. The discount lowers this use only; medMoney keeps the full
+        // price.
+        float price = Mathf.Ceil(medMoney * ratio);
+        totalMedMoney += price;
         medTime++;
         if (data.NowState == "4" || data.NowState == "5")
         {
@@ -435,11 +434,10 @@ public class HospitalManage
             ratio = 0.8f;
 
         }
-        // As with medicine, the discounted surgery price is saved and lowers every later surgery
-        // too.
-        opMoney = Mathf.Ceil(opMoney * ratio);
+        // As with medicine, the discount lowers this surgery only.
+        float price = Mathf.Ceil(opMoney * ratio);
 
-        totalOpMoney += opMoney;
+        totalOpMoney += price;
         opTime++;
         data.NowState = "2";
 

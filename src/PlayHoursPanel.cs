@@ -41,6 +41,10 @@ public class PlayHoursPanel : BaseGmManage
     public override void ShowView()
     {
         base.ShowView();
+        if (play == null)
+        {
+            play = GetObject<PlayerInfo>();
+        }
         btnBack.transform.parent.gameObject.SetActive(true);
         labTitle.text = "";
         GameCenter.Single.homeFrame.SetButton(false);

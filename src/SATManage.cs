@@ -50,10 +50,11 @@ public class SATManage
 
         for (int i = 0; i < data.Data.Count; i++)
         {
-            // Throws on duplicate ids in the save; Tech entries added to config after the save are
-            // not created on this load path.
+            // Throws on duplicate ids in the save.
             SATDByID.Add(data.Data[i].Id, data.Data[i]);
         }
+        // Tech entries added to config after the save start at level 0.
+        InitByConfig();
         if(data.Update!=null)
         {
             for (int i = 0; i < data.Update.Count; i++)
@@ -153,8 +154,6 @@ public class SATManage
     public void UpdataByID(string id)
     {
         update.Remove(id);
-        // Throws if the id is missing from SATDByID, which can happen for a loaded save lacking
-        // that tech.
         SATDByID[id].Lv++;
         if (JudgeIsCompleteSat != null)
         {

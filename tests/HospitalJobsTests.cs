@@ -109,6 +109,28 @@ public class HospitalJobsTests : GameScene
         Assert.Contains("name \"护理技术   等级:2\"", Screen("HospitalPanel"));
     }
 
+    /// <summary>The ad discounts on medicine and surgery lower that use only, not later prices.</summary>
+    [Fact]
+    public void DiscountLowersOnlyThatUse()
+    {
+        OpenHospital();
+        HospitalManage hospital = Play.hospital;
+        Days(5);
+        float med = hospital.medMoney, op = hospital.opMoney;
+        GameCenter.Single.fuliDays = 7;
+        GameCenter.Single.fubaoDays = 7;
+        hospital.StartWorsenEvent(false);
+        Do("click BtnMedcine");
+        Do("click BtnOperation");
+        Assert.Equal(Mathf.Ceil(med * 0.8f), hospital.totalMedMoney);
+        Assert.Equal(Mathf.Ceil(op * 0.8f), hospital.totalOpMoney);
+        GameCenter.Single.fuliDays = 0;
+        GameCenter.Single.fubaoDays = 0;
+        GameCenter.Single.hospital.RefreshView();
+        Assert.Contains("operation \"" + op.ToUnitString() + "/次", Screen("HospitalPanel"));
+        Assert.Contains("medcine \"" + med.ToUnitString() + "/次", Screen("HospitalPanel"));
+    }
+
     [Fact]
     public void UnpaidBillBlocksTreatmentAndDoublesTheLoss()
     {
@@ -162,6 +184,21 @@ public class HospitalJobsTests : GameScene
         Do("click BarItem#1/Button");
         Assert.Equal(money + 8000, Play.flowMoney);
         Days(7);
+        Do("click btnBar");
+        Assert.Contains("BarItem#1/Button/Text \"观看\"", Screen("BarPanel"));
+    }
+
+    /// <summary>A loaded save whose ad list is empty gets every ad back.</summary>
+    [Fact]
+    public void EmptyAdListIsRebuiltOnLoad()
+    {
+        Play.awradManage.data.Data.Clear();
+        Play.SaveData();
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("创办时间:");
+        CloseHints(holdClock: true);
         Do("click btnBar");
         Assert.Contains("BarItem#1/Button/Text \"观看\"", Screen("BarPanel"));
     }

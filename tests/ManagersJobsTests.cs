@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using MellaZo;
 using SaveDataPacket;
 using UnityEngine;
@@ -331,6 +332,43 @@ public class ManagersJobsTests : GameScene
         Do("click 确定");
         Assert.Equal(money + 7200, com.GetAllMoney(), 1);
         Assert.Equal(10, com.GetCanStaffs());
+    }
+
+    /// <summary>Buy pressed twice before the first confirm buys the listed property once.</summary>
+    [Fact]
+    public void ListedBranchIsBoughtOnce()
+    {
+        Days(6);
+        BuildManageData data = play.buildManage.GetBuildData();
+        data.TodayFee = 100;
+        data.ShowID[0].Id = "1001";
+        com.GetMoney(100000);
+        double money = com.GetAllMoney();
+        int bought = data.BuyID.Count;
+        Do("click info/btnBuild");
+        Do("click BuildItem#1/Button");
+        Do("click BuildItem#1/Button");
+        Do("click 确定");
+        Do("click 确定");
+        Assert.Contains("该房已售出，不可购买", Hint());
+        Assert.Equal(bought + 1, data.BuyID.Count);
+        Assert.Equal(money - 8000, com.GetAllMoney());
+    }
+
+    /// <summary>A save made before a tech was in the table loads with that tech at level 0.</summary>
+    [Fact]
+    public void TechMissingFromTheSaveStartsAtLevelZero()
+    {
+        play.SaveData();
+        PlayerData data = ProtobufSerializer.DeSerialize<PlayerData>(PlayerData.Parser, RWLocalFile.ReadFileToString(Path.Combine(GlobalData.SavePath(), "SaveFile.sav")));
+        data.Satdata.Data.Remove(data.Satdata.Data.First(t => t.Id == "11"));
+        RWLocalFile.WriteFile(GlobalData.SavePath(), "SaveFile.sav", ProtobufSerializer.Serialize(data));
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("创办时间:");
+        Do("click ComItem#2/Button");
+        Until("\"原料采购  0/5\"");
     }
 
     [Fact]
