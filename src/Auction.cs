@@ -42,6 +42,10 @@ public class Auction
         }
         this.play = play;
         Init();
+        if (data == null)
+        {
+            InitItem();
+        }
     }
 
     public void Init()

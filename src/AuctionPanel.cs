@@ -39,9 +39,8 @@ public class AuctionPanel : BaseGmManage
             InitCollect();
             return;
         }
-       // In RefreshView the preparation window starts on day 10. ShowView treats day 10 as still
-       // open, so the two checks give different results on day 10.
-       if(play.GameTime().Day >= 10&& play.GameTime().Day < 15 || play.GameTime().Day>=25)
+       // Days 10 and 25 are still open, as in ShowView.
+       if(play.GameTime().Day > 10&& play.GameTime().Day < 15 || play.GameTime().Day>25)
         {
             btnStart.transform.GetChild(0).GetComponent<Text>().text = "拍卖准备中";
             btnStart.interactable = false;
@@ -240,7 +239,7 @@ public class AuctionPanel : BaseGmManage
                     bidAction = StartCoroutine(StartTickCount(() =>
                     {   float bidNow = price + price * addValue * data.BidNum * 0.01f;
                         // Payment happens only when the item closes. If UseMoney fails the item
-                        // stays in state 3 but the round still moves on.
+                        // is lost and the round moves on.
                         if (play.UseMoney(bidNow))
                         {
                             play.AddCollect(data.Id, 1);
@@ -248,6 +247,10 @@ public class AuctionPanel : BaseGmManage
                             temp.SetButtonText(data.State);
                             //如果玩家竞拍到了
                             temp.SetFinel(bidNow, true);
+                        }
+                        else
+                        {
+                            data.State = 2;
                         }
                         //竞拍结束
                         isOver = true;

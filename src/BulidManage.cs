@@ -87,11 +87,14 @@ public class BulidManage
     }
     public void RefeshBuild(string com)
     {
-        // The shown batch is rerolled only when item 301 is consumed, yet the success hint is
-        // shown either way.
+        // The shown batch is rerolled, and the success hint shown, only when item 301 is consumed.
         if(play.collect.UseItem("301",1))
         {
             this.InitShowBuild(play.GameTime());
+        }
+        else
+        {
+            return;
         }
         ObjectManage.GM.GetObject<HintPanel>().ShowHint("系统提示", "刷新成功", new string[] { "确定" }, new UnityEngine.Events.UnityAction(() =>
         {

@@ -38,6 +38,7 @@ public class RobotTechPanel : BaseGmManage
         {
             play = GetObject<PlayerInfo>();
         }
+        isAttention.isOn = play.setting.HouseAttention;
         btnBack.transform.parent.gameObject.SetActive(true);
         labTitle.text = "机器人研究";
         GameCenter.Single.homeFrame.SetButton(false);
