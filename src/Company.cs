@@ -275,10 +275,9 @@ public class Company
 					ObjectManage.GM.GetObject<HintPanel>().HideView();
 				}));
 			}
-			else
+			else if (AddProductLine() != null)
 			{
 				UseMoney(newLine);
-				AddProductLine();
 				OnComplete();
 			}
 		}), new UnityAction(delegate

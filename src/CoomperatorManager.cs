@@ -37,7 +37,7 @@ public class CoomperatorManager
 				break;
 			}
 		}
-		if (needRodamCom[comid].Count > 0)
+		if (needRodamCom.ContainsKey(comid) && needRodamCom[comid].Count > 0)
 		{
 			int random = RandomTool.GetRandom(0, needRodamCom[comid].Count);
 			string text = needRodamCom[comid][random];

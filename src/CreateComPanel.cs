@@ -88,6 +88,7 @@ public class CreateComPanel : PopupUIbase {
         base.ShowView();
         // Hides the old items and rebuilds them so the "(已创办)" tags match the companies owned now.
         prefabItem.HideAll();
+        money.Clear();
         foreach (var item in config.data)
         {
             Transform tran = prefabItem.Instantiate<Transform>();

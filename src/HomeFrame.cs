@@ -219,13 +219,13 @@ public class HomeFrame : BaseGmManage
     //流动和固定资金
     double flowMoney;
     float flowOffest;
-    float lastFloawMoney;
+    double lastFloawMoney;
     public bool isFlowPlay = false;
     Coroutine flowChange;
 
     double fixedMoney;
     float fixedOffest;
-    float lastFixedMoney;
+    double lastFixedMoney;
     public bool isFixedPlay = false;
     Coroutine fixedChange;
 
@@ -240,7 +240,7 @@ public class HomeFrame : BaseGmManage
         flowMoney = money;
         // The step is 1% of the change, so about 100 frames. Example: 1000 to 5000 gives a step of
         // 40.
-        flowOffest = ((float)flowMoney - lastFloawMoney) * 0.01f;
+        flowOffest = (float)(flowMoney - lastFloawMoney) * 0.01f;
         // A step smaller than 1 is raised to plus or minus 1, so small changes count one unit per
         // frame. A zero change becomes -1 and the loop ends at once.
         if (Mathf.Abs(flowOffest) < 1)
@@ -269,7 +269,7 @@ public class HomeFrame : BaseGmManage
         lastFixedMoney = (float)fixedMoney;
         fixedMoney = money;
         // Same 1% step and minimum of plus or minus 1 as the working funds.
-        fixedOffest = ((float)fixedMoney - lastFixedMoney) * 0.01f;
+        fixedOffest = (float)(fixedMoney - lastFixedMoney) * 0.01f;
         if (Mathf.Abs(fixedOffest) < 1)
         {
             if (fixedOffest > 0)
@@ -407,7 +407,7 @@ public class HomeFrame : BaseGmManage
         isFlowPlay = true;
         // Steps by the offset each frame until the remainder is no larger than one step, then
         // snaps to the exact target.
-        while (Mathf.Abs(lastFloawMoney - (float)flowMoney) > Mathf.Abs(flowOffest))
+        while (Math.Abs(lastFloawMoney - flowMoney) > Mathf.Abs(flowOffest))
         {
             lastFloawMoney += flowOffest;
 			labFlowMoney.text = lastFloawMoney.ToUnitString("");
@@ -422,7 +422,7 @@ public class HomeFrame : BaseGmManage
     IEnumerator ChangFixedMoney()
     {
         isFixedPlay = true;
-        while (Mathf.Abs(lastFixedMoney - (float)fixedMoney) > Mathf.Abs(fixedOffest))
+        while (Math.Abs(lastFixedMoney - fixedMoney) > Mathf.Abs(fixedOffest))
         {
             lastFixedMoney += fixedOffest;
 			labFiexdMoney.text = lastFixedMoney.ToUnitString("");

@@ -795,11 +795,13 @@ public class IndustryInfo : BaseGmManage
     }
 
     /// <summary>
-    /// Stops per-frame line refresh while the screen is hidden.
+    /// Stops per-frame line refresh while the screen is hidden. Hiding also stops a layout pass
+    /// midway, so the next one may run.
     /// </summary>
     void OnDisable()
     {
         isShow = false;
+        isLayOutOver = true;
     }
 
     public void ShowIsCoomperationPanel()

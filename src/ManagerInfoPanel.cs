@@ -111,7 +111,7 @@ public class ManagerInfoPanel : BaseGmManage
             var sp = play.managers.ManagerConfig[mdata.Id]["icon"];
             Icon.sprite = GameCenter.Single.LoadHeadIcon(sp);
             ManagerInfo.gameObject.SetActive(true);
-            UnManager.gameObject.SetActive(true);
+            UnManager.gameObject.SetActive(false);
             labInfo.gameObject.SetActive(false);
             // The auto-purchase info is shown only while a manager is actually found.
             GetObject<IndustryInfo>().auto_info.gameObject.SetActive(true);

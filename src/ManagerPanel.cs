@@ -29,6 +29,7 @@ public class ManagerPanel : PopupUIbase
         togAttention = transform.Find("Toggle").GetComponent<Toggle>();
         Btnrefresh = transform.Find("refresh").GetComponent<ButtonExtend>();
         labBottomTitile = transform.parent.Find("Bottom/Text").GetComponent<Text>();
+        btnBack = transform.parent.Find("Bottom/Back").GetComponent<ButtonExtend>();
         labTitle = transform.Find("Text").GetComponent<Text>();
         auctionItem = new ItemManage<ManagerItemPanel>(transform.Find("Scroll View/Viewport/Content").Find("ManagerPanel").GetComponent<ManagerItemPanel>());
         auctionItem.prefabItem.HideView();
@@ -78,6 +79,8 @@ public class ManagerPanel : PopupUIbase
         // rows remain.
         auctionItem.HideAll();
         labTitle.text = "人才市场";
+        // The paid refresh charges the company shown; with none it is not offered.
+        Btnrefresh.gameObject.SetActive(false);
         for (int i = 0; i < play.managers.talent.Count; i++)
         {
             ManagerItemPanel item = auctionItem.Instantiate();
@@ -103,7 +106,7 @@ public class ManagerPanel : PopupUIbase
         btnBack.onClick_RemoveAllListener();
         btnBack.onClick_AddListener(delegate
         {
-            btnBack.transform.parent.gameObject.SetActive(true);
+            btnBack.transform.parent.gameObject.SetActive(false);
             HideView();
         });
     }
@@ -119,6 +122,7 @@ public class ManagerPanel : PopupUIbase
         }
         auctionItem.HideAll();
         labTitle.text = "人才市场";
+        Btnrefresh.gameObject.SetActive(true);
         togAttention.isOn = play.setting.ManagerAttention;
         int charm = play.GetCharm();
         for (int i = 0; i < play.managers.talent.Count; i++)

@@ -194,6 +194,25 @@ public class CompanyJobsTests : GameScene
         Assert.Equal(5, com.industry.Count(i => i is ProductLine));
         Until("Staffs/Content/item#5/item/num");
         Assert.DoesNotContain("addLine/Button", Screen());
+
+        // With the market that makes six industries, a purchase adds nothing and charges nothing.
+        com.GetMoney(com.newLine);
+        money = com.money;
+        com.BuyProductLine(delegate { });
+        Driver.Frame();
+        Answer("是否消耗公司资金 " + com.newLine + " 增加一条生产线");
+        Assert.Equal(money, com.money);
+        Assert.Equal(5, com.industry.Count(i => i is ProductLine));
+    }
+
+    /// <summary>Back pressed during the screen's staged layout pass leaves the next opening whole.</summary>
+    [Fact]
+    public void BackDuringLayoutLeavesTheNextOpeningWhole()
+    {
+        Do("click " + Row + "Button");
+        Do("click Bottom/Back");
+        Assert.Contains(Row + "name", Screen());
+        OpenCompany();
     }
 
     /// <summary>
@@ -251,6 +270,18 @@ public class CompanyJobsTests : GameScene
         Assert.False(GameCenter.Single.commpanyList.IsActive());
         Do("click btnCompany");
         Assert.Contains(Row + "name", Screen());
+    }
+
+    /// <summary>Above 2^24 a float count could not take a step of one; both labels reach the new sums.</summary>
+    [Fact]
+    public void HomeBarCountsSmallChangesOnLargeSums()
+    {
+        string box = "HomeFrame/Head/Box/";
+        play.GetMoney(2e7);
+        Until(box + "lab1/AllMoney \"" + (play.flowMoney + com.money).ToUnitString("") + "\"");
+        play.GetMoney(50);
+        Until(box + "lab2/NowMoney \"" + play.flowMoney.ToUnitString("") + "\"");
+        Until(box + "lab1/AllMoney \"" + (play.flowMoney + com.money).ToUnitString("") + "\"");
     }
 
     /// <summary>Collectibles used outside PlayerInfo (here a shop invitation) show in the charm by the next day.</summary>

@@ -357,6 +357,28 @@ public class HospitalJobsTests : GameScene
         Assert.Equal(range, Play.coompManage.rangeNum);
     }
 
+    /// <summary>With both of the company's deals taken, a re-roll after loading says none are left.</summary>
+    [Fact]
+    public void RerollAfterLoadWithEveryDealTaken()
+    {
+        AcceptOffer(Play.myPLine.GetComById("1"), out _);
+        Play.AddCollect("300", 2);
+        Do("click Cooperation/title/btnRefesh");
+        Do("click 确定");
+        CloseHints(holdClock: true);
+        Do("click Cooperation/CooperItem/Button");
+        Assert.Equal(2, Play.coompManage.GetAllCoomperation("1").Count);
+        Play.SaveData();
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("创办时间:");
+        OpenCompany();
+        Do("click Cooperation/title/btnRefesh");
+        Do("click 确定");
+        Assert.Contains("暂无其它商务合作", Screen());
+    }
+
     /// <summary>The re-roll in the accepted-deals popup shows its result and asks no second time.</summary>
     [Fact]
     public void RerollInDealsPopupUsesOneLetter()

@@ -88,6 +88,7 @@ public class ManagersJobsTests : GameScene
         Do("click ManagerPanel#1/Button");
         Assert.DoesNotContain("ManagerPanel/", Screen());
         Assert.Contains("\"张伟 初级\\n入职时间:考拉70年1月\\n工资:50/天\\n效果:食品公司原料价格降低8%\"", Screen("ManagerInfoPanel"));
+        Assert.DoesNotContain("HireManager", Screen("ManagerInfoPanel"));
         Assert.Equal(money, com.GetAllMoney());
         Assert.Equal(raw - 0.08f, play.GetMakeByRawMoneyAddition("11", "1"), 4);
         Assert.Contains("Buy/info/Text \"自动采购\"", Screen("MakeAndSell"));
@@ -145,6 +146,17 @@ public class ManagersJobsTests : GameScene
         Assert.Equal("", com.manager.Id);
         Assert.Contains(play.message.message, m => m.Content == "张伟因拖欠工资而离开公司");
         Assert.DoesNotContain("ManagerInfo/staff", Screen("ManagerInfoPanel"));
+    }
+
+    /// <summary>The market with no company offers no paid refresh, and its Back closes it.</summary>
+    [Fact]
+    public void TalentMarketWithoutCompanyClosesByBack()
+    {
+        GameCenter.Single.industryInfo.managerPanel.InitShowView();
+        Assert.Contains("ManagerPanel/Text \"人才市场\"", Screen());
+        Assert.DoesNotContain("ManagerPanel/refresh", Screen());
+        Do("click Bottom/Back");
+        Assert.DoesNotContain("ManagerPanel/", Screen());
     }
 
     [Fact]
