@@ -207,7 +207,7 @@ public class BuyRawItem : BaseGmManage
         {
             price = player.GetItemSellPrice(id,compay.typeid);
         }
-        labMoney.text = "单价:" + play.GetItemBuyPrice(id, compay.typeid);
+        labMoney.text = "单价:" + price;
         SetTolta();
     }
 
@@ -245,6 +245,9 @@ public class BuyRawItem : BaseGmManage
         {
             num = Mathf.FloorToInt((float)compay.GetAllMoney() / price);
             totla = num * price;
+            labNum.text = num.ToString();
+            sbSetNum.value = 1;
+            SetItemNum?.Invoke(id, num);
         }
         labTotal.text = "总价:" + totla.ToString("F0");
     }

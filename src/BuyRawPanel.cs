@@ -111,7 +111,7 @@ public class BuyRawPanel : PopupUIbase
 
         itemNum.Clear();
         // Resetting nowcount forces RefreshView to rebuild rows rather than only refresh prices.
-        nowcount = 0;
+        nowcount = -1;
         RefreshView();
         ShowView();
     }

@@ -44,6 +44,7 @@ public class ChangeProductPanel : PopupUIbase
     {
         this.isSell = isSell;
         this.industry = industry;
+        selectID = "";
         RefreshView();
         base.ShowView();
     }

@@ -227,7 +227,7 @@ public class ChangeValuePanel : PopupUIbase {
                 } });
                 return;
             }
-            com.GetMoney(total * (100 - com.intoFee) * 0.01f);
+            com.GetMoney(total * (100 - com.intoFee) * 0.01);
             HideView();
         };
         //设置数值变化
@@ -309,7 +309,7 @@ public class ChangeValuePanel : PopupUIbase {
                 return;
             }
             com.UseMoney(total);
-            player.GetMoney(total * (100 - com.outFee) * 0.01f);
+            player.GetMoney(total * (100 - com.outFee) * 0.01);
             HideView();
         };
         //设置数值变化
@@ -396,7 +396,7 @@ public class ChangeValuePanel : PopupUIbase {
             {
                 // A sale pays the total minus the stock_fee percent read from DefaultValue. Buying
                 // pays the full total with no fee.
-                player.GetMoney(total * (100 - (new XmlData("DefaultValue")["stock_fee"]["value"]).StringToInt()) * 0.01f);
+                player.GetMoney(total * (100 - (new XmlData("DefaultValue")["stock_fee"]["value"]).StringToInt()) * 0.01);
             }
             //成功出售的逻辑
             stock.BuyOrSellStock(isSell?-num:num);

@@ -533,7 +533,7 @@ public class IndustryInfo : BaseGmManage
         if (industry.manager.Id != "")
         {
             auto_info.gameObject.SetActive(true);
-            if (play.managers.GetManager(industry.manager.Id) != null)
+            if (play.managers.GetManager(industry.manager.Id) == null)
             {
                 auto_info.gameObject.SetActive(false);
                 return;

@@ -104,9 +104,8 @@ public class IndustryStaffsItem : BaseGmManage
         string s = "[";
         for (int index = 0; index < product.needitem.Length; index++)
         {
-            // A material is shown black only when stock is strictly greater than the amount
-            // needed; holding exactly the needed amount still shows red.
-            if (play.packet.getNum(product.needitem[index].Id) > product.needitem[index].Num)
+            // A material is shown black when stock covers the amount needed for one unit.
+            if (play.packet.getNum(product.needitem[index].Id) >= product.needitem[index].Num)
             {
                 s += " <color=#"+ colorStringBlack + ">";
             }
@@ -236,6 +235,7 @@ public class IndustryStaffsItem : BaseGmManage
     {
         isPlayProg = false;
         isPlayTween = false;
+        isChange = false;
         if (progress != null)
         {
             // Stop any running fill tween so a hidden row does not keep changing, and show the

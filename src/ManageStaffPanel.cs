@@ -460,11 +460,12 @@ public class ManageStaffPanel : PopupUIbase
     int numofOne = 1;
     int numofTen = 10;
     /// <summary>
-    /// The reference is dropped when the panel is disabled so that the next press can start a fresh
-    /// timer.
+    /// The timer is stopped and dropped when the panel is disabled so that the next press can start
+    /// a fresh one.
     /// </summary>
     private void OnDisable()
     {
+        TickManage.DeaultTick.ClearInvoke(ChangeNum);
         ChangeNum = null;
     }
 

@@ -189,8 +189,8 @@ public class ProductLine : Industry
 		}
 		_ = makeCost;
 		player.GetMakeCostAddition(productId, data.Typeid);
-		getNum = 0f;
 		this.num = this.num + lastNum - getNum - (float)num;
+		getNum = 0f;
 		return num;
 	}
 

@@ -109,7 +109,7 @@ public class ProductionJobsTests : GameScene
         Sales.SetStaffs(0);
         Play.packet.AddItem("11", 1);
         Run(0.1f);
-        // Stock equal to the need still shows the material red.
+        // Stock used up shows the material red.
         Assert.Contains("面包[<color=#BF3F3F>面粉x1 </color>]", Screen("trage/num"));
         Play.packet.AddItem("11", 50);
         Run(0.1f);
