@@ -126,6 +126,7 @@ public class MusicManage : MonoBehaviour
                     {
                         if (!keyValuePair.Value[i].isPlaying)
                         {
+                            allAudio.Remove(keyValuePair.Value[i]);
                             Destroy(keyValuePair.Value[i]);
                             keyValuePair.Value.RemoveAt(i);
                             // Steps back after RemoveAt so the element that shifted into slot i is
@@ -202,6 +203,7 @@ public class MusicManage : MonoBehaviour
         AddAudioSource(track);
         asList[asList.Count - 1].clip = ac;
         asList[asList.Count - 1].Play();
+        asList[asList.Count - 1].volume = volume;
         asList[asList.Count - 1].mute = mutelist[track] || AllMute;
         return (asList[asList.Count - 1]);
     }
@@ -217,7 +219,11 @@ public class MusicManage : MonoBehaviour
             {
                 if (!allAudio[j].isPlaying)
                 {
-                    SongEffect[(MusicType)int.Parse(allAudio[j].name)].Remove(allAudio[j]);
+                    // A source's name is its GameObject's, shared by all, so its track is looked up.
+                    foreach (List<AudioSource> list in SongEffect.Values)
+                    {
+                        list.Remove(allAudio[j]);
+                    }
                     SongEffect[track].Add(allAudio[j]);
                     allAudio[j].mute = mutelist[track];
                     return;

@@ -45,9 +45,9 @@ public class ObjectManage
     public T GetObject<T>() where T : class
     {
         // Returns null when nothing is stored for T or the stored entry is null.
-        if (gameDic.ContainsKey(typeof(T).Name)&&gameDic[typeof(T).Name] != null)
+        if (gameDic.ContainsKey(typeof(T).ToString())&&gameDic[typeof(T).ToString()] != null)
         {
-            return gameDic[typeof(T).Name] as T;
+            return gameDic[typeof(T).ToString()] as T;
         }
         return null;
     }
@@ -133,7 +133,9 @@ public class ObjectManage
     {
         foreach (var item in gameDic)
         {
-            if (item.Value == null && item.Value is Object)
+            // Plain classes such as PlayerInfo give null here, and so does an object already
+            // destroyed; both are skipped.
+            if ((item.Value as Object) != null)
             {
                 Object.Destroy(item.Value.GetGameObject());
             }

@@ -83,7 +83,14 @@ public class PopupUIManage : BaseGmManage
     {
         while (currentPopup.Count > 0)
         {
-            currentPopup.Pop().HideView();
+            // Hiding a shown popup pops it through its hide callback; one already hidden is popped
+            // here.
+            int count = currentPopup.Count;
+            currentPopup.Peek().HideView();
+            if (currentPopup.Count == count)
+            {
+                currentPopup.Pop();
+            }
         }
     }
 }

@@ -50,13 +50,16 @@ public class TickManage : MonoBehaviour
     {
         while (queueTime.Count > 0)
         {
-            if (queueTime.Peek() != null)
+            // The timer thread enqueues under this lock while it holds its Tick's list, so the
+            // action runs outside it: it may add to that Tick.
+            TimeAction timeAction;
+            lock (queueTime)
             {
-                queueTime.Dequeue().Apply();
+                timeAction = queueTime.Dequeue();
             }
-            else
+            if (timeAction != null)
             {
-                queueTime.Dequeue();
+                timeAction.Apply();
             }
         }
         while (queueAction.Count > 0)
@@ -181,8 +184,11 @@ public class Tick
         tick.action = oaction;
         tick.sleepTime = sleepTime;
         tick.value = value;
-        listTick.Add(tick);
-        HeapSortrealize.HeapSort(listTick);
+        lock (listTick)
+        {
+            listTick.Add(tick);
+            HeapSortrealize.HeapSort(listTick);
+        }
         return tick;
     }
     /// <summary>
@@ -215,7 +221,8 @@ public class Tick
     }
 
     /// <summary>
-    /// First fires after sleepTime, then every invokeTime.
+    /// First fires after sleepTime, then every invokeTime. An invokeTime of 0 or less, which would
+    /// stay due after each firing and never end the pass, takes refreshTime instead.
     /// </summary>
     public TimeAction InvokeLoop(UnityAction<object> oaction, int sleepTime = 0, int invokeTime = 0, object value = null)
     {
@@ -224,9 +231,12 @@ public class Tick
         tick.sleepTime = sleepTime;
         tick.value = value;
         tick.isLoop = true;
-        tick.invokeTime = invokeTime;
-        listTick.Add(tick);
-        HeapSortrealize.HeapSort(listTick);
+        tick.invokeTime = invokeTime > 0 ? invokeTime : refreshTime;
+        lock (listTick)
+        {
+            listTick.Add(tick);
+            HeapSortrealize.HeapSort(listTick);
+        }
         return tick;
     }
 

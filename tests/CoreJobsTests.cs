@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.Threading;
 using MellaZo;
 using SaveDataPacket;
 using SpringGUI;
@@ -9,8 +11,8 @@ using Xunit;
 
 /// <summary>
 /// The session's own jobs in a running game: message log and news pop-ups, the hint stack, the
-/// quit prompt, game speed, pause and resume, the day clock, charm; and the SpringGUI examples
-/// scene the host starts on request.
+/// quit prompt, game speed, pause and resume, the day clock, charm, the timer and the object
+/// registry; and the SpringGUI examples scene the host starts on request.
 /// </summary>
 [Collection("Engine")]
 public class CoreJobsTests : GameScene
@@ -194,6 +196,33 @@ public class CoreJobsTests : GameScene
         Assert.False(ClockRuns(1));
         Do("click 确定");
         Assert.True(ClockRuns(5));
+    }
+
+    [Fact]
+    public void ALoopWithNoIntervalFiresOnEveryTimerEvent()
+    {
+        Tick tick = new Tick(1, 10);
+        int fired = 0;
+        Stopwatch clock = Stopwatch.StartNew();
+        tick.InvokeLoop(o => { }).OnAdd = () => fired++;
+        while (fired < 5 && clock.ElapsedMilliseconds < 10000)
+        {
+            Thread.Sleep(10);
+        }
+        tick.Destroy();
+        // About one firing every 10 ms, not a pass that never ends.
+        Assert.InRange(fired, 5, clock.ElapsedMilliseconds);
+    }
+
+    [Fact]
+    public void TheRegistryFindsNestedTypesAndDestroysWhatItHolds()
+    {
+        UiClassesTests.CountRow row = new GameObject("row").AddComponent<UiClassesTests.CountRow>();
+        ObjectManage.GM.AddGameObject(row);
+        Assert.Same(row, ObjectManage.GM.GetObject<UiClassesTests.CountRow>());
+        ObjectManage.GM.Destroy();
+        Driver.Frame();
+        Assert.True(row == null);
     }
 
     [Fact]

@@ -1,10 +1,13 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The game's own UI classes: row pool, popup base, ButtonExtend, ScrollBarExtend.
+/// The game's own UI classes: row pool, popup base and popup stack, ButtonExtend, ScrollBarExtend,
+/// the sound-effect pool.
 /// </summary>
 [Collection("Engine")]
 public class UiClassesTests
@@ -71,6 +74,23 @@ public class UiClassesTests
     }
 
     [Fact]
+    public void HideAllPopupUIHidesEveryOpenPopup()
+    {
+        PopupUIManage manage = new GameObject("PopupUIManage").AddComponent<PopupUIManage>();
+        StaffsAndBuildPanel[] panels = new StaffsAndBuildPanel[2];
+        for (int i = 0; i < panels.Length; i++)
+        {
+            panels[i] = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/StaffsAndBuildPanel")).GetComponent<StaffsAndBuildPanel>();
+            panels[i].Init();
+            manage.AddChild(panels[i]);
+            panels[i].ShowView();
+        }
+        manage.HideAllPopupUI();
+        Assert.All(panels, panel => Assert.False(panel.IsActive()));
+        Assert.Empty(manage.currentPopup);
+    }
+
+    [Fact]
     public void HoldRepeatsThroughPointDownUntilPointUp()
     {
         new GameObject("TickManage").AddComponent<TickManage>();
@@ -129,5 +149,43 @@ public class UiClassesTests
         Assert.Equal(1, set);
         Assert.Equal(1, dragged);
         Assert.False(bar.isDrag);
+    }
+
+    [Fact]
+    public void EffectsPlayAtTheirVolumeAndTrimmedSourcesAreNotReused()
+    {
+        MusicManage music = MusicManage.Single;
+        AudioClip clip = Resources.Load<AudioClip>("audio/Click");
+        MusicManage.isFindAllSource = true;
+        try
+        {
+            // A looping source stays busy, so the plays after the idle ones add sources.
+            for (int i = 0; i < 7; i++)
+            {
+                music.AddMuicPlay(clip, 0.5f).loop = true;
+            }
+            List<AudioSource> pool = music.SongEffect[MusicType.Default];
+            Assert.All(pool, s => Assert.Equal(0.5f, s.volume));
+
+            // The ten-second trim destroys idle sources down to five; a search across tracks must
+            // not hand out one of those.
+            pool.ForEach(s => s.Stop());
+            IEnumerator trim = music.ClearReundance();
+            trim.MoveNext();
+            trim.MoveNext();
+            Driver.Frame();
+            Assert.Equal(5, pool.Count);
+            for (int i = 0; i < 5; i++)
+            {
+                music.AddMuicPlay(clip).loop = true;
+            }
+            Assert.True(music.AddMuicPlay(clip) != null);
+        }
+        finally
+        {
+            MusicManage.isFindAllSource = false;
+            Object.Destroy(music.gameObject);
+            Driver.Frame();
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace MellaZo
             {
                 try
                 {
-                    stream = new FileStream(path, FileMode.Open);
+                    stream = new FileStream(path, FileMode.Open, FileAccess.Read);
                 }
                 catch
                 {
@@ -40,7 +40,7 @@ namespace MellaZo
             {
                 try
                 {
-                    FileStream stream = new FileStream(path, FileMode.Open);
+                    FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
                     buff = new byte[stream.Length];
                     stream.Read(buff, 0, buff.Length);
                     stream.Close();
