@@ -142,6 +142,10 @@ public class GameCenter : BaseGmManage
 
     private void OnDestroy()
     {
+        // The SDK outlives this object; the next GameCenter adds its own callbacks.
+        AndroidSDK instance = AndroidSDK.GetSinagle();
+        instance.Setmusicopen = (UnityAction<string>)Delegate.Remove(instance.Setmusicopen, new UnityAction<string>(setmusictrue));
+        instance.Setmusicclose = (UnityAction<string>)Delegate.Remove(instance.Setmusicclose, new UnityAction<string>(setmusicfalse));
         ObjectManage.GM.Destroy();
         if (gameTick != null)
         {

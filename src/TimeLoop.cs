@@ -122,7 +122,8 @@ public class Tick
 
 
     /// <summary>
-    /// Each elapsed event adds refreshTime to every action, whatever time really passed. Example:
+    /// Each elapsed event adds refreshTime times speed to every action, whatever time really passed,
+    /// so the intervals subtracted after each firing count at the same scale. Example:
     /// refreshTime 10, sleepTime 100, speed 1 fires after 10 events; speed 2 fires after 5.
     /// </summary>
     public void ThreadRun(object obj, ElapsedEventArgs e)
@@ -133,7 +134,7 @@ public class Tick
             {
                 for (int i = 0; i < listTick.Count; i++)
                 {
-                    listTick[i].AddNowTick(refreshTime);
+                    listTick[i].AddNowTick((int)(refreshTime * speed));
                 }
 
                 if (listTick.Count > 0)
@@ -142,7 +143,7 @@ public class Tick
                     {
                         // The list is kept sorted by remaining time, so the first action not yet
                         // due ends the scan.
-                        if (listTick[0].GetStopTime(speed) > 0)
+                        if (listTick[0].GetStopTime() > 0)
                         {
                             break;
                         }

@@ -14,8 +14,9 @@ namespace MellaZo
         {
             string str = enumValue.ToString();
             // A value with no single named member, such as a flags combination or an undefined
-            // number, gives a name GetField cannot match, so field is null.
+            // number, gives a name GetField cannot match, so field is null and the name is returned.
             System.Reflection.FieldInfo field = enumValue.GetType().GetField(str);
+            if (field == null) return str;
             object[] objs = field.GetCustomAttributes(typeof(DescriptionAttribute), false);
             // Members without a DescriptionAttribute fall back to their enum name.
             if (objs == null || objs.Length == 0) return str;
@@ -78,13 +79,16 @@ namespace MellaZo
             if (path == null)
                 return null;
             if (XmlDic == null) XmlDic = new Dictionary<string, object>();
-            if (XmlDic.ContainsKey(rootName)) return XmlDic[rootName] as Dictionary<string, Dictionary<string, string>>;
+            if (XmlDic.ContainsKey(rootName))
+            {
+                // The caller's stream is closed on a cache hit too.
+                path.Close();
+                return XmlDic[rootName] as Dictionary<string, Dictionary<string, string>>;
+            }
             //读取xml
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.XmlResolver = null;
             doc.Load(path);
-            // The caller's stream is closed only after a fresh parse. A cache hit returns earlier
-            // and leaves it open.
             path.Close();
             //获取所有节点
             var aaa = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);

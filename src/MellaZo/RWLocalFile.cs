@@ -157,7 +157,7 @@ namespace MellaZo
         /// </summary>
         public static void DelectFile(string path)
         {
-            if (File.GetAttributes(path) == FileAttributes.Directory)
+            if ((File.GetAttributes(path) & FileAttributes.Directory) == FileAttributes.Directory)
             {
                 Directory.Delete(path, true);
             }
