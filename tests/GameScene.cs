@@ -45,6 +45,10 @@ public abstract class GameScene : IDisposable
             UnityEngine.Object.Destroy(root);
         }
         Driver.Frame();
+        // The first tip waits on the default tick, which outlives the scene; once a marker queued
+        // after it has fired, the tip has too, and both are dropped below.
+        TimeAction marker = TickManage.DeaultTick.Invoke(o => { }, 10);
+        SpinWait.SpinUntil(() => { lock (TickManage.queueTime) { return TickManage.queueTime.Contains(marker); } }, 5000);
         TickManage.queueTime.Clear();
         TickManage.queueAction.Clear();
     }
