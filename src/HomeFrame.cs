@@ -236,7 +236,7 @@ public class HomeFrame : BaseGmManage
     {
         // The animation starts from the previously targeted value, not from the value currently on
         // screen.
-        lastFloawMoney = (float)flowMoney;
+        lastFloawMoney = flowMoney;
         flowMoney = money;
         // The step is 1% of the change, so about 100 frames. Example: 1000 to 5000 gives a step of
         // 40.
@@ -266,7 +266,7 @@ public class HomeFrame : BaseGmManage
 
     public void SetFixedMoney(double money)
     {
-        lastFixedMoney = (float)fixedMoney;
+        lastFixedMoney = fixedMoney;
         fixedMoney = money;
         // Same 1% step and minimum of plus or minus 1 as the working funds.
         fixedOffest = (float)(fixedMoney - lastFixedMoney) * 0.01f;
@@ -414,9 +414,7 @@ public class HomeFrame : BaseGmManage
             yield return 0;
         }
 		labFlowMoney.text = flowMoney.ToUnitString("");
-        // The float copy can lose precision on large double amounts; the label is set from the
-        // double directly.
-        lastFloawMoney = (float)flowMoney;
+        lastFloawMoney = flowMoney;
         isFlowPlay = false;
     }
     IEnumerator ChangFixedMoney()
@@ -429,7 +427,7 @@ public class HomeFrame : BaseGmManage
             yield return 0;
         }
 		labFiexdMoney.text = fixedMoney.ToUnitString("");
-        lastFixedMoney = (float)fixedMoney;
+        lastFixedMoney = fixedMoney;
         isFixedPlay = false;
     }
 
