@@ -80,6 +80,15 @@ public abstract class GameScene : IDisposable
 
     protected static PlayerInfo Play => ObjectManage.GM.GetObject<PlayerInfo>();
 
+    /// <summary>Ends the game and continues from its save, back at the company list.</summary>
+    protected static void ContinueSavedGame()
+    {
+        GameCenter.Single.OverGame();
+        Until("StartScene/Continue [button]");
+        Do("click Continue");
+        Until("创办时间:");
+    }
+
     /// <summary>A new game at this difficulty with the goal tip confirmed and the day clock held; tests pass days themselves.</summary>
     protected static PlayerInfo StartGame(string difficulty)
     {

@@ -194,10 +194,7 @@ public class HospitalJobsTests : GameScene
     {
         Play.awradManage.data.Data.Clear();
         Play.SaveData();
-        GameCenter.Single.OverGame();
-        Until("StartScene/Continue [button]");
-        Do("click Continue");
-        Until("创办时间:");
+        ContinueSavedGame();
         CloseHints(holdClock: true);
         Do("click btnBar");
         Assert.Contains("BarItem#1/Button/Text \"观看\"", Screen("BarPanel"));
@@ -285,10 +282,7 @@ public class HospitalJobsTests : GameScene
         int day = GameCenter.Single.AdayTime;
         Assert.True(day < MyConvert.StringToInt(new XmlData("DefaultValue")["real_time"]["value"]));
         Play.SaveData();
-        GameCenter.Single.OverGame();
-        Until("StartScene/Continue [button]");
-        Do("click Continue");
-        Until("创办时间:");
+        ContinueSavedGame();
         Assert.Equal(day, GameCenter.Single.AdayTime);
     }
 
@@ -349,10 +343,7 @@ public class HospitalJobsTests : GameScene
         string offer = Play.coompManage.GetNowUnCoomperation("1");
         int range = Play.coompManage.rangeNum;
         Play.SaveData();
-        GameCenter.Single.OverGame();
-        Until("StartScene/Continue [button]");
-        Do("click Continue");
-        Until("创办时间:");
+        ContinueSavedGame();
         Assert.Equal(offer, Play.coompManage.GetNowUnCoomperation("1"));
         Assert.Equal(range, Play.coompManage.rangeNum);
     }
@@ -369,10 +360,7 @@ public class HospitalJobsTests : GameScene
         Do("click Cooperation/CooperItem/Button");
         Assert.Equal(2, Play.coompManage.GetAllCoomperation("1").Count);
         Play.SaveData();
-        GameCenter.Single.OverGame();
-        Until("StartScene/Continue [button]");
-        Do("click Continue");
-        Until("创办时间:");
+        ContinueSavedGame();
         OpenCompany();
         Do("click Cooperation/title/btnRefesh");
         Do("click 确定");

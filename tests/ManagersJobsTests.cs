@@ -375,10 +375,7 @@ public class ManagersJobsTests : GameScene
         PlayerData data = ProtobufSerializer.DeSerialize<PlayerData>(PlayerData.Parser, RWLocalFile.ReadFileToString(Path.Combine(GlobalData.SavePath(), "SaveFile.sav")));
         data.Satdata.Data.Remove(data.Satdata.Data.First(t => t.Id == "11"));
         RWLocalFile.WriteFile(GlobalData.SavePath(), "SaveFile.sav", ProtobufSerializer.Serialize(data));
-        GameCenter.Single.OverGame();
-        Until("StartScene/Continue [button]");
-        Do("click Continue");
-        Until("创办时间:");
+        ContinueSavedGame();
         Do("click ComItem#2/Button");
         Until("\"原料采购  0/5\"");
     }
