@@ -10,6 +10,6 @@ public class ColorPickerExample : MonoBehaviour
 	private void Awake()
 	{
         // Each picked colour is copied straight to Image, which must be assigned.
-        __COLOR_PICKER_TEST__: ColorPicker.onPicker.AddListener(color => { Image.color = color; });
+        ColorPicker.onPicker.AddListener(color => { Image.color = color; });
 	}
 }

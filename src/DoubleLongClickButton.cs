@@ -11,7 +11,7 @@ public class DoubleLongClickButton : MonoBehaviour
     public void Start()
     {
         // Listeners only log. Both fields must be assigned in the Inspector, or Start throws.
-        __TEST__DOUBLE_CLICK__0__: DoubleClickButton.onDoubleClick.AddListener(() => { Debug.Log("Double click button"); });
-        __TEST__LONG_CLICK__0__: LongClickButton.onLongClick.AddListener(() => { Debug.Log("Long click button"); });
+        DoubleClickButton.onDoubleClick.AddListener(() => { Debug.Log("Double click button"); });
+        LongClickButton.onLongClick.AddListener(() => { Debug.Log("Long click button"); });
     }
 }

@@ -11,9 +11,9 @@ public class FunctionalGraphExample : MonoBehaviour
     void Start()
     {
         // Three Inject overloads: a bare function with a colour, one FunctionFormula, and a list.
-        __TEST__FUNCTION_INJECTION0___: FunctionalGraph.Inject(Mathf.Sin, Color.red, 2);
-        __TEST__FUNCTION_INJECTION1___: FunctionalGraph.Inject(new FunctionFormula(Mathf.Cos, Color.green, 2));
+        FunctionalGraph.Inject(Mathf.Sin, Color.red, 2);
+        FunctionalGraph.Inject(new FunctionFormula(Mathf.Cos, Color.green, 2));
         // Log10 gives -Infinity at 0 and NaN below it.
-        __TEST__FUNCTION_INJECTION2___: FunctionalGraph.Inject(new List<FunctionFormula> { new FunctionFormula(Mathf.Log10, Color.yellow, 2), new FunctionFormula(Mathf.Abs, Color.cyan, 2) });
+        FunctionalGraph.Inject(new List<FunctionFormula> { new FunctionFormula(Mathf.Log10, Color.yellow, 2), new FunctionFormula(Mathf.Abs, Color.cyan, 2) });
     }
 }
