@@ -110,7 +110,7 @@ public class GameCenter : BaseGmManage
             adayTime = value;
             // Progress added per logic frame, taken as 30 frames per tick, e.g. AdayTime 10 gives
             // 1/10/30 ≈ 0.00333.
-            timeRate = 1f / (float)AdayTime / 30f;
+            timeRate = 1f / AdayTime / 30f;
         }
     }
 
@@ -124,10 +124,8 @@ public class GameCenter : BaseGmManage
         MusicManage.Single.AllSetMute(PlayerPrefs.HasKey("music") && PlayerPrefs.GetInt("music") == 1);
         loadingView = base.transform.Find("Loading").gameObject;
         loadingView.gameObject.SetActive(false);
-        AndroidSDK instance = AndroidSDK.GetSinagle();
-        instance.Setmusicopen = (UnityAction<string>)Delegate.Combine(instance.Setmusicopen, new UnityAction<string>(setmusictrue));
-        AndroidSDK instance2 = AndroidSDK.GetSinagle();
-        instance2.Setmusicclose = (UnityAction<string>)Delegate.Combine(instance2.Setmusicclose, new UnityAction<string>(setmusicfalse));
+        AndroidSDK.GetSinagle().Setmusicopen += setmusictrue;
+        AndroidSDK.GetSinagle().Setmusicclose += setmusicfalse;
     }
 
     public void setmusictrue(string json)
@@ -144,8 +142,8 @@ public class GameCenter : BaseGmManage
     {
         // The SDK outlives this object; the next GameCenter adds its own callbacks.
         AndroidSDK instance = AndroidSDK.GetSinagle();
-        instance.Setmusicopen = (UnityAction<string>)Delegate.Remove(instance.Setmusicopen, new UnityAction<string>(setmusictrue));
-        instance.Setmusicclose = (UnityAction<string>)Delegate.Remove(instance.Setmusicclose, new UnityAction<string>(setmusicfalse));
+        instance.Setmusicopen -= setmusictrue;
+        instance.Setmusicclose -= setmusicfalse;
         ObjectManage.GM.Destroy();
         if (gameTick != null)
         {
@@ -214,8 +212,8 @@ public class GameCenter : BaseGmManage
         barPanel.HideView();
         hospital = LoadResource.LoadResourceByPath<HospitalPanel>("Prefab/UI", base.gameObject);
         hospital.HideView();
-        ChangeValuePanel changeValuePanel = LoadResource.LoadResourceByPath<ChangeValuePanel>("Prefab/UI/Popup", base.gameObject);
-        timeRate = 1f / (float)AdayTime / 30f;
+        LoadResource.LoadResourceByPath<ChangeValuePanel>("Prefab/UI/Popup", base.gameObject);
+        timeRate = 1f / AdayTime / 30f;
         homeFrame.InitButtons(0);
         // With a save, player was already built by loadSave; without one, a new player is built
         // here before the settings read below.
@@ -268,9 +266,9 @@ public class GameCenter : BaseGmManage
             player = new PlayerInfo(str);
             StartGame(true);
         }
-        catch (Exception message)
+        catch (Exception ex)
         {
-            Debug.LogError(message);
+            Debug.LogError(ex);
             // When the main save fails to parse, the player may try the backup file; if that also
             // fails or is declined, the game returns to the Init scene.
             GetObject<HintPanel>().ShowHint("系统提示", "上次保存数据异常尝试还原", new string[2]
@@ -395,7 +393,7 @@ public class GameCenter : BaseGmManage
         frameTick++;
         // Fill is the day fraction: whole ticks over AdayTime plus the fraction of the current
         // tick.
-        homeFrame.SetImageFillAmount((float)frameTick * timeRate + (float)nowTick / (float)adayTime);
+        homeFrame.SetImageFillAmount(frameTick * timeRate + (float)nowTick / adayTime);
         for (int i = 0; i < player.myPLine.productLine.Count; i++)
         {
             player.myPLine.productLine[i].OnFarem(timeRate);
@@ -407,7 +405,6 @@ public class GameCenter : BaseGmManage
         player = new PlayerInfo(Unit.StartTime);
         XmlData xmlData = new XmlData("DefaultValue");
         player.GetMoney(MyConvert.StringToInt(xmlData["start_money"]["value"]));
-        XmlData xmlData2 = new XmlData("Company");
         Company industry = new Company(player, "1");
         player.myPLine.AddIndustry(industry);
         player.fixedMoney = 0.0;
@@ -680,9 +677,9 @@ public class GameCenter : BaseGmManage
     {
         // Keeps the same fraction of the day when the day length changes, e.g. base 60, i=2 gives
         // AdayTime 31; at tick 30 of 60 the fraction 0.5 gives nowTick 16.
-        float num = (float)nowTick / (float)AdayTime;
-        AdayTime = (int)(float)((float)MyConvert.StringToInt(new XmlData("DefaultValue")["real_time"]["value"]) / i) + 1;
-        nowTick = (int)((float)num * (float)AdayTime) + 1;
+        float dayFraction = (float)nowTick / AdayTime;
+        AdayTime = (int)(MyConvert.StringToInt(new XmlData("DefaultValue")["real_time"]["value"]) / i) + 1;
+        nowTick = (int)(dayFraction * AdayTime) + 1;
     }
 
     public void LoadDifficultConfig()
