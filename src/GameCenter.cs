@@ -110,7 +110,7 @@ public class GameCenter : BaseGmManage
             adayTime = value;
             // Progress added per logic frame, taken as 30 frames per tick, e.g. AdayTime 10 gives
             // 1/10/30 ≈ 0.00333.
-            timeRate = 1f / AdayTime / 30f;
+            timeRate = 1f / AdayTime / Frame;
         }
     }
 
@@ -213,7 +213,7 @@ public class GameCenter : BaseGmManage
         hospital = LoadResource.LoadResourceByPath<HospitalPanel>("Prefab/UI", base.gameObject);
         hospital.HideView();
         LoadResource.LoadResourceByPath<ChangeValuePanel>("Prefab/UI/Popup", base.gameObject);
-        timeRate = 1f / AdayTime / 30f;
+        timeRate = 1f / AdayTime / Frame;
         homeFrame.InitButtons(0);
         // With a save, player was already built by loadSave; without one, a new player is built
         // here before the settings read below.
@@ -327,10 +327,10 @@ public class GameCenter : BaseGmManage
         {
             // Converts frames into ticks, e.g. frameTick 65 gives nowTick +2 with 5 frames left
             // over; exactly 30 stays until the next frame.
-            while (frameTick > 30)
+            while (frameTick > Frame)
             {
                 nowTick++;
-                frameTick -= 30;
+                frameTick -= Frame;
             }
             // A collection runs at the midpoint of the day.
             if (nowTick == AdayTime / 2)
