@@ -55,11 +55,11 @@ namespace MellaZo
             doc.Load(path);
 
             //获取所有节点
-            var aaa = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
+            var rows = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
 
 
             //生成所有节点的数据字典
-            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(aaa);
+            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(rows);
             XmlDic.Add(rootName, dic);
             return dic;
         }
@@ -91,11 +91,11 @@ namespace MellaZo
             doc.Load(path);
             path.Close();
             //获取所有节点
-            var aaa = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
+            var rows = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
 
 
             //生成所有节点的数据字典
-            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(aaa);
+            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(rows);
             XmlDic.Add(rootName, dic);
             return dic;
         }
@@ -113,11 +113,11 @@ namespace MellaZo
             doc.XmlResolver = null;
             doc.Load(new System.IO.MemoryStream(path));
             //获取所有节点
-            var aaa = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
+            var rows = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
 
 
             //生成所有节点的数据字典
-            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(aaa);
+            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(rows);
             if (XmlDic.ContainsKey(rootName))
             {
                 XmlDic[rootName] = dic;
@@ -168,11 +168,11 @@ namespace MellaZo
 
 
             //获取所有节点
-            var aaa = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
+            var rows = doc.SelectSingleNode(XmlNodeName).SelectSingleNode(rootName).SelectNodes(rootName);
 
 
             //生成所有节点的数据字典
-            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(aaa);
+            Dictionary<string, Dictionary<string, string>> dic = GetXmlElementDictionary(rows);
             XmlDic.Add(rootName, dic);
             return dic;
         }
