@@ -271,7 +271,7 @@ namespace MellaZo
         /// </summary>
         public static string ToCnString(this DateTime date)
         {
-            return "考拉" + (date.Year - 1900) + "年" + date.Month + "月" + date.Day + "日";
+            return "考拉" + (date.Year - Unit.offsetYear) + "年" + date.Month + "月" + date.Day + "日";
         }
         /// <summary>
         /// Throws ArgumentOutOfRangeException for an impossible date such as Month 0 or 31 April.
@@ -399,10 +399,10 @@ namespace MellaZo
                     str = Trage.Month + "月" + Trage.Day + "日";
                     break;
                 case 1:
-                    str = "考拉" + (Trage.Year - 1900) + "年" + Trage.Month + "月" + Trage.Day + "日";
+                    str = "考拉" + (Trage.Year - Unit.offsetYear) + "年" + Trage.Month + "月" + Trage.Day + "日";
                     break;
                 case 2:
-                    str = "考拉" + (Trage.Year - 1900) + "年" + Trage.Month + "月";
+                    str = "考拉" + (Trage.Year - Unit.offsetYear) + "年" + Trage.Month + "月";
                     break;
             }
             return str;
