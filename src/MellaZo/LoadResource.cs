@@ -21,20 +21,20 @@ namespace MellaZo
             // typeof(T) converts to the full type name with its namespace, so path "UI" for
             // MellaZo.Panel loads "UI/MellaZo.Panel".
             path = path + "/" + typeof(T);
-            GameObject temp = Resources.Load<GameObject>(path);
-            if (temp == null)
+            GameObject prefab = Resources.Load<GameObject>(path);
+            if (prefab == null)
             {
                 return null;
             }
-            GameObject instormat = GameObject.Instantiate(temp);
+            GameObject instance = GameObject.Instantiate(prefab);
             if (parent != null)
             {
-                instormat.transform.SetParent(parent.transform, false);
+                instance.transform.SetParent(parent.transform, false);
             }
             // The copy is returned inactive, with Init already run when the component is a
             // BaseInter; callers must activate it themselves.
-            instormat.SetActive(false);
-            T find = instormat.GetComponent<T>();
+            instance.SetActive(false);
+            T find = instance.GetComponent<T>();
             if (find is BaseInter)
             {
                 (find as BaseInter).Init();

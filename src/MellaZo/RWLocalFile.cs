@@ -103,12 +103,12 @@ namespace MellaZo
                 {
                     // If ReadFile returns null, the StreamReader constructor throws; the exception
                     // is logged and rethrown to the caller.
-                    Stream str = ReadFile(path); /*路径和文件名*/
-                    using (StreamReader reDoc = new StreamReader(str, Encoding.UTF8))
+                    Stream stream = ReadFile(path); /*路径和文件名*/
+                    using (StreamReader reDoc = new StreamReader(stream, Encoding.UTF8))
                     {
-                        string aa = reDoc.ReadToEnd();
-                        str.Close();
-                        return aa;
+                        string content = reDoc.ReadToEnd();
+                        stream.Close();
+                        return content;
                     }
                 }
                 catch (System.Exception ex)
