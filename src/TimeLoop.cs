@@ -181,24 +181,24 @@ public class Tick
     public TimeAction Invoke(UnityAction<object> oaction, int sleepTime, object value = null)
     {
         // One-shot that fires once the scaled nowTick reaches sleepTime.
-        TimeAction tick = new TimeAction();
-        tick.action = oaction;
-        tick.sleepTime = sleepTime;
-        tick.value = value;
+        TimeAction timeAction = new TimeAction();
+        timeAction.action = oaction;
+        timeAction.sleepTime = sleepTime;
+        timeAction.value = value;
         lock (listTick)
         {
-            listTick.Add(tick);
+            listTick.Add(timeAction);
             HeapSortrealize.HeapSort(listTick);
         }
-        return tick;
+        return timeAction;
     }
     /// <summary>
     /// 清除一个事件
     /// </summary>
-    /// <param name="tick"></param>
-    public void ClearInvoke(TimeAction tick)
+    /// <param name="timeAction"></param>
+    public void ClearInvoke(TimeAction timeAction)
     {
-        if (tick == null)
+        if (timeAction == null)
         {
             return;
         }
@@ -210,7 +210,7 @@ public class Tick
              {
                  try
                  {
-                     listTick.Remove(tick);
+                     listTick.Remove(timeAction);
                  }
                  catch
                  {
@@ -227,18 +227,18 @@ public class Tick
     /// </summary>
     public TimeAction InvokeLoop(UnityAction<object> oaction, int sleepTime = 0, int invokeTime = 0, object value = null)
     {
-        TimeAction tick = new TimeAction();
-        tick.action = oaction;
-        tick.sleepTime = sleepTime;
-        tick.value = value;
-        tick.isLoop = true;
-        tick.invokeTime = invokeTime > 0 ? invokeTime : refreshTime;
+        TimeAction timeAction = new TimeAction();
+        timeAction.action = oaction;
+        timeAction.sleepTime = sleepTime;
+        timeAction.value = value;
+        timeAction.isLoop = true;
+        timeAction.invokeTime = invokeTime > 0 ? invokeTime : refreshTime;
         lock (listTick)
         {
-            listTick.Add(tick);
+            listTick.Add(timeAction);
             HeapSortrealize.HeapSort(listTick);
         }
-        return tick;
+        return timeAction;
     }
 
 
