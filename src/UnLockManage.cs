@@ -126,11 +126,11 @@ public class UnLockManage
     }
     public void ShowHintPanel(string id)
     {
-        string str = "";
+        string name = "";
         // The configured day is 1-based, so day 1 maps to StartTime itself; for example days=5
         // opens four days after StartTime.
-        System.DateTime time = Unit.StartTime.AddDays(play.unLockManage.GetUnLockDay(id, out str) - 1);
-        ObjectManage.GM.GetObject<HintPanel>().ShowHint("系统提示", str+"--将于" + time.ToCnString() + "开放", new string[]{ "确定" },
+        System.DateTime time = Unit.StartTime.AddDays(play.unLockManage.GetUnLockDay(id, out name) - 1);
+        ObjectManage.GM.GetObject<HintPanel>().ShowHint("系统提示", name+"--将于" + time.ToCnString() + "开放", new string[]{ "确定" },
             new UnityAction(() =>
             {
                 ObjectManage.GM.GetObject<HintPanel>().HideView();
@@ -138,8 +138,8 @@ public class UnLockManage
     }
     public string GetOpenPlayTime(string id)
     {
-        string str = "";
-        System.DateTime time = Unit.StartTime.AddDays(play.unLockManage.GetUnLockDay(id, out str) - 1);
+        string name = "";
+        System.DateTime time = Unit.StartTime.AddDays(play.unLockManage.GetUnLockDay(id, out name) - 1);
         return "将于" + time.ToCnString() + "开放";
     }
     public void SetShowFirstTips(string id,UnityAction OnConfirm=null)
@@ -249,9 +249,9 @@ public class UnLockManage
     /// <summary>
     /// 获取解锁相关信息返回天数
     /// </summary>
-    public int GetUnLockDay(string id, out string str)
+    public int GetUnLockDay(string id, out string name)
     {
-        str = unlockConfig[id]["name"];
+        name = unlockConfig[id]["name"];
         return unlockConfig[id]["days"].StringToInt();
     }
     /// <summary>
