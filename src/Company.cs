@@ -268,7 +268,7 @@ public class Company
 		ObjectManage.GM.GetObject<HintPanel>().ShowHint("提示", "是否消耗公司资金 " + newLine + " 增加一条生产线", new string[2] { "确定", "取消" }, new UnityAction(delegate
 		{
 			ObjectManage.GM.GetObject<HintPanel>().HideView();
-			if (GetAllMoney() < (double)newLine)
+			if (GetAllMoney() < newLine)
 			{
 				ObjectManage.GM.GetObject<HintPanel>().ShowHint("提示", "公司资金不足", new string[1] { "确定" }, new UnityAction(delegate
 				{
@@ -298,15 +298,15 @@ public class Company
 			industry[i].SetStaffs(0);
 		}
 		staffs.Num = 0;
-		string[] array = indata[typeid]["material"].Split(';');
-		for (int j = 0; j < array.Length; j++)
+		string[] materials = indata[typeid]["material"].Split(';');
+		for (int j = 0; j < materials.Length; j++)
 		{
-			play.packet.ClearItem(array[j]);
+			play.packet.ClearItem(materials[j]);
 		}
-		List<string> list = play.SatManage.products[typeid];
-		for (int k = 0; k < list.Count; k++)
+		List<string> products = play.SatManage.products[typeid];
+		for (int k = 0; k < products.Count; k++)
 		{
-			play.packet.ClearItem(list[k]);
+			play.packet.ClearItem(products[k]);
 		}
 		play.managers.QuitOffice(manager);
 	}
@@ -318,20 +318,20 @@ public class Company
 	/// </summary>
 	public void SetStaffLeave(int num, int canNum)
 	{
-		int num2 = num - canNum;
-		if (staffs.Num < num2)
+		int leaveNum = num - canNum;
+		if (staffs.Num < leaveNum)
 		{
-			num2 -= staffs.Num;
+			leaveNum -= staffs.Num;
 			for (int i = 0; i < industry.Count; i++)
 			{
-				int num3 = industry[i].GetData().Staffs.Num - num2;
-				if (num3 < 0)
+				int remain = industry[i].GetData().Staffs.Num - leaveNum;
+				if (remain < 0)
 				{
-					num2 = -num3;
+					leaveNum = -remain;
 					industry[i].SetStaffs(0);
 					continue;
 				}
-				industry[i].SetStaffs(num3);
+				industry[i].SetStaffs(remain);
 				break;
 			}
 			// The industries' SetStaffs calls above also change the pool, so it is forced to zero
@@ -340,7 +340,7 @@ public class Company
 		}
 		else
 		{
-			staffs.Num -= num2;
+			staffs.Num -= leaveNum;
 		}
 	}
 
@@ -364,9 +364,9 @@ public class Company
 		}
 		// Every staff member is paid the company rate, plus the manager's fee. Example: wages 10,
 		// 12 staff, Likeid 50 gives 170.
-		float num = staffs.Wages * GetAllStaff();
-		num += manager.Likeid;
-		UseMoney(num);
+		float pay = staffs.Wages * GetAllStaff();
+		pay += manager.Likeid;
+		UseMoney(pay);
 		if (money < 0.0)
 		{
 			play.message.addMessage(string.Format(play.message.GetMessageBuyID("9"), indata[typeid]["name"]), SaveDataPacket.MessageType.Commpany, "9", delegate
@@ -377,12 +377,12 @@ public class Company
 
 	public int GetAllStaff()
 	{
-		int num = 0;
+		int staffNum = 0;
 		for (int i = 0; i < industry.Count; i++)
 		{
-			num += industry[i].GetData().Staffs.Num;
+			staffNum += industry[i].GetData().Staffs.Num;
 		}
-		return num + staffs.Num;
+		return staffNum + staffs.Num;
 	}
 
 	public int GetAllWage()
