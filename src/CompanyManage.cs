@@ -18,9 +18,7 @@ public class CompanyManage
         List<CompanyData> datas = new List<CompanyData>();
         for (int i = 0; i < productLine.Count; i++)
         {
-            CompanyData data = new CompanyData();
-            data = productLine[i].Save();
-            datas.Add(data);
+            datas.Add(productLine[i].Save());
         }
         return datas;
     }
@@ -69,22 +67,22 @@ public class CompanyManage
             // Settles accounts before the staff check, so staff over capacity leave only after
             // this cycle's settlement.
             productLine[i].AettleAccounts();         
-            int num = productLine[i].GetAllStaff();
+            int staffNum = productLine[i].GetAllStaff();
             int canNum = productLine[i].GetCanStaffs();
-            if(num>canNum)
+            if(staffNum>canNum)
             {
-                productLine[i].SetStaffLeave(num,canNum);
+                productLine[i].SetStaffLeave(staffNum,canNum);
             }
         }
     }
     public double GetAllMinMoney()
     {
-        double num = 0;
+        double money = 0;
         for (int i = 0; i < productLine.Count; i++)
         {
-            num += productLine[i].money;
+            money += productLine[i].money;
         }
-        return num;
+        return money;
     }
   
     public Company GetComById(string id)
