@@ -45,12 +45,12 @@ public class Market : Industry
 			player = ObjectManage.GM.GetObject<PlayerInfo>();
 		}
 		data.IndutyType = SaveDataPacket.IndustryType.Market;
-		XmlData xmlData = new XmlData("Company");
-		XmlData xmlData2 = new XmlData("Item");
-		data.Staffs.Wages = MyConvert.StringToInt(xmlData[data.Typeid]["sellwages"]);
+		XmlData comData = new XmlData("Company");
+		XmlData itemData = new XmlData("Item");
+		data.Staffs.Wages = MyConvert.StringToInt(comData[data.Typeid]["sellwages"]);
 		if (productId != null)
 		{
-			sellSpeed = MyConvert.StringToInt(xmlData2[productId]["sellspeed"]);
+			sellSpeed = MyConvert.StringToInt(itemData[productId]["sellspeed"]);
 			SetStaffsWorkNum();
 		}
 	}
@@ -66,7 +66,7 @@ public class Market : Industry
 	/// </summary>
 	public override void SetStaffsWorkNum()
 	{
-		sellNum = sellSpeed * player.GetMarketSellSpeedAddition(productId, com.typeid) * (float)data.Staffs.Num;
+		sellNum = sellSpeed * player.GetMarketSellSpeedAddition(productId, com.typeid) * data.Staffs.Num;
 	}
 
 	public override int GetStaffsMakeNum()
@@ -84,32 +84,31 @@ public class Market : Industry
 			base.OnFarem(nowPlan);
 			return;
 		}
-		float num = nowPlan;
 		if (sellNum <= 0f)
 		{
 			base.OnFarem(nowPlan);
 			return;
 		}
-		float num2 = num * sellNum;
-		data.Lastplan += num2;
+		float progress = nowPlan * sellNum;
+		data.Lastplan += progress;
 		// Sells floor(Lastplan) units and keeps the fraction. Example: 2.4 sells 2 and keeps 0.4.
 		// If stock is short, all remaining stock is sold at the same unit price.
 		if (data.Lastplan > 1f)
 		{
-			int num3 = (int)Mathf.Floor(data.Lastplan);
-			if (player.packet.UseItem(productId, num3))
+			int sellCount = (int)Mathf.Floor(data.Lastplan);
+			if (player.packet.UseItem(productId, sellCount))
 			{
-				float num4 = player.GetItemSellPrice(productId, com.typeid) * (float)num3;
-				com.GetMoney(num4);
+				float income = player.GetItemSellPrice(productId, com.typeid) * sellCount;
+				com.GetMoney(income);
 			}
 			else
 			{
-				float num5 = player.packet.getNum(productId);
-				player.packet.UseItem(productId, num5);
-				float num6 = player.GetItemSellPrice(productId, com.typeid) * num5;
-				com.GetMoney(num6);
+				float stock = player.packet.getNum(productId);
+				player.packet.UseItem(productId, stock);
+				float income = player.GetItemSellPrice(productId, com.typeid) * stock;
+				com.GetMoney(income);
 			}
-			data.Lastplan -= (float)num3;
+			data.Lastplan -= sellCount;
 		}
 	}
 
@@ -119,14 +118,14 @@ public class Market : Industry
 	/// </summary>
 	public void GetTodayNum()
 	{
-		float num = player.GetItemSellPrice(productId, com.typeid);
-		float num2 = (float)((player.GameTime() - data.StartTime.ToDateTime()).Days + 1) * sellSpeed * player.GetMarketSellSpeedAddition(productId, com.typeid);
-		if (player.packet.getNum(productId) < num2)
+		float price = player.GetItemSellPrice(productId, com.typeid);
+		float todayNum = ((player.GameTime() - data.StartTime.ToDateTime()).Days + 1) * sellSpeed * player.GetMarketSellSpeedAddition(productId, com.typeid);
+		if (player.packet.getNum(productId) < todayNum)
 		{
-			num2 = player.packet.getNum(productId);
+			todayNum = player.packet.getNum(productId);
 		}
-		Debug.Log("出售:speed:" + sellSpeed + ":" + num2);
-		player.packet.UseItem(productId, num2);
+		Debug.Log("出售:speed:" + sellSpeed + ":" + todayNum);
+		player.packet.UseItem(productId, todayNum);
 		data.StartTime.Day++;
 	}
 
