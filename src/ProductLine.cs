@@ -32,8 +32,8 @@ public class ProductLine : Industry
 		this.com = com;
 		data.Typeid = typeid;
 		data.IndutyType = SaveDataPacket.IndustryType.Productline;
-		XmlData xmlData = new XmlData("Company");
-		SetProductId(xmlData[typeid]["product"].Split(';')[0]);
+		XmlData comData = new XmlData("Company");
+		SetProductId(comData[typeid]["product"].Split(';')[0]);
 		InitSelf();
 	}
 
@@ -49,11 +49,10 @@ public class ProductLine : Industry
 	public override void InitSelf()
 	{
 		itemConfig = new XmlData("Item");
-		XmlData xmlData = new XmlData("Company");
-		itemConfig[productId]["makeneed"].Split(';');
+		XmlData comData = new XmlData("Company");
 		makeCost = MyConvert.StringToFloat(itemConfig[productId]["makecost"]);
 		makeSpeed = MyConvert.StringToFloat(itemConfig[productId]["makespeed"]);
-		data.Staffs.Wages = MyConvert.StringToInt(xmlData[data.Typeid]["makewages"]);
+		data.Staffs.Wages = MyConvert.StringToInt(comData[data.Typeid]["makewages"]);
 		SetStaffsWorkNum();
 	}
 
@@ -66,16 +65,16 @@ public class ProductLine : Industry
 	public override void SetProductId(string productid)
 	{
 		base.SetProductId(productid);
-		XmlData xmlData = new XmlData("Item");
-		string[] array = xmlData[productId]["makeneed"].Split(';');
-		needitem = new SaveDataPacket.MakeNeedItem[array.Length];
-		makeSpeed = MyConvert.StringToInt(xmlData[productId]["makespeed"]);
-		makeCost = MyConvert.StringToFloat(xmlData[productId]["makecost"]);
-		for (int i = 0; i < array.Length; i++)
+		XmlData itemData = new XmlData("Item");
+		string[] needs = itemData[productId]["makeneed"].Split(';');
+		needitem = new SaveDataPacket.MakeNeedItem[needs.Length];
+		makeSpeed = MyConvert.StringToInt(itemData[productId]["makespeed"]);
+		makeCost = MyConvert.StringToFloat(itemData[productId]["makecost"]);
+		for (int i = 0; i < needs.Length; i++)
 		{
 			needitem[i] = new SaveDataPacket.MakeNeedItem();
-			needitem[i].Id = array[i].Split('|')[0];
-			needitem[i].Num = MyConvert.StringToInt(array[i].Split('|')[1]);
+			needitem[i].Id = needs[i].Split('|')[0];
+			needitem[i].Num = MyConvert.StringToInt(needs[i].Split('|')[1]);
 		}
 		SetStaffsWorkNum();
 	}
@@ -93,30 +92,30 @@ public class ProductLine : Industry
 			iswork = false;
 			return;
 		}
-		float num = nowPlan * makeNum;
+		float progress = nowPlan * makeNum;
 		// The request is at least 1, so materials and cash are checked even on ticks that would
 		// not finish a unit.
-		int num2 = (int)System.Math.Floor(data.Lastplan + num);
-		if (num2 == 0)
+		int request = (int)System.Math.Floor(data.Lastplan + progress);
+		if (request == 0)
 		{
-			num2 = 1;
+			request = 1;
 		}
 		// With auto mode or an assigned manager, missing buyable materials are bought with company
 		// money.
-		int num3 = JudgeCanMakeNum(num2, player.setting.IsAuto || (com.manager.Id != "" && com.manager.Id != null));
-		if (num3 == 0)
+		int canMake = JudgeCanMakeNum(request, player.setting.IsAuto || (com.manager.Id != "" && com.manager.Id != null));
+		if (canMake == 0)
 		{
 			base.OnFarem(nowPlan);
 			iswork = false;
 			return;
 		}
-		data.Lastplan += num;
+		data.Lastplan += progress;
 		iswork = true;
 		// Goods are made only once progress passes 1; whole units are removed and the fraction is
 		// kept.
 		if (data.Lastplan > 1f)
 		{
-			ProductNum(num3, false);
+			ProductNum(canMake, false);
 			data.Lastplan -= Mathf.Floor(data.Lastplan);
 		}
 		base.OnFarem(nowPlan);
@@ -129,45 +128,45 @@ public class ProductLine : Industry
 	/// </summary>
 	public int JudgeCanMakeNum(int value, bool isHaveManager)
 	{
-		float num = 0f;
+		float canMake = 0f;
 		for (int i = 0; i < needitem.Length; i++)
 		{
 			if (!isHaveManager)
 			{
-				num = player.packet.getNum(needitem[i].Id) / (float)needitem[i].Num;
-				if ((float)value > num)
+				canMake = player.packet.getNum(needitem[i].Id) / needitem[i].Num;
+				if (value > canMake)
 				{
-					value = (int)num;
+					value = (int)canMake;
 				}
 			}
 			else if (itemConfig[needitem[i].Id]["buyprice"] == "-1")
 			{
-				num = player.packet.getNum(needitem[i].Id) / (float)needitem[i].Num;
-				if ((float)value > num)
+				canMake = player.packet.getNum(needitem[i].Id) / needitem[i].Num;
+				if (value > canMake)
 				{
-					value = (int)num;
+					value = (int)canMake;
 				}
 			}
 			else
 			{
-				float num2 = player.packet.getNum(needitem[i].Id);
+				float stock = player.packet.getNum(needitem[i].Id);
 				float need = value * needitem[i].Num;
-				if (num2 * player.GetMakeCostAddition(productId, data.Typeid) < need)
+				if (stock * player.GetMakeCostAddition(productId, data.Typeid) < need)
 				{
-					float num3 = player.GetItemBuyPrice(needitem[i].Id, com.typeid) * (need - num2);
-					if (num3 > com.GetAllMoney())
+					float cost = player.GetItemBuyPrice(needitem[i].Id, com.typeid) * (need - stock);
+					if (cost > com.GetAllMoney())
 					{
 						return 0;
 					}
-					player.packet.AddItem(needitem[i].Id, need - num2);
-					com.UseMoney(num3);
+					player.packet.AddItem(needitem[i].Id, need - stock);
+					com.UseMoney(cost);
 				}
 			}
 		}
-		num = MoneyCanMake();
-		if ((float)value > num)
+		canMake = MoneyCanMake();
+		if (value > canMake)
 		{
-			value = (int)num;
+			value = (int)canMake;
 		}
 		return value;
 	}
@@ -179,19 +178,17 @@ public class ProductLine : Industry
 
 	public int GetProductNum()
 	{
-		int num = Mathf.FloorToInt(this.num + lastNum - getNum);
+		int productNum = Mathf.FloorToInt(num + lastNum - getNum);
 		string text = "  已取:" + getNum + "  消耗:";
 		for (int i = 0; i < needitem.Length; i++)
 		{
-			needitem[i].Use = (float)(num * needitem[i].Num) * player.GetMakeCostAddition(productId, data.Typeid);
+			needitem[i].Use = productNum * needitem[i].Num * player.GetMakeCostAddition(productId, data.Typeid);
 			player.packet.UseItem(needitem[i].Id, needitem[i].Use);
 			text = text + "--" + needitem[i].Id + ":" + needitem[i].Use + "个";
 		}
-		_ = makeCost;
-		player.GetMakeCostAddition(productId, data.Typeid);
-		this.num = this.num + lastNum - getNum - (float)num;
+		num = num + lastNum - getNum - productNum;
 		getNum = 0f;
-		return num;
+		return productNum;
 	}
 
 	/// <summary>
@@ -205,10 +202,10 @@ public class ProductLine : Industry
 			needitem[i].Use = gnum * needitem[i].Num;
 			player.packet.UseItem(needitem[i].Id, needitem[i].Use);
 		}
-		float num = (float)gnum * makeCost * player.GetMakeCostAddition(productId, data.Typeid);
-		com.UseMoney(num);
+		float cost = gnum * makeCost * player.GetMakeCostAddition(productId, data.Typeid);
+		com.UseMoney(cost);
 		player.packet.AddItem(productId, gnum);
-		getNum += (float)gnum;
+		getNum += gnum;
 	}
 
 	/// <summary>
@@ -216,20 +213,20 @@ public class ProductLine : Industry
 	/// </summary>
 	public int CanProductNum()
 	{
-		float num = MoneyCanMake();
+		float canMake = MoneyCanMake();
 		for (int i = 0; i < needitem.Length; i++)
 		{
-			float num2 = player.packet.getNum(needitem[i].Id) / (float)needitem[i].Num;
-			if (num > num2)
+			float byStock = player.packet.getNum(needitem[i].Id) / needitem[i].Num;
+			if (canMake > byStock)
 			{
-				num = num2;
+				canMake = byStock;
 			}
 		}
-		if (num < 0f)
+		if (canMake < 0f)
 		{
-			num = 0f;
+			canMake = 0f;
 		}
-		return (int)System.Math.Floor(num);
+		return (int)System.Math.Floor(canMake);
 	}
 
 	/// <summary>
@@ -240,7 +237,7 @@ public class ProductLine : Industry
 	{
 		if (makeCost <= 0f)
 		{
-			return 2.1474836E+09f;
+			return int.MaxValue;
 		}
 		if ((float)com.money <= 0f)
 		{
@@ -254,7 +251,7 @@ public class ProductLine : Industry
 	/// </summary>
 	public override void SetStaffsWorkNum()
 	{
-		makeNum = makeSpeed * player.GetMakeSpeedAddition(productId, data.Typeid) * (float)data.Staffs.Num;
+		makeNum = makeSpeed * player.GetMakeSpeedAddition(productId, data.Typeid) * data.Staffs.Num;
 	}
 
 	public override int GetStaffsMakeNum()
