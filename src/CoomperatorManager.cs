@@ -40,12 +40,12 @@ public class CoomperatorManager
 		if (needRodamCom.ContainsKey(comid) && needRodamCom[comid].Count > 0)
 		{
 			int random = RandomTool.GetRandom(0, needRodamCom[comid].Count);
-			string text = needRodamCom[comid][random];
+			string dealId = needRodamCom[comid][random];
 			data.UnCoomperators.Add(new SaveDataPacket.CoomperatorItem
 			{
-				Com = config[text]["com"],
-				Id = text,
-				Itemid = config[text]["itemid"]
+				Com = config[dealId]["com"],
+				Id = dealId,
+				Itemid = config[dealId]["itemid"]
 			});
 			play.collect.UseItem("300", 1f);
 		}
@@ -85,9 +85,9 @@ public class CoomperatorManager
 	{
 		config = new XmlData("Stocktech");
 		XmlData xmlData = new XmlData("DefaultValue");
-		string[] array = xmlData["coop_range"]["value"].Split(';');
-		rangeMin = MyConvert.StringToInt(array[0]);
-		rangeMax = MyConvert.StringToInt(array[1]);
+		string[] range = xmlData["coop_range"]["value"].Split(';');
+		rangeMin = MyConvert.StringToInt(range[0]);
+		rangeMax = MyConvert.StringToInt(range[1]);
 		needRodamCom = new Dictionary<string, List<string>>();
 		SetLastCom();
 		if (data.Time == null)
@@ -123,23 +123,23 @@ public class CoomperatorManager
 		data.Time = play.GameTime().toSaveTime();
 		data.UnCoomperators.Clear();
 		data.NowRange = RandomTool.GetRandom(rangeMin, rangeMax);
-		int num = 0;
+		int offerNum = 0;
 		foreach (KeyValuePair<string, List<string>> item in needRodamCom)
 		{
 			if (item.Value.Count > 0)
 			{
 				int random = RandomTool.GetRandom(0, item.Value.Count);
-				string text = item.Value[random];
-				num++;
+				string dealId = item.Value[random];
+				offerNum++;
 				data.UnCoomperators.Add(new SaveDataPacket.CoomperatorItem
 				{
-					Com = config[text]["com"],
-					Id = text,
-					Itemid = config[text]["itemid"]
+					Com = config[dealId]["com"],
+					Id = dealId,
+					Itemid = config[dealId]["itemid"]
 				});
 			}
 		}
-		if (num > 0)
+		if (offerNum > 0)
 		{
 			return true;
 		}
@@ -188,8 +188,8 @@ public class CoomperatorManager
 	/// </summary>
 	public void Accounts()
 	{
-		int num = ((data.Time == null) ? 7 : (play.GameTime() - data.Time.ToDateTime()).Days);
-		if (num >= 7 && RandomUnCoomperation())
+		int days = (data.Time == null) ? 7 : (play.GameTime() - data.Time.ToDateTime()).Days;
+		if (days >= 7 && RandomUnCoomperation())
 		{
 			play.message.addMessage("有新的公司前来寻求商务合作", SaveDataPacket.MessageType.Cooperation, "19", null);
 		}
@@ -201,15 +201,15 @@ public class CoomperatorManager
 	/// </summary>
 	public float GetAddtion(string Itemid, string type)
 	{
-		float num = 0f;
+		float addition = 0f;
 		for (int i = 0; i < data.Coomperators.Count; i++)
 		{
 			if (data.Coomperators[i].Itemid == Itemid && config[data.Coomperators[i].Id]["type"] == type)
 			{
-				num += (float)MyConvert.StringToInt(config[data.Coomperators[i].Id]["value"]);
+				addition += MyConvert.StringToInt(config[data.Coomperators[i].Id]["value"]);
 			}
 		}
-		return num;
+		return addition;
 	}
 
 	/// <summary>
@@ -218,8 +218,8 @@ public class CoomperatorManager
 	/// </summary>
 	public void StartCoomperation(string com, string id)
 	{
-		float num = MyConvert.StringToInt(config[id]["price"]) * data.NowRange * 0.01f;
-		if ((float)MyConvert.StringToInt(config[id]["needcharm"]) > (float)play.GetCharm())
+		float cost = MyConvert.StringToInt(config[id]["price"]) * data.NowRange * 0.01f;
+		if (MyConvert.StringToInt(config[id]["needcharm"]) > play.GetCharm())
 		{
 			ObjectManage.GM.GetObject<HintPanel>().ShowHint("系统提示", "魅力值未达到要求\n(可以通过拍卖行和机器人大赛获得)", new string[1] { "确定" }, new UnityAction(delegate
 			{
@@ -227,7 +227,7 @@ public class CoomperatorManager
 			}));
 			return;
 		}
-		if (play.myPLine.GetComById(com).GetAllMoney() < (double)num)
+		if (play.myPLine.GetComById(com).GetAllMoney() < cost)
 		{
 			ObjectManage.GM.GetObject<HintPanel>().ShowHint("系统提示", "公司资产不足无法达成合关系", new string[1] { "确定" }, new UnityAction(delegate
 			{
@@ -235,7 +235,7 @@ public class CoomperatorManager
 			}));
 			return;
 		}
-		play.myPLine.GetComById(com).UseMoney(num);
+		play.myPLine.GetComById(com).UseMoney(cost);
 		for (int i = 0; i < data.UnCoomperators.Count; i++)
 		{
 			if (data.UnCoomperators[i].Id == id && data.UnCoomperators[i].Com == com)
