@@ -72,31 +72,31 @@ public class ItmePriceManage
         {
             return 0;
         }
-        float res;
-        SaveDataPacket.ItemPrice i_temp = itemPrices[id];
-        if (i_temp.BuyPrice == -1)
+        float spread;
+        SaveDataPacket.ItemPrice price = itemPrices[id];
+        if (price.BuyPrice == -1)
         {
-            if (i_temp.LastsellPrice == 0)
+            if (price.LastsellPrice == 0)
             {
-                res = 0;
+                spread = 0;
             }
             else
             {
-                res = i_temp.SellPrice - i_temp.LastsellPrice;
+                spread = price.SellPrice - price.LastsellPrice;
             }
         }
         else
         {
-            if (i_temp.LastbuyPrice == 0)
+            if (price.LastbuyPrice == 0)
             {
-                res = 0;
+                spread = 0;
             }
             else
             {
-                res = i_temp.BuyPrice - i_temp.LastbuyPrice;
+                spread = price.BuyPrice - price.LastbuyPrice;
             }
         }
-        return res;
+        return spread;
     }
 
     public float GetItemSellPrice(string id)
@@ -119,10 +119,10 @@ public class ItmePriceManage
     ///新增一个新的物品价格记录（第一次玩时）
     private SaveDataPacket.ItemPrice InitItemPrice(string id)
     {
-        SaveDataPacket.ItemPrice temp = new SaveDataPacket.ItemPrice();
-        temp.Id = id;
-        temp = RefreshPrice(temp);
-        return temp;
+        SaveDataPacket.ItemPrice price = new SaveDataPacket.ItemPrice();
+        price.Id = id;
+        price = RefreshPrice(price);
+        return price;
     }
     /// <summary>
     /// 新物品刷新时更新物品的价格
@@ -137,9 +137,9 @@ public class ItmePriceManage
         }
         else
         {
-            string[] temp = data[item.Id]["buyprice"].Split(';');
+            string[] range = data[item.Id]["buyprice"].Split(';');
             item.LastbuyPrice = item.BuyPrice;
-            item.BuyPrice = MellaZo.RandomTool.GetRandom(temp[0].StringToInt(), temp[1].StringToInt());
+            item.BuyPrice = MellaZo.RandomTool.GetRandom(range[0].StringToInt(), range[1].StringToInt());
         }
         if (data[item.Id]["sellprice"] == "-1")
         {
@@ -147,9 +147,9 @@ public class ItmePriceManage
         }
         else
         {
-            string[] temp = data[item.Id]["sellprice"].Split(';');
+            string[] range = data[item.Id]["sellprice"].Split(';');
             item.LastsellPrice = item.SellPrice;
-            item.SellPrice = MellaZo.RandomTool.GetRandom(temp[0].StringToInt(), temp[1].StringToInt());
+            item.SellPrice = MellaZo.RandomTool.GetRandom(range[0].StringToInt(), range[1].StringToInt());
         }
         return item;
     }
