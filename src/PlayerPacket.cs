@@ -39,16 +39,14 @@ public class PlayerPacket
     public float GetALLCharm()
     {
         var initor = packet.GetEnumerator();
-        float res = 0;
-        int num = 0;
+        float charm = 0;
         while (initor.MoveNext())
         {
-            var temp = initor.Current.Value;
-            var index = config[temp.Itemid]["addcharm"].StringToInt();
-            res += temp.Num * index;
-            num += 1;
+            var item = initor.Current.Value;
+            var addCharm = config[item.Itemid]["addcharm"].StringToInt();
+            charm += item.Num * addCharm;
         }
-        return res;
+        return charm;
     }
 
 
@@ -111,12 +109,12 @@ public class PlayerPacket
     {
         if (!packet.ContainsKey(id))
         {
-            SaveDataPacket.Warehouse temp = new SaveDataPacket.Warehouse();
-            temp.Itemid = id;
-            temp.Num = addNum;
-            temp.Packetid = id;
-            temp.Type = SaveDataPacket.Itemtype.Material;
-            packet.Add(id, temp);
+            SaveDataPacket.Warehouse item = new SaveDataPacket.Warehouse();
+            item.Itemid = id;
+            item.Num = addNum;
+            item.Packetid = id;
+            item.Type = SaveDataPacket.Itemtype.Material;
+            packet.Add(id, item);
             return true;
         }
         else
