@@ -83,10 +83,6 @@ public class ManagerManage
             {
                 SetManagerSkillInfo(this.data.Managers[i]);
             }
-            for (int i = 0; i < this.data.Managers.Count; i++)
-            {
-                SetManagerSkillInfo(this.data.Managers[i]);
-            }
         }
     }
 
@@ -130,14 +126,14 @@ public class ManagerManage
     /// </summary>
     public SaveDataPacket.ManagerData RandManager()
     {
-        int i;
+        int index;
         bool same = false;
         do
         {
-            i = RandomTool.GetRandom(0, ManagerConfig.data.Count);
+            index = RandomTool.GetRandom(0, ManagerConfig.data.Count);
             for (int j = 0; j < managers.Count; j++)
             {
-                if (managers[j].Id.Equals(ManagerConfig.dataList[i]["id"]))
+                if (managers[j].Id.Equals(ManagerConfig.dataList[index]["id"]))
                 {
                     same = true;
                     break;
@@ -145,7 +141,7 @@ public class ManagerManage
             }
             for (int j = 0; j < talent.Count; j++)
             {
-                if (talent[j].Id.Equals(ManagerConfig.dataList[i]["id"]))
+                if (talent[j].Id.Equals(ManagerConfig.dataList[index]["id"]))
                 {
                     same = true;
                     break;
@@ -161,24 +157,24 @@ public class ManagerManage
                 same = false;
             }
         } while (true);
-        Dictionary<string, string> config = ManagerConfig.dataList[i];
-        SaveDataPacket.ManagerData res = new SaveDataPacket.ManagerData();
-        res.Id = config["id"];
-        SetManagerSkillInfo(res);
-        string[] temp = config["value"].Split(';');
-        res.Value = RandomTool.GetRandom(temp[0].StringToInt(), temp[1].StringToInt() + 1);
-        res.LastTime = ToolExent.toSaveTime(play.GameTime());
-        return res;
+        Dictionary<string, string> config = ManagerConfig.dataList[index];
+        SaveDataPacket.ManagerData manager = new SaveDataPacket.ManagerData();
+        manager.Id = config["id"];
+        SetManagerSkillInfo(manager);
+        string[] range = config["value"].Split(';');
+        manager.Value = RandomTool.GetRandom(range[0].StringToInt(), range[1].StringToInt() + 1);
+        manager.LastTime = ToolExent.toSaveTime(play.GameTime());
+        return manager;
     }
 
     /// <summary>
     /// Likeid holds the wage from config and is what hiring checks against company funds.
     /// </summary>
-    public void SetManagerSkillInfo(SaveDataPacket.ManagerData temp)
+    public void SetManagerSkillInfo(SaveDataPacket.ManagerData manager)
     {
-        temp.Company = SkillConfig[ManagerConfig[temp.Id]["passive"]]["company"];
-        temp.Type = SkillConfig[ManagerConfig[temp.Id]["passive"]]["type"];
-        temp.Likeid = ManagerConfig[temp.Id]["wages"].StringToInt();
+        manager.Company = SkillConfig[ManagerConfig[manager.Id]["passive"]]["company"];
+        manager.Type = SkillConfig[ManagerConfig[manager.Id]["passive"]]["type"];
+        manager.Likeid = ManagerConfig[manager.Id]["wages"].StringToInt();
     }
 
     public void Accounts()
