@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ManagerPanel : PopupUIbase
 {
-    public ItemManage<ManagerItemPanel> auctionItem;
+    public ItemManage<ManagerItemPanel> itemlist;
     ButtonExtend btnBack;
     Text labTitle, labBottomTitile;
     PlayerInfo play;
@@ -31,8 +31,8 @@ public class ManagerPanel : PopupUIbase
         labBottomTitile = transform.parent.Find("Bottom/Text").GetComponent<Text>();
         btnBack = transform.parent.Find("Bottom/Back").GetComponent<ButtonExtend>();
         labTitle = transform.Find("Text").GetComponent<Text>();
-        auctionItem = new ItemManage<ManagerItemPanel>(transform.Find("Scroll View/Viewport/Content").Find("ManagerPanel").GetComponent<ManagerItemPanel>());
-        auctionItem.prefabItem.HideView();
+        itemlist = new ItemManage<ManagerItemPanel>(transform.Find("Scroll View/Viewport/Content").Find("ManagerPanel").GetComponent<ManagerItemPanel>());
+        itemlist.prefabItem.HideView();
         Btnrefresh.onClick_AddListener(delegate
         {
             GM.GetObject<HintPanel>().ShowHint("", "刷新将消耗公司资金" + refreshMoney.ToString(), new string[2] { "确定", "取消" }, new UnityAction[] { () =>
@@ -77,24 +77,24 @@ public class ManagerPanel : PopupUIbase
         }
         // HideAll before instantiating so rows from the previous listing are reused and no stale
         // rows remain.
-        auctionItem.HideAll();
+        itemlist.HideAll();
         labTitle.text = "人才市场";
         // The paid refresh charges the company shown; with none it is not offered.
         Btnrefresh.gameObject.SetActive(false);
         for (int i = 0; i < play.managers.talent.Count; i++)
         {
-            ManagerItemPanel item = auctionItem.Instantiate();
-            SaveDataPacket.ManagerData temp = play.managers.talent[i];
+            ManagerItemPanel item = itemlist.Instantiate();
+            SaveDataPacket.ManagerData manager = play.managers.talent[i];
             // Passive text is the skill description plus the manager's value as a percent, e.g.
             // "desc 15%".
-            string passive = play.managers.SkillConfig[play.managers.ManagerConfig[temp.Id]["passive"]]["desc"] +" "+ temp.Value + "%";
-            string name = play.managers.ManagerConfig[temp.Id]["name"] + "    " + play.managers.ManagerConfig[temp.Id]["level"];
-            string needCharm = play.managers.ManagerConfig[temp.Id]["needcharm"];
-            string like = "工资:" + temp.Likeid.ToUnitString() + " / 天\n魅力值需求:" + needCharm;
-            string headicon = play.managers.ManagerConfig[temp.Id]["icon"];
+            string passive = play.managers.SkillConfig[play.managers.ManagerConfig[manager.Id]["passive"]]["desc"] +" "+ manager.Value + "%";
+            string name = play.managers.ManagerConfig[manager.Id]["name"] + "    " + play.managers.ManagerConfig[manager.Id]["level"];
+            string needCharm = play.managers.ManagerConfig[manager.Id]["needcharm"];
+            string like = "工资:" + manager.Likeid.ToUnitString() + " / 天\n魅力值需求:" + needCharm;
+            string headicon = play.managers.ManagerConfig[manager.Id]["icon"];
             item.InitShowView(GameCenter.Single.LoadHeadIcon(headicon), name, passive, like, delegate
             {
-                play.managers.OfficeManager(temp,null);
+                play.managers.OfficeManager(manager,null);
 
                 InitShowView();
             });
@@ -120,33 +120,33 @@ public class ManagerPanel : PopupUIbase
         {
             play = GetObject<PlayerInfo>();
         }
-        auctionItem.HideAll();
+        itemlist.HideAll();
         labTitle.text = "人才市场";
         Btnrefresh.gameObject.SetActive(true);
         togAttention.isOn = play.setting.ManagerAttention;
         int charm = play.GetCharm();
         for (int i = 0; i < play.managers.talent.Count; i++)
         {
-            ManagerItemPanel item = auctionItem.Instantiate();
-            SaveDataPacket.ManagerData temp = play.managers.talent[i];
-            string passive = play.managers.SkillConfig[play.managers.ManagerConfig[temp.Id]["passive"]]["desc"] +" "+ temp.Value + "%";
-            string name = play.managers.ManagerConfig[temp.Id]["name"] + "    " + play.managers.ManagerConfig[temp.Id]["level"];
-            string needCharm = play.managers.ManagerConfig[temp.Id]["needcharm"];
+            ManagerItemPanel item = itemlist.Instantiate();
+            SaveDataPacket.ManagerData manager = play.managers.talent[i];
+            string passive = play.managers.SkillConfig[play.managers.ManagerConfig[manager.Id]["passive"]]["desc"] +" "+ manager.Value + "%";
+            string name = play.managers.ManagerConfig[manager.Id]["name"] + "    " + play.managers.ManagerConfig[manager.Id]["level"];
+            string needCharm = play.managers.ManagerConfig[manager.Id]["needcharm"];
             // Throws if the config needcharm is not an integer; the charm requirement turns red
             // when the player's charm is below it.
             string color = ColorUtility.ToHtmlStringRGBA((charm >= int.Parse(needCharm)) ? ConfigColor.Black : ConfigColor.red);
-            string like = "工资:" + temp.Likeid.ToUnitString() + " / 天\n<color=#"+ color + ">魅力值需求:" + needCharm + "</color>";
-            string headicon = play.managers.ManagerConfig[temp.Id]["icon"];
+            string like = "工资:" + manager.Likeid.ToUnitString() + " / 天\n<color=#"+ color + ">魅力值需求:" + needCharm + "</color>";
+            string headicon = play.managers.ManagerConfig[manager.Id]["icon"];
             item.InitShowView(GameCenter.Single.LoadHeadIcon(headicon), name, passive, like, delegate
             {
                 // A manager whose company type differs from the target can still be hired after
                 // confirming, but the hint says the special effect is lost.
-                if (temp.Company != com.typeid)
+                if (manager.Company != com.typeid)
                 {
                     GM.GetObject<HintPanel>().ShowHint("", "公司类型不匹配,特殊效果将失效", new string[2] { "确定", "取消" }, new UnityAction[] { () =>
                        {
                            GM.GetObject<HintPanel>().HideView();
-                           if (play.managers.OfficeManager(temp,com))
+                           if (play.managers.OfficeManager(manager,com))
                            {
                                GetObject<IndustryInfo>().RefreshView();
                                HideView();
@@ -157,7 +157,7 @@ public class ManagerPanel : PopupUIbase
                        } });
                     return;
                 }
-                if (play.managers.OfficeManager(temp,com))
+                if (play.managers.OfficeManager(manager,com))
                 {
                     HideView();
                 }
