@@ -30,27 +30,27 @@ public class SetManagersPanel :PopupUIbase
         itemlist.HideAll();
         for(int i =0;i<play.managers.managers.Count;i++)
         {
-            SaveDataPacket.ManagerData temp = play.managers.managers[i];
-            if(temp.Com==""||temp.Com==null||temp.Com==com.typeid)
+            SaveDataPacket.ManagerData manager = play.managers.managers[i];
+            if(manager.Com==""||manager.Com==null||manager.Com==com.typeid)
             {
                 SetManagersItem item = itemlist.Instantiate();
                 // Name and description are read from config by Id; an Id missing from
                 // ManagerConfig or SkillConfig makes this lookup fail.
-                string name = play.managers.ManagerConfig[temp.Id]["name"]+"   "+play.managers.ManagerConfig[temp.Id]["level"]+"   ";
-                string info = play.managers.SkillConfig[play.managers.ManagerConfig[temp.Id]["passive"]]["desc"]+" "+temp.Value+"%";
-                string icon = play.managers.ManagerConfig[temp.Id]["icon"];
-                // temp is a fresh local per iteration, so each callback binds its own manager.
+                string name = play.managers.ManagerConfig[manager.Id]["name"]+"   "+play.managers.ManagerConfig[manager.Id]["level"]+"   ";
+                string info = play.managers.SkillConfig[play.managers.ManagerConfig[manager.Id]["passive"]]["desc"]+" "+manager.Value+"%";
+                string icon = play.managers.ManagerConfig[manager.Id]["icon"];
+                // The local is fresh per iteration, so each callback binds its own manager.
                 item.InitView(GameCenter.Single.LoadHeadIcon(icon),name, info, ()=> {
                     // Frees the previous manager first, so it shows up again as unassigned for
                     // other companies.
                     if(com.manager.Id!=""&&com.manager.Id!=null)
                         play.managers.GetManager(com.manager.Id).Com = "";
-                    temp.Com = com.typeid;
-                    com.manager.Id = temp.Id;
+                    manager.Com = com.typeid;
+                    com.manager.Id = manager.Id;
                     GameCenter.Single.industryInfo.RefreshManager();
                     HideView();
                 });
-                if (temp.Com == com.typeid)
+                if (manager.Com == com.typeid)
                 {
                     item.SetSelect();
                 }
