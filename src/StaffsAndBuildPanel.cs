@@ -96,22 +96,22 @@ public class StaffsAndBuildPanel : PopupUIbase
         {
             // Copied to a local so each sell callback captures its own building rather than the
             // loop variable.
-            var temp = houses[i];
-            SABBuildItem b = builditem.Instantiate();
-            string spName = player.buildManage.houseData[temp.Id]["icon"];
-            int room = MyConvert.StringToInt(player.buildManage.houseData[temp.Id]["room"]);
-            int price = MyConvert.StringToInt(player.buildManage.houseData[temp.Id]["price"]);
+            var house = houses[i];
+            SABBuildItem item = builditem.Instantiate();
+            string spName = player.buildManage.houseData[house.Id]["icon"];
+            int room = MyConvert.StringToInt(player.buildManage.houseData[house.Id]["room"]);
+            int price = MyConvert.StringToInt(player.buildManage.houseData[house.Id]["price"]);
             // TodayFee is a percentage of the base price: a base of 50000 with TodayFee 80 shows
             // 40000.
             price = (int)(price * 0.01f * player.buildManage.GetBuildData().TodayFee);
-            string address = player.buildManage.GetAddressString(temp);
-            b.InitShowSell(GameCenter.Single.LoadBuildIcon(spName), room, address, price, () =>
+            string address = player.buildManage.GetAddressString(house);
+            item.InitShowSell(GameCenter.Single.LoadBuildIcon(spName), room, address, price, () =>
             {
                 ObjectManage.GM.GetObject<HintPanel>().ShowHint("提示", "无住处的员工将在次日辞职，\n出售后将抽取" + player.buildManage.houseFee+"%的中介费\n是否确实出售", new string[] { "确定", "取消" }
                  , new UnityAction[] {
 () =>{
    ObjectManage.GM.GetObject<HintPanel>().HideView();
-                        player.buildManage.SellBuildData(temp);
+                        player.buildManage.SellBuildData(house);
                         // Rebuilds the list after selling; if it was the last branch, the panel
                         // closes and the notice appears.
                         ShowView(this.com);
