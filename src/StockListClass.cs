@@ -30,20 +30,20 @@ public class StockListClass
     }
 
     /// <summary>
-    /// Holding-weighted average price scaled by 50; with an empty list num is 0 and the division
+    /// Holding-weighted average price scaled by 50; with an empty list allNum is 0 and the division
     /// gives NaN rather than throwing.
     /// </summary>
     public float GetIndexNum()
     {
-        float res = 0f;
-        double num = 0;
+        float weighted = 0f;
+        double allNum = 0;
         for (int i = 0; i < stocklist.Count; i++)
         {
-            res += stocklist[i].maxNum * stocklist[i].sellPrice;
-            num += stocklist[i].maxNum;
+            weighted += stocklist[i].maxNum * stocklist[i].sellPrice;
+            allNum += stocklist[i].maxNum;
         }
         // Example: maxNum 100 at 2.0 and 300 at 4.0 gives 1400 / 400 * 50 = 175.
-        return (float)(((double)res) / num * 50);
+        return (float)(weighted / allNum * 50);
     }
 
     /// <summary>
@@ -68,10 +68,10 @@ public class StockListClass
     public void SetMaxAndMinRange()
     {
         MellaZo.XmlData Defaultdata = new MellaZo.XmlData("DefaultValue");
-        // Both parts must be present, or temp[1] is out of range.
-        string[] temp = Defaultdata["stock_range"]["value"].Split(';');
-        this.rangeMin = temp[0].StringToFloat();
-        this.rangeMax = temp[1].StringToFloat();
+        // Both parts must be present, or range[1] is out of range.
+        string[] range = Defaultdata["stock_range"]["value"].Split(';');
+        this.rangeMin = range[0].StringToFloat();
+        this.rangeMax = range[1].StringToFloat();
     }
 
     public StockListClass(PlayerInfo play)
@@ -163,10 +163,10 @@ public class StockInfo
         stock.Time = ToolExent.SaveTimeParse(play.GameTime());
         
         this.config = config;
-        string[] temp = config["stockprice"].Split(';');
+        string[] prices = config["stockprice"].Split(';');
         // Config prices are parsed as ints, so fractional bounds are dropped.
-        float minPrice = temp[0].StringToInt();
-        float maxPrice = temp[1].StringToInt();
+        float minPrice = prices[0].StringToInt();
+        float maxPrice = prices[1].StringToInt();
         // Sets the opening price and also seeds history with it.
         SetSellNum(RandomTool.GetRandom(minPrice, maxPrice));
         stock.MaxNum = config["max"].StringToInt();
