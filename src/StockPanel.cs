@@ -90,18 +90,18 @@ public class StockPanel : BaseGmManage
         if (play == null) play = GetObject<PlayerInfo>();
         List<StockInfo> data = play.stock.GetAllStock();
 
-        float temp = play.stock.GetTodayAverage();
+        float average = play.stock.GetTodayAverage();
 
-        labratio.text =(temp*100).ToString("F2")+"%";
+        labratio.text =(average*100).ToString("F2")+"%";
         labindexNum.text = play.stock.GetIndexNum().ToString("F2");
-        if (temp > 0)
+        if (average > 0)
         {
             labratio.color = ConfigColor.red;
             labindexNum.color = ConfigColor.red;
             imgdown.SetActive(false);
             imgup.SetActive(true);
         }
-        else if (temp == 0)
+        else if (average == 0)
         {
             labratio.color = ConfigColor.Black;
             labindexNum.color = ConfigColor.Black;
@@ -124,16 +124,16 @@ public class StockPanel : BaseGmManage
         for (int i = 0; i < data.Count; i++)
         {
             // Copies show before Init so Init can look up their children on an active object.
-            StockListItem temp1 = Instantiate(stockItemPrefab.gameObject).GetComponent<StockListItem>();
-            temp1.transform.SetParent(stockItemPrefab.transform.parent, false);
-            temp1.ShowView(); 
-            temp1.Init();
-            temp1.InitView(config[data[i].id]["name"],data[i].sellPrice, data[i].GetRateOfRise(), data[i].haveNum, data[i].getPrice);
-            temp1.transform.localScale = Vector3.one;
-            stocklist.Add(temp1);
+            StockListItem item = Instantiate(stockItemPrefab.gameObject).GetComponent<StockListItem>();
+            item.transform.SetParent(stockItemPrefab.transform.parent, false);
+            item.ShowView(); 
+            item.Init();
+            item.InitView(config[data[i].id]["name"],data[i].sellPrice, data[i].GetRateOfRise(), data[i].haveNum, data[i].getPrice);
+            item.transform.localScale = Vector3.one;
+            stocklist.Add(item);
             // Copied index so each click callback uses its own row, not the final loop value.
             int index = i;
-            temp1.btnClick.onClick_AddListener(()=> {
+            item.btnClick.onClick_AddListener(()=> {
                 stockInfo.InitShow(data[index]);
                 listPanel.SetActive(false);
                 btnBack.transform.parent.gameObject.SetActive(false);
