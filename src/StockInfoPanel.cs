@@ -103,9 +103,7 @@ public class StockInfoPanel : BaseGmManage
             {
                 // x steps about 0.1286 per entry; y is the price over the axis top (step*10), so
                 // it stays within 0..1.
-                DataSturt data = new DataSturt(0.12857142857f * (i + 1), stockinfo.history[i] / maxnum / 10);
-
-                dataList.Add(data);
+                dataList.Add(new DataSturt(0.12857142857f * (i + 1), stockinfo.history[i] / maxnum / 10));
             }
         }
         linePanel.Replace(0, dataList);
@@ -118,25 +116,25 @@ public class StockInfoPanel : BaseGmManage
     /// </summary>
     public int GetMaxNum(float num)
     {
-        int tempnum = 1;
+        int scale = 1;
         while (true)
         {
             if (num < 10)
             {
                 if (num < 5)
                 {
-                    return tempnum * 5;
+                    return scale * 5;
                 }
                 else
                 {
-                    return tempnum * 10;
+                    return scale * 10;
                 }
 
             }
             else
             {
                 num = num / 10;
-                tempnum *= 10;
+                scale *= 10;
             }
         }
     }
