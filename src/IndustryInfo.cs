@@ -352,12 +352,12 @@ public class IndustryInfo : BaseGmManage
     public void GoToScience()
     {
 
-        float HeightAll = (makeAndSellPanel.Find("Viewport/Content").transform as RectTransform).sizeDelta.y;
+        float contentHeight = (makeAndSellPanel.Find("Viewport/Content").transform as RectTransform).sizeDelta.y;
 
-        float Height3 = (SATPanel.transform as RectTransform).anchoredPosition.y + (makeAndSellPanel.transform as RectTransform).sizeDelta.y;
+        float scienceOffset = (SATPanel.transform as RectTransform).anchoredPosition.y + (makeAndSellPanel.transform as RectTransform).sizeDelta.y;
 
-        float getValue = ((Height3) / HeightAll) + 1;
-        makeAndSellPanel.GetComponent<ScrollRect>().verticalNormalizedPosition = getValue;
+        float position = scienceOffset / contentHeight + 1;
+        makeAndSellPanel.GetComponent<ScrollRect>().verticalNormalizedPosition = position;
     }
 
     public void InitIndustry(Company industry)
@@ -478,7 +478,7 @@ public class IndustryInfo : BaseGmManage
     /// </summary>
     public void InitMakeAndSell()
     {
-        int num = 0;
+        int lineNum = 0;
         staffsItem.HideAll();
         MIPanel.ShowView(industry);
         coomperationItem.ShowView(industry);
@@ -495,15 +495,15 @@ public class IndustryInfo : BaseGmManage
             }
             else if (industry.industry[i] is ProductLine)
             {
-                var temp = staffsItem.Instantiate();
-                temp.InitView(industry.industry[i]);
-                temp.ChangProduct = changePanel.ShowView;
-                temp.ShowMakeStaff = managestaff.ShowMakeStaff;
-                num++;
+                var lineItem = staffsItem.Instantiate();
+                lineItem.InitView(industry.industry[i]);
+                lineItem.ChangProduct = changePanel.ShowView;
+                lineItem.ShowMakeStaff = managestaff.ShowMakeStaff;
+                lineNum++;
             }
         }
         // Five lines is the cap shown here. At five or more, the add button hides.
-        btnLineAdd.gameObject.SetActive(num < 5);
+        btnLineAdd.gameObject.SetActive(lineNum < 5);
         makeAndSellPanel.gameObject.SetActive(true);
         RefreshProductline();
     }
@@ -544,16 +544,16 @@ public class IndustryInfo : BaseGmManage
     /// <summary>
     /// With no Market found, the sales labels keep their last text.
     /// </summary>
-    private void RefreshSellShow(Market temp)
+    private void RefreshSellShow(Market market)
     {
-        if (temp == null)
+        if (market == null)
         {
             return;
         }
-        labSellInfo.text = temp.GetData().Staffs.Num + "人" + "\n" + temp.GetStaffsMakeNum().ToString("F0") + "/天";
-        labSellNum.text = itemdata[temp.GetData().Proudctid]["name"] + "[库存:" + GetObject<PlayerInfo>().packet.getNum(temp.GetData().Proudctid) + "]";
-        labSellNum.text += "\n销售价格:" + play.GetItemSellPrice(temp.GetData().Proudctid,industry.typeid).ToString("F0");
-        imgSellIcon.sprite = GameCenter.Single.LoadItemIcon(itemdata[temp.GetData().Proudctid]["icon"]);
+        labSellInfo.text = market.GetData().Staffs.Num + "人" + "\n" + market.GetStaffsMakeNum().ToString("F0") + "/天";
+        labSellNum.text = itemdata[market.GetData().Proudctid]["name"] + "[库存:" + GetObject<PlayerInfo>().packet.getNum(market.GetData().Proudctid) + "]";
+        labSellNum.text += "\n销售价格:" + play.GetItemSellPrice(market.GetData().Proudctid,industry.typeid).ToString("F0");
+        imgSellIcon.sprite = GameCenter.Single.LoadItemIcon(itemdata[market.GetData().Proudctid]["icon"]);
     }
 
     private void ClearRawList()
@@ -594,20 +594,20 @@ public class IndustryInfo : BaseGmManage
         ClearRawList();
         for (int j = 0; j < rawList.Count; j++)
         {
-            RawItem temp = GetDisableItem();
-            if (temp != null)
+            RawItem rawItem = GetDisableItem();
+            if (rawItem != null)
             {
-                temp.InitMakeNeed(rawList[j], industry);
-                temp.ShowView();
+                rawItem.InitMakeNeed(rawList[j], industry);
+                rawItem.ShowView();
             }
             else
             {
-                temp = Instantiate(prefabRawItem.gameObject).GetComponent<RawItem>();
-                temp.Init();
-                temp.transform.SetParent(prefabRawItem.transform.parent, false);
-                temp.InitMakeNeed(rawList[j], industry);
-                temp.ShowView();
-                rawItems.Add(temp);
+                rawItem = Instantiate(prefabRawItem.gameObject).GetComponent<RawItem>();
+                rawItem.Init();
+                rawItem.transform.SetParent(prefabRawItem.transform.parent, false);
+                rawItem.InitMakeNeed(rawList[j], industry);
+                rawItem.ShowView();
+                rawItems.Add(rawItem);
             }
         }
     }
@@ -675,10 +675,10 @@ public class IndustryInfo : BaseGmManage
         {
 
 
-            var temps = itemdata[play.SatManage.products[industry.typeid][i]]["makeneed"].Split(';');
-            foreach (var temp in temps)
+            var needs = itemdata[play.SatManage.products[industry.typeid][i]]["makeneed"].Split(';');
+            foreach (var need in needs)
             {
-                var rawid = temp.Split('|')[0];
+                var rawid = need.Split('|')[0];
                 if (itemdata[rawid]["buyprice"] == "-1")
                 {
                     continue;
