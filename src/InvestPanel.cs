@@ -138,48 +138,48 @@ public class InvestPanel : BaseGmManage
         {
             return;
         }
-		bool isLock = play.unLockManage.GetUnLockState("1", false);
-		if (isLock == false)
+		bool isUnlocked = play.unLockManage.GetUnLockState("1", false);
+		if (isUnlocked == false)
         {
             SetButtonShow(btnHorse.transform, play.unLockManage.GetOpenPlayTime("1"));
         }
         else
         {
-            btnHorse.transform.Find("mask").gameObject.SetActive(value: false);
+            btnHorse.transform.Find("mask").gameObject.SetActive(false);
         }
         // The stock button has no lock, so its mask is always cleared.
-        btnStock.transform.Find("mask").gameObject.SetActive(value: false);
-        isLock = play.unLockManage.GetUnLockState("4", false);
-        if (isLock == false)
+        btnStock.transform.Find("mask").gameObject.SetActive(false);
+        isUnlocked = play.unLockManage.GetUnLockState("4", false);
+        if (isUnlocked == false)
         {
             SetButtonShow(btnAuction.transform, play.unLockManage.GetOpenPlayTime("4"));
         }
         else
         {
-            btnAuction.transform.Find("mask").gameObject.SetActive(value: false);
+            btnAuction.transform.Find("mask").gameObject.SetActive(false);
         }
 
-        isLock = play.unLockManage.GetUnLockState("7", false);
-        if (isLock == false)
+        isUnlocked = play.unLockManage.GetUnLockState("7", false);
+        if (isUnlocked == false)
         {
             SetButtonShow(btnStoreroom.transform, play.unLockManage.GetOpenPlayTime("7"));
         }
         else
         {
-            btnStoreroom.transform.Find("mask").gameObject.SetActive(value: false);
+            btnStoreroom.transform.Find("mask").gameObject.SetActive(false);
         }
-        isLock = play.unLockManage.GetUnLockState("6", false);
-        if (isLock == false)
+        isUnlocked = play.unLockManage.GetUnLockState("6", false);
+        if (isUnlocked == false)
         {
             SetButtonShow(btnRobotTech.transform, play.unLockManage.GetOpenPlayTime("6"));
         }
         else {
-            btnRobotTech.transform.Find("mask").gameObject.SetActive(value: false);
+            btnRobotTech.transform.Find("mask").gameObject.SetActive(false);
         }
         // These three sections are always hidden, whatever the unlock state.
-        btnBuild.gameObject.SetActive(value: false);
-        btntalent.gameObject.SetActive(value: false);
-        btnBuyBuild.gameObject.SetActive(value: false);
+        btnBuild.gameObject.SetActive(false);
+        btntalent.gameObject.SetActive(false);
+        btnBuyBuild.gameObject.SetActive(false);
     }
     public override void ShowView()
     {
