@@ -211,10 +211,10 @@ public class ChangeValuePanel : PopupUIbase {
         SetTotalMoney = (double num) =>
         {
             total = num;
-            labNow.text = (com.money.ToUnitString("") + "\n" + player.flowMoney.ToUnitString("")) ?? "";
+            labNow.text = com.money.ToUnitString("") + "\n" + player.flowMoney.ToUnitString("");
             // The preview subtracts the full total from the player and adds only the amount after
             // the fee to the company.
-            labOver.text = (com.money + total * (100 - com.intoFee) * 0.01).ToUnitString("") + "\n" + (player.flowMoney - total).ToUnitString("") ?? "";
+            labOver.text = (com.money + total * (100 - com.intoFee) * 0.01).ToUnitString("") + "\n" + (player.flowMoney - total).ToUnitString("");
             labRatio.text = com.intoFee + "%";
         };
         OnConfirm = () => {
@@ -238,10 +238,9 @@ public class ChangeValuePanel : PopupUIbase {
             {
                 num = 0;
             }
-            int maxValue = 0;
             // The upper limit is whole units of the player's usable money. 25000 with a price of
             // 10000 gives 2.
-            maxValue =  (int)(player.GetAllUseMoney() / price);
+            int maxValue = (int)(player.GetAllUseMoney() / price);
             if (num >maxValue)
             {
                 num = maxValue;
@@ -294,8 +293,8 @@ public class ChangeValuePanel : PopupUIbase {
         SetTotalMoney = (double num) => 
         {
             total = num;
-            labNow.text = (com.money.ToUnitString("") + "\n" + player.flowMoney.ToUnitString("")) ?? "";
-            labOver.text = (com.money - total).ToUnitString("") + "\n" + (player.flowMoney + total * (100 - com.outFee) * 0.01).ToUnitString("") ?? "";
+            labNow.text = com.money.ToUnitString("") + "\n" + player.flowMoney.ToUnitString("");
+            labOver.text = (com.money - total).ToUnitString("") + "\n" + (player.flowMoney + total * (100 - com.outFee) * 0.01).ToUnitString("");
             labRatio.text = com.outFee + "%";
         };
         OnConfirm=()=>{
@@ -321,9 +320,8 @@ public class ChangeValuePanel : PopupUIbase {
             {
                 num = 0;
             }
-            int maxValue = 0;
             // The upper limit is whole units of the company's money.
-            maxValue = (int)(com.money / price);
+            int maxValue = (int)(com.money / price);
             if (num > maxValue)
             {
                 num = maxValue;
@@ -519,8 +517,7 @@ public class ChangeValuePanel : PopupUIbase {
             {
                 num = 0;
             }
-            int maxValue = 0;
-            maxValue = player.GetBankDays();
+            int maxValue = player.GetBankDays();
             if (num > maxValue)
             {
                 num = maxValue;
@@ -533,8 +530,7 @@ public class ChangeValuePanel : PopupUIbase {
         };
         OnChangeValue = (float value) =>
         {
-            long maxValue = 0;
-            maxValue = player.GetBankDays();
+            long maxValue = player.GetBankDays();
             num = (int)(maxValue * value);
             labNum.text = num.ToString();
         };
