@@ -39,7 +39,7 @@ public class ChangeProductItem : BaseGmManage
     /// </summary>
     public void SetText(string name, string icon, string[] raw, bool isSell = false)
     {
-        int num = 0;
+        int start = 0;
         if (!isSell)
         {
             label.text = "配方:";
@@ -49,7 +49,7 @@ public class ChangeProductItem : BaseGmManage
         {
             label.text = "库存:" + raw[0];
             labMoney.text = raw[raw.Length - 1];
-            num = 1;
+            start = 1;
         }
 
 
@@ -58,7 +58,7 @@ public class ChangeProductItem : BaseGmManage
         this.icon.sprite = GameCenter.Single.LoadItemIcon(icon);
         ClearItem();
         // Old lines are destroyed first so repeated calls do not stack text entries.
-        for (int i = num; i < raw.Length - 1; i++)
+        for (int i = start; i < raw.Length - 1; i++)
         {
             GameObject item = GameObject.Instantiate(prafabText.gameObject);
             item.transform.SetParent(prafabText.transform.parent, false);
