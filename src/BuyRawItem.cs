@@ -54,7 +54,6 @@ public class BuyRawItem : BaseGmManage
 
         labMoney = transform.Find("Money").GetComponent<Text>();
         labNum = transform.Find("labNum").GetComponent<Text>();
-        labMoney = transform.Find("Money").GetComponent<Text>();
         labName = transform.Find("Name").GetComponent<Text>();
 
         btnAdd10 = transform.Find("add10").GetComponent<ButtonExtend>();
@@ -227,7 +226,7 @@ public class BuyRawItem : BaseGmManage
         // With nothing affordable the slider is left where it was, avoiding a division by zero.
         if (max != 0)
         {
-            sbSetNum.value = (float)num / (float)max;
+            sbSetNum.value = (float)num / max;
         }
 
 
