@@ -69,7 +69,6 @@ public class HomeFrame : BaseGmManage
     {
         base.Init();
         labmonth = transform.Find("Head/Broad/Time/Month").GetComponent<Text>();
-        labmonth = transform.Find("Head/Broad/Time/Month").GetComponent<Text>();
         labday = transform.Find("Head/Broad/Time/Day").GetComponent<Text>();
         labyear = transform.Find("Head/Broad/Time/Year").GetComponent<Text>();
         btnTime = transform.Find("Head/Broad").GetComponent<ButtonExtend>();
@@ -392,12 +391,10 @@ public class HomeFrame : BaseGmManage
     string GetYearNumToString(int num)
     {
         string name = "";
-        int nums = 0;
         while (num > 0)
         {
             name = Unit.NumUnit[num % 10] + name;
             num = num / 10;
-            nums++;
         }
         return name;
     }
