@@ -94,7 +94,7 @@ public class CompanyManage
                 return productLine[i];
             }
         }
-        // Callers in this file dereference the result without a null check.
+        // Many callers dereference the result without a null check.
         return null;
     }
 

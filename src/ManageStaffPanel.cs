@@ -32,15 +32,15 @@ public class ManageStaffPanel : PopupUIbase
     /// 长按定时器
     /// </summary>
     private TimeAction ChangeNum;//长按修改人数
+    private UnityAction OnConfirm;
     /// <summary>
     /// Set by each Show method; applies a step to num, clamps it and refreshes the labels.
     /// </summary>
-    private UnityAction OnConfirm;
+    private UnityAction<int> SetNum;
     /// <summary>
     /// Set by each Show method; refreshes the preview labels and returns false when num is above
     /// the limit for the current mode.
     /// </summary>
-    private UnityAction<int> SetNum;
     private Func<bool> SetTotalMoney;
     /// <summary>
     /// 初始化方法
