@@ -80,7 +80,7 @@ public class ManagerInfoPanel : BaseGmManage
 
         // Closing the hiring panel redraws this one, so a newly hired manager shows without
         // reopening.
-        GetObject<IndustryInfo>().managerPanel.OnHideViewCallback(OnClickBuyBuildMask);
+        GetObject<IndustryInfo>().managerPanel.OnHideViewCallback(OnManagerPanelHide);
     }
 
     public void ShowView(Company com)
@@ -126,7 +126,7 @@ public class ManagerInfoPanel : BaseGmManage
         ShowView();
     }
 
-    public void OnClickBuyBuildMask()
+    public void OnManagerPanelHide()
     {
         ShowView(com);
     }
