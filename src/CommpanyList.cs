@@ -30,7 +30,7 @@ public class CommpanyList :BaseGmManage
         txtname.text = industry.name;
         labProPerty.text = "可用资产:" + industry.money.ToUnitString("");
         txtTime.text = "创办时间:考拉"
-            +(industry.time.Year-1900) + "年"
+            +(industry.time.Year-Unit.offsetYear) + "年"
             + industry.time.Month + "月"
             + industry.time.Day + "日";
         item.Find("Button").GetComponent<ButtonExtend>().

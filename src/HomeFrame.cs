@@ -295,7 +295,7 @@ public class HomeFrame : BaseGmManage
         labday.text = date.Day + "";
         labmonth.text = date.Month + "";
         // The year is shown as a fixed prefix plus years since 1900. Example: 2024 shows as 124.
-        labyear.text = "考拉" + (date.Year - 1900).ToString();
+        labyear.text = "考拉" + (date.Year - Unit.offsetYear).ToString();
         lastDate = date;
     }
 
@@ -347,7 +347,7 @@ public class HomeFrame : BaseGmManage
             // over another 0.5s.
             labyear.DOColor(transpareColor, 0.5f).OnComplete(() =>
             {
-                labyear.text = "考拉" + (date.Year - 1900).ToString();
+                labyear.text = "考拉" + (date.Year - Unit.offsetYear).ToString();
                 labyear.DOColor(textColor, 0.5f);
             });
         }
