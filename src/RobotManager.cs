@@ -69,21 +69,21 @@ public class RobotManager
     }
 
     void Init() {
-        XmlData time = new XmlData("DefaultValue");
+        XmlData defConfig = new XmlData("DefaultValue");
         XmlData gift = new XmlData("Gift");
-        Upgrade_score = MyConvert.StringToInt(time["upgrade_score"]["value"]);
+        Upgrade_score = MyConvert.StringToInt(defConfig["upgrade_score"]["value"]);
         RobotTech = new XmlData("RobotTech");
-        applyMoney = MyConvert.StringToInt(time["horse_bet"]["value"]);
+        applyMoney = MyConvert.StringToInt(defConfig["horse_bet"]["value"]);
 
         gifts = new Dictionary<int, string[]>();
 
         // Prize bonus for contest places 1 to 3; horse_win must hold at least three ';'-separated
         // values or the loop below throws.
         addtionValue = new int[3];
-        string[] tem = time["horse_win"]["value"].Split(';');
+        string[] bonuses = defConfig["horse_win"]["value"].Split(';');
         for (int i = 0; i < addtionValue.Length; i++)
         {
-            addtionValue[i] = MyConvert.StringToInt(tem[i]);
+            addtionValue[i] = MyConvert.StringToInt(bonuses[i]);
         }
         foreach (var item in gift.data)
         {
@@ -197,13 +197,13 @@ public class RobotManager
     /// 计算NPC机器人的gradle
     /// </summary>
     void CaculeRobotGraid(RobotoData roboto) {
-        float size = 1;
+        float product = 1;
         for (int i = 0; i < roboto.Attribute.Count; i++)
         {
-            size *= roboto.Attribute[i];
+            product *= roboto.Attribute[i];
         }
         // A zero attribute makes the product and the whole growth term zero, leaving only Score.
-        roboto.Grade = Mathf.Pow(size, 0.2f) * 5 * Upgrade_score + roboto.Score;
+        roboto.Grade = Mathf.Pow(product, 0.2f) * 5 * Upgrade_score + roboto.Score;
     }
 
     UpdateSATDate GetNowUpdata() {
@@ -237,7 +237,7 @@ public class RobotManager
 			OnJudgeRobotSAT?.Invoke(GetSATLvSum());
             if (gameisOver()) {
                  play.message.addMessage(play.message.messageConfig["22"]["desc"], MessageType.Hospital, "22", ()=> {
-                    play.JudgeGamePass((double)(((int)Unit.nowDifficulty)+1));
+                    play.JudgeGamePass((int)Unit.nowDifficulty + 1);
                     GameCenter.Single.newPaperPanel.ShowEnd();
                  });
             }
@@ -274,11 +274,11 @@ public class RobotManager
                 // price 5000 and grow 20, it gains RoundToInt(10)*100 = 1000.
                 now.Money += Mathf.RoundToInt(MyConvert.StringToInt(RobotTech[id]["grow"]) * now.Money * 0.01f * 0.01f) * 100;
                 // Tech ids are 1-based; this index picks the player's robot attribute to raise.
-                int RoboId = (MyConvert.StringToInt(id) - 1);
+                int attributeIndex = MyConvert.StringToInt(id) - 1;
                 for (int k = 0; k < data.NpcRobot.Count; k++)
                 {
                     if (data.NpcRobot[k].Id == RobotManager.myId) {
-                        data.NpcRobot[k].Attribute[RoboId]++;
+                        data.NpcRobot[k].Attribute[attributeIndex]++;
                         break;
                     }
                 }
@@ -478,11 +478,11 @@ public class RobotManager
         int index = RandomTool.GetRandom(0, gifts[i + 1].Length);
         if (index > gifts[i + 1].Length)
             index--;
-        string CID = gifts[i + 1][index];
-        if (CID == "" || CID == null)
+        string itemId = gifts[i + 1][index];
+        if (itemId == "" || itemId == null)
             return;
-        play.AddCollect(CID,1);
-        var name = play.auction.auctionConfig[CID]["name"];
+        play.AddCollect(itemId,1);
+        var name = play.auction.auctionConfig[itemId]["name"];
         play.message.addMessage("赢得机器人大赛第" + (i + 1) + "名，获得额外奖励" + name  +"X1", MessageType.Horse);
     }
 }
