@@ -83,13 +83,13 @@ public class RobotRacePanel : BaseGmManage
         // Robot Id n maps to houses[n-1]; Ids must run from 1 to the slot count.
         for (int i = 0; i < play.robotManage.RaceData().NpcRobot.Count; i++)
         {
-            var Robot = play.robotManage.RaceData().NpcRobot[i];
-            int index = Robot.Id.StringToInt() - 1;
-            houses[index].InitShow(Robot, play, play.robotManage.nowSkip, Robot.Rank);
+            var robot = play.robotManage.RaceData().NpcRobot[i];
+            int index = robot.Id.StringToInt() - 1;
+            houses[index].InitShow(robot, play, play.robotManage.nowSkip, robot.Rank);
 
             // Id "9" is the player's robot: its slot is swapped for the join button until a
             // company is chosen.
-            if(Robot.Id == "9")
+            if(robot.Id == RobotManager.myId)
             {
                 // nowSkip 0 or 1 is the sign-up stage; 1 still allows late entry by watching an
                 // ad.
@@ -111,7 +111,7 @@ public class RobotRacePanel : BaseGmManage
                         }
                     }
                     else {
-                        houses[index].InitShow(Robot, play, play.robotManage.nowSkip, Robot.Rank);
+                        houses[index].InitShow(robot, play, play.robotManage.nowSkip, robot.Rank);
                         btnJoin.gameObject.SetActive(false);
                         houses[index].gameObject.SetActive(true);
                     }
@@ -120,12 +120,12 @@ public class RobotRacePanel : BaseGmManage
                 else {
                     if (play.robotManage.RaceData().IsJoin)
                     {
-                        houses[index].InitShow(Robot, play, play.robotManage.nowSkip, Robot.Rank);
+                        houses[index].InitShow(robot, play, play.robotManage.nowSkip, robot.Rank);
                         // Only ranks 0 to 2 earn a sales bonus, taken from addtionValue at that
                         // rank.
-                        if (Robot.Rank < 3)//获得加成
+                        if (robot.Rank < 3)//获得加成
                         {
-                            labLastResult.text += string.Format("\n当前效果:{0}所有产品销量增加{1}%", play.myPLine.GetComById(play.robotManage.RaceData().Comid).name, play.robotManage.addtionValue[Robot.Rank]);
+                            labLastResult.text += string.Format("\n当前效果:{0}所有产品销量增加{1}%", play.myPLine.GetComById(play.robotManage.RaceData().Comid).name, play.robotManage.addtionValue[robot.Rank]);
                         }
                         btnJoin.gameObject.SetActive(false);
                         houses[index].gameObject.SetActive(true);
@@ -140,16 +140,16 @@ public class RobotRacePanel : BaseGmManage
             }
             // Rank 0 assigns rather than appends, resetting labInfo; ranks 1 and 2 append, so the
             // result depends on list order.
-            switch (Robot.Rank)
+            switch (robot.Rank)
             {
                 case 0:
-                    labInfo.text = "冠军:" + Robot.Name + "(" + Robot.Grade.ToString("F0") + "分)";
+                    labInfo.text = "冠军:" + robot.Name + "(" + robot.Grade.ToString("F0") + "分)";
                     break;
                 case 1:
-                    labInfo.text += "\n亚军:" + Robot.Name + "(" + Robot.Grade.ToString("F0") + "分)";
+                    labInfo.text += "\n亚军:" + robot.Name + "(" + robot.Grade.ToString("F0") + "分)";
                     break;
                 case 2:
-                    labInfo.text += "\n季军:" + Robot.Name + "(" + Robot.Grade.ToString("F0") + "分)";
+                    labInfo.text += "\n季军:" + robot.Name + "(" + robot.Grade.ToString("F0") + "分)";
                     break;
             }
         }

@@ -49,26 +49,26 @@ public class RobotTechPanel : BaseGmManage
         });
         itemlist.HideAll();
         // Only one upgrade runs at a time; RaceData().Updata marks which skill it is.
-        var skill = play.robotManage.RaceData().Skill;
-        for (int i = 0; i < skill.Count; i++)
+        var skills = play.robotManage.RaceData().Skill;
+        for (int i = 0; i < skills.Count; i++)
         {
             Transform item = itemlist.Instantiate<Transform>();
-            InitItem(item, skill[i], play.robotManage.RaceData().Updata);
+            InitItem(item, skills[i], play.robotManage.RaceData().Updata);
         }
     }
-    public void InitItem(Transform item, SaveDataPacket.HospitalSkill skillId, SaveDataPacket.UpdateSATDate update)
+    public void InitItem(Transform item, SaveDataPacket.HospitalSkill skill, SaveDataPacket.UpdateSATDate update)
     {
-        int time = config[skillId.Id]["days"].StringToInt();
-        item.Find("icon").GetComponent<Image>().sprite = GameCenter.Single.LoadTechIcon(config[skillId.Id]["icon"]);
+        int time = config[skill.Id]["days"].StringToInt();
+        item.Find("icon").GetComponent<Image>().sprite = GameCenter.Single.LoadTechIcon(config[skill.Id]["icon"]);
         var btn = item.Find("Button").GetComponent<ButtonExtend>();
         btn.onClick_RemoveAllListener();
-        if (update != null && update.Id == skillId.Id)
+        if (update != null && update.Id == skill.Id)
         {
             // Days left = research length minus whole days since start; e.g. length 5 started 2
             // days ago shows 3.
             int day = (play.GameTime() - update.StratTime.ToDateTime()).Days;
-            float time2 = update.Time - day;
-            item.Find("lastTime").GetComponent<Text>().text = "剩余" + time2 + "天";
+            float daysLeft = update.Time - day;
+            item.Find("lastTime").GetComponent<Text>().text = "剩余" + daysLeft + "天";
             item.Find("lastTime").gameObject.SetActive(true);
             btn.gameObject.SetActive(false);
         }
@@ -80,21 +80,21 @@ public class RobotTechPanel : BaseGmManage
         // Starting research reopens the view so the row switches to its countdown.
         btn.onClick_AddListener(() =>
         {
-            play.robotManage.AddUpdata(skillId.Id, time);
+            play.robotManage.AddUpdata(skill.Id, time);
             ShowView();
         });
-        item.Find("name").GetComponent<Text>().text = config[skillId.Id]["name"] + "    等级:" + skillId.Lv;
+        item.Find("name").GetComponent<Text>().text = config[skill.Id]["name"] + "    等级:" + skill.Lv;
         // Level 50 is the cap; the row then shows "max level" instead of a countdown or button.
-        if (skillId.Lv >= 50)
+        if (skill.Lv >= 50)
         {
             item.Find("lastTime").GetComponent<Text>().text = "已满级";
             item.Find("lastTime").gameObject.SetActive(true);
             btn.gameObject.SetActive(false);
-            item.Find("info").GetComponent<Text>().text = config[skillId.Id]["desc"];
+            item.Find("info").GetComponent<Text>().text = config[skill.Id]["desc"];
         }
         else
         {
-            item.Find("info").GetComponent<Text>().text = config[skillId.Id]["desc"] + "\n研究费用:" + skillId.Money.ToUnitString() + "\n研究耗时:" + time + "天";
+            item.Find("info").GetComponent<Text>().text = config[skill.Id]["desc"] + "\n研究费用:" + skill.Money.ToUnitString() + "\n研究耗时:" + time + "天";
 
         }
     }
