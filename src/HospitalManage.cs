@@ -710,15 +710,14 @@ public class HospitalManage
     //刷新医疗技术研发列表
     public void RefreshTime(DateTime now)
     {
-        List<UpdateSATDate> value = new List<UpdateSATDate>();
         // The loop walks a copy because UpdataByID removes entries from update while it runs.
-        value = update.Values.ToList();
-        for (int i = 0; i < value.Count; i++)
+        List<UpdateSATDate> research = update.Values.ToList();
+        for (int i = 0; i < research.Count; i++)
         {
             // Research finishes on the daily check when start plus (Time-1) days is earlier than
             // now. With Time 3 started on day 1, day 3 is earlier than now from day 4 on.
-            if (value[i].StratTime.ToDateTime().AddDays(value[i].Time-1) < now)   
-                UpdataByID(value[i].Id);
+            if (research[i].StratTime.ToDateTime().AddDays(research[i].Time-1) < now)   
+                UpdataByID(research[i].Id);
         }
     }
 
@@ -735,10 +734,10 @@ public class HospitalManage
         this.skillItem = new Dictionary<string, HospitalSkill>();
         this.update = new Dictionary<string, UpdateSATDate>();
 
-        List<Dictionary<string, string>> value = hosTechConfig.data.Values.ToList();
-        for (int i = 0; i < value.Count; i++)
+        List<Dictionary<string, string>> rows = hosTechConfig.data.Values.ToList();
+        for (int i = 0; i < rows.Count; i++)
         {
-            skillItem.Add(value[i]["id"], new HospitalSkill() { Id = value[i]["id"], Lv = 0, Money = MyConvert.StringToInt(value[i]["price"]) });
+            skillItem.Add(rows[i]["id"], new HospitalSkill() { Id = rows[i]["id"], Lv = 0, Money = MyConvert.StringToInt(rows[i]["price"]) });
         }
         // SkillItem is appended to, not cleared, so it relies on data being new here.
         data.SkillItem.Add(skillItem.Values.ToList());
@@ -748,20 +747,20 @@ public class HospitalManage
     public void CaculMakeRatio()
     {
         float value = 0;
-        int vin = 0;
+        int makeMedPrice = 0;
         for (int i = 0; i < hosTechConfig.dataList.Count; i++)
         {
-            int pvalue = MyConvert.StringToInt(hosTechConfig.dataList[i]["medpct"]);
+            int medpct = MyConvert.StringToInt(hosTechConfig.dataList[i]["medpct"]);
             HospitalSkill skill = GetDataById(hosTechConfig.dataList[i]["id"]);
-            value += (float)skill.Lv / (float)(100 + skill.Lv) * pvalue;
+            value += (float)skill.Lv / (100 + skill.Lv) * medpct;
             if (hosTechConfig.dataList[i]["id"] == "104")
-                vin = MyConvert.StringToInt(hosTechConfig.dataList[i]["price"]);
+                makeMedPrice = MyConvert.StringToInt(hosTechConfig.dataList[i]["price"]);
         }
         // Each skill adds Lv/(100+Lv) of its medpct, so the ratio grows with diminishing returns;
         // with Lv 10 and medpct 50 it adds 10/110*50 ≈ 4.5. The sum is floored to a whole number.
         makeMedratio = Mathf.FloorToInt(value);
         // The cost of skill 104 is its base price multiplied by the current ratio, with a
         // multiplier of at least 1, so a ratio of 0 or 1 keeps the base price.
-        skillItem["104"].Money = vin * (makeMedratio > 1 ? makeMedratio : 1);
+        skillItem["104"].Money = makeMedPrice * (makeMedratio > 1 ? makeMedratio : 1);
     }
 }

@@ -165,39 +165,39 @@ public class HospitalPanel : BaseGmManage
         labopMoney.text = hospital.totalOpMoney.ToUnitString() + "(共" + hospital.opTime + "次)";
         labmedMoney.text = hospital.totalMedMoney.ToUnitString() + "(共" + hospital.medTime + "次)";
         // While fubaoDays is positive, surgery shows at 80%: 1000 becomes 800, rounded up.
-        float yi = 1;
+        float opRatio = 1;
         if (GameCenter.Single.fubaoDays > 0)
         {
 
-            yi = 0.8f;
+            opRatio = 0.8f;
 
         }
-        labOperation.text = Mathf.Ceil(hospital.opMoney * yi).ToUnitString() + "/次\n(效果:恢复" + hospital.hosSurgery + "点)";
-        string str;
+        labOperation.text = Mathf.Ceil(hospital.opMoney * opRatio).ToUnitString() + "/次\n(效果:恢复" + hospital.hosSurgery + "点)";
+        string medHint;
         // Remaining medicine strength sets the hint: above 3 normal, 1 to 3 weakening, 0 or less
         // spent.
         if (hospital.hosMedcine > 3)
         {
-            str = "\n(立即控制病情恶化，药效正常)";
+            medHint = "\n(立即控制病情恶化，药效正常)";
 
         }
         else if (hospital.hosMedcine > 0)
         {
-            str = "\n(立即控制病情恶化，药效衰退)";
+            medHint = "\n(立即控制病情恶化，药效衰退)";
         }
         else
         {
-            str = "\n(立即控制病情恶化，已失效)";
+            medHint = "\n(立即控制病情恶化，已失效)";
         }
-        float yiMed = 1;
+        float medRatio = 1;
         // The medicine discount depends on fuliDays, not on fubaoDays as the surgery discount
         // does.
         if (GameCenter.Single.fuliDays > 0)
         {
-            yiMed = 0.8f;
+            medRatio = 0.8f;
 
         }
-        labMedcine.text = Mathf.Ceil(hospital.medMoney * yiMed).ToUnitString() + "/次" + str;
+        labMedcine.text = Mathf.Ceil(hospital.medMoney * medRatio).ToUnitString() + "/次" + medHint;
         listItems.HideAll();
         List<HospitalSkill> list = hospital.skillItem.Values.ToList();
         for (int i = 0; i < list.Count; i++)
@@ -267,10 +267,10 @@ public class HospitalPanel : BaseGmManage
             // Days left are the upgrade length minus whole days since it started, so the value can
             // drop below zero.
             int day = (play.GameTime() - date.StratTime.ToDateTime()).Days;
-            float tempday = date.Time - day;
+            float daysLeft = date.Time - day;
             btn.gameObject.SetActive(false);
             item.Find("Maxlv").gameObject.SetActive(true);
-            item.Find("Maxlv").GetComponent<Text>().text = "剩余" + tempday + "天";
+            item.Find("Maxlv").GetComponent<Text>().text = "剩余" + daysLeft + "天";
             btn.transform.GetChild(0).GetComponent<Text>().text = "升级中";
             btn.interactable = false;
 
