@@ -164,11 +164,10 @@ public class BuildChangeSllot : PopupUIbase
             string comid = play.myPLine.productLine[i].typeid;
             if (com.Contains(comid) == false)
             {
-                BuildChangeSllotItem temp;
-                temp = item.Instantiate();
+                BuildChangeSllotItem row = item.Instantiate();
                 // Only the first product line starts highlighted; its company is preselected below
                 // so Ok always has a value.
-                temp.InitShow(i == 0, xmldata[comid]["name"] + "公司", () =>
+                row.InitShow(i == 0, xmldata[comid]["name"] + "公司", () =>
                  {
                      nowSelect = comid;
                      // Highlighting is kept to one row by clearing the previous row before marking
@@ -177,13 +176,13 @@ public class BuildChangeSllot : PopupUIbase
                      {
                          nowItem.CancelSelect();
                      }
-                     nowItem = temp;
+                     nowItem = row;
                      nowItem.OnSelect();
                  });
                 if (i == 0)
                 {
                     nowSelect = comid;
-                    nowItem = temp;
+                    nowItem = row;
                 }
 
                 com.Add(comid);

@@ -75,15 +75,15 @@ public class BulidManage
     }
     public int GetCanStaff(string com)
     {
-        int num = 0;
+        int rooms = 0;
         for (int i = 0; i < buildData.BuyID.Count; i++)
         {
             if(buildData.BuyID[i].Com==com)
             {
-                num += houseData[buildData.BuyID[i].Id]["room"].StringToInt();
+                rooms += houseData[buildData.BuyID[i].Id]["room"].StringToInt();
             }
         }
-        return num;
+        return rooms;
     }
     public void RefeshBuild(string com)
     {
@@ -124,18 +124,17 @@ public class BulidManage
         {
 
             // Picks with replacement, so the same house type can appear more than once in a batch.
-            int random = MellaZo.RandomTool.GetRandom(0, houseInfo.Length);
-            SaveDataPacket.BuildData temp = InitBuild(houseInfo[random]["id"]);
-            temp.IsSell = false;
-            buildData.ShowID.Add(temp);
+            int index = MellaZo.RandomTool.GetRandom(0, houseInfo.Length);
+            SaveDataPacket.BuildData build = InitBuild(houseInfo[index]["id"]);
+            build.IsSell = false;
+            buildData.ShowID.Add(build);
         }
     }
     public BuildData InitBuild(string id)
     {
         // HouseNum starts at 1; whether addressMaxNum itself can come up depends on RandomTool's
         // upper bound.
-        SaveDataPacket.BuildData data = new SaveDataPacket.BuildData() { Id = id, City = MellaZo.RandomTool.GetRandom(0, addressCity.Length), Road = MellaZo.RandomTool.GetRandom(0, addressRoad.Length), HouseNum = MellaZo.RandomTool.GetRandom(1, addressMaxNum) };
-        return data;
+        return new SaveDataPacket.BuildData() { Id = id, City = MellaZo.RandomTool.GetRandom(0, addressCity.Length), Road = MellaZo.RandomTool.GetRandom(0, addressRoad.Length), HouseNum = MellaZo.RandomTool.GetRandom(1, addressMaxNum) };
     }
     /// <summary>
     /// 买房子后放置在哪
@@ -264,15 +263,15 @@ public class BulidManage
     /// </summary>
     public int GetComBuildNum(string com)
     {
-        int num = 0;
+        int count = 0;
         for (int i = 0; i < buildData.BuyID.Count; i++)
         {
             if(com==buildData.BuyID[i].Com)
             {
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
     }
     public List<BuildData>GetAllComBuild(string com)
     {
