@@ -51,10 +51,10 @@ public class Auction
     public void Init()
     {
         auctionConfig = new XmlData("Auction");
-        string[] temp = new XmlData("DefaultValue")["auction_range"]["value"].Split(';');
+        string[] bounds = new XmlData("DefaultValue")["auction_range"]["value"].Split(';');
         range = new int[2];
-        range[0] = temp[0].StringToInt();
-        range[1] = temp[1].StringToInt();
+        range[0] = bounds[0].StringToInt();
+        range[1] = bounds[1].StringToInt();
     }
 
     public SaveDataPacket.AuctionData save()

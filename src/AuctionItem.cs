@@ -41,7 +41,7 @@ public class AuctionItem : BaseGmManage
         labFinal.text = "";
         // Item states: 0 not yet auctioned, 1 won, 3 player holds the top bid, 4 a rival bid, 5
         // stopped; every other value shows as lost.
-        int i = data.State;
+        int state = data.State;
         labname.text = name;
         labinfo.text = info;
         imgIcon.sprite = icon;
@@ -56,7 +56,7 @@ public class AuctionItem : BaseGmManage
         // Reset the countdown fill so a reused row does not start part filled.
         imgBg.fillAmount = 0;
 
-        switch (i)
+        switch (state)
         {
             case 0:
                 labState.text = "未开拍";

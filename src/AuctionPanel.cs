@@ -362,21 +362,21 @@ public class AuctionPanel : BaseGmManage
         transform.Find("Image").gameObject.SetActive(false);
         toggle.gameObject.SetActive(false);
         bool isSet = false;
-        foreach (var temp in play.collect.packet)
+        foreach (var pair in play.collect.packet)
         {
-            if (temp.Value.Num >0)
+            if (pair.Value.Num >0)
             {
-                AuctionItem temp2 = auctionItem.Instantiate();
-                string info = play.auction.auctionConfig[temp.Value.Itemid]["desc"];
-                info = info + "\n魅力值:" + play.auction.auctionConfig[temp.Value.Itemid]["addcharm"];
-                string name = play.auction.auctionConfig[temp.Value.Itemid]["name"];
-                string usable = play.auction.auctionConfig[temp.Value.Itemid]["usable"];
-                string icon = play.auction.auctionConfig[temp.Value.Itemid]["icon"];
+                AuctionItem row = auctionItem.Instantiate();
+                string info = play.auction.auctionConfig[pair.Value.Itemid]["desc"];
+                info = info + "\n魅力值:" + play.auction.auctionConfig[pair.Value.Itemid]["addcharm"];
+                string name = play.auction.auctionConfig[pair.Value.Itemid]["name"];
+                string usable = play.auction.auctionConfig[pair.Value.Itemid]["usable"];
+                string icon = play.auction.auctionConfig[pair.Value.Itemid]["icon"];
                 // The use button is shown only when the config marks the item usable with "1";
                 // each use takes one and rebuilds the list.
-                temp2.InitCollect(GameCenter.Single.LoadAuctionIcon(icon), name, info,(int)temp.Value.Num, usable=="1",()=>
+                row.InitCollect(GameCenter.Single.LoadAuctionIcon(icon), name, info,(int)pair.Value.Num, usable=="1",()=>
                 {
-                    play.UseCollect(temp.Value.Itemid,1);
+                    play.UseCollect(pair.Value.Itemid,1);
                     InitCollect();
                 });
                 isSet = true;
