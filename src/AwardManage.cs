@@ -30,8 +30,6 @@ public class AwardManage
     }
 
     public void Account() {
-        var names = Enum.GetNames(typeof(AdAwardType));
-
         if (JudgeIsCD(AdAwardType.money))
         {
             play.message.addMessage($"有广告已准备完成", MessageType.System);

@@ -21,7 +21,7 @@ public class BarMessageItem : BaseGmManage
         imgIcon = transform.Find("Image").GetComponent<Image>();
     }
 
-    public void InitShow(Sprite icon, string title, string info, string labcont, string btn, UnityAction OnClick)
+    public void InitShow(Sprite icon, string title, string info, string content, string btn, UnityAction OnClick)
     {
         if (btn == null)
         {
@@ -36,7 +36,7 @@ public class BarMessageItem : BaseGmManage
         }
         labtitle.text = title;
         labinfo.text = info;
-        this.labcont.text = labcont;
+        labcont.text = content;
         if (icon == null)
         {
             imgIcon.gameObject.SetActive(false);

@@ -80,15 +80,15 @@ public class BarPanel : BaseGmManage
         base.RefreshView();
         prefabItem.HideAll();
         toggle.isOn = play.setting.AwardAttention;
-        float num = 100L * (int)(80 * Mathf.Pow(1.25f, (float)(int)((play.GameTime() - Unit.StartTime).TotalDays / 7 * 0.5)));
-        AddItme(0, "天使基金", "可以获得少量资金", "金额：" + MellaZo.ToolExent.ToUnitString(num, ""), play.awradManage.JudgeIsCD(AdAwardType.money) ? "观看" : "冷却中", () =>
+        float money = 100L * (int)(80 * Mathf.Pow(1.25f, (float)(int)((play.GameTime() - Unit.StartTime).TotalDays / 7 * 0.5)));
+        AddItme(0, "天使基金", "可以获得少量资金", "金额：" + MellaZo.ToolExent.ToUnitString(money, ""), play.awradManage.JudgeIsCD(AdAwardType.money) ? "观看" : "冷却中", () =>
         {
             nowAwardID = AdAwardType.money;
             ShowAdAward();
         });
         string info = play.hospital.State == "1" ? "医院爸爸延长冰冻时间" : "医院爸爸回复少量生命";
-        string num2 = play.hospital.State == "1" ? "延长时间:" + 1 : "回复量：" + 20;
-        AddItme(1, "急救箱 ", info, num2, play.awradManage.JudgeIsCD(AdAwardType.hp) ? "观看" : "冷却中", () =>
+        string amount = play.hospital.State == "1" ? "延长时间:" + 1 : "回复量：" + 20;
+        AddItme(1, "急救箱 ", info, amount, play.awradManage.JudgeIsCD(AdAwardType.hp) ? "观看" : "冷却中", () =>
         {
             nowAwardID = AdAwardType.hp;
             ShowAdAward();
@@ -482,8 +482,8 @@ public class BarPanel : BaseGmManage
         switch (nowAwardID)
         {
             case AdAwardType.money:
-                float num = 100L * (int)(80 * Mathf.Pow(1.25f, (float)(int)((play.GameTime() - Unit.StartTime).TotalDays / 7 * 0.5)));
-                play.GetMoney(num);
+                float money = 100L * (int)(80 * Mathf.Pow(1.25f, (float)(int)((play.GameTime() - Unit.StartTime).TotalDays / 7 * 0.5)));
+                play.GetMoney(money);
                 break;
             case AdAwardType.hp:
                 play.hospital.GetAdAwardHp();
