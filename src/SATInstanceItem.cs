@@ -92,16 +92,16 @@ public class SATInstanceItem : BaseGmManage
             labcost.text = "";
             return true;
         }
-        var state = play.SatManage.GetUpdateSATDate(id);
-        if (state != null)
+        var research = play.SatManage.GetUpdateSATDate(id);
+        if (research != null)
         {
             btnLvUp.gameObject.SetActive(false);
             maxlv.gameObject.SetActive(true);
             labcost.gameObject.SetActive(false);
             // Days left is the length of the upgrade minus the whole days since it started. A
             // 10-day upgrade started 3 days and 20 hours ago shows 7.
-            var startTime = play.GameTime() - state.StratTime.ToDateTime();
-            float left = (state.Time - startTime.Days);
+            var elapsed = play.GameTime() - research.StratTime.ToDateTime();
+            float left = (research.Time - elapsed.Days);
             maxlv.text = "剩余:" + left.ToString("F0") + "天";
         }
         else

@@ -139,15 +139,15 @@ public class SATManage
     public void RefreshTime(DateTime now)
     {
         // Copied to an array because UpdataByID removes from update during the loop.
-        UpdateSATDate[] temps = new UpdateSATDate[update.Count];
-       update.Values.CopyTo(temps, 0);
-        for (int i = 0; i < temps.Length; i++)
+        UpdateSATDate[] running = new UpdateSATDate[update.Count];
+       update.Values.CopyTo(running, 0);
+        for (int i = 0; i < running.Length; i++)
         {
             // Time-1 makes the start day count as day one; a 3-day research started on day 10
             // completes once now reaches day 12.
-            if(temps[i].StratTime.ToDateTime().AddDays(temps[i].Time-1)<=now)
+            if(running[i].StratTime.ToDateTime().AddDays(running[i].Time-1)<=now)
             {
-                UpdataByID(temps[i].Id);
+                UpdataByID(running[i].Id);
             }
         }
     }
@@ -178,9 +178,8 @@ public class SATManage
     /// </summary>
     public float GetAdditionByType(string id,string type,string comtype=null)
     {
-        Dictionary<string, ScienceATechnoloyData>.ValueCollection temp = SATDByID.Values;       
-        Dictionary<string, ScienceATechnoloyData>.ValueCollection.Enumerator iter = temp.GetEnumerator();
-        float v = 0f;
+        Dictionary<string, ScienceATechnoloyData>.ValueCollection.Enumerator iter = SATDByID.Values.GetEnumerator();
+        float addition = 0f;
         // Loops by count while advancing the enumerator by hand; each step must call MoveNext
         // exactly once.
         for (int i = 0; i < SATDByID.Count; i++)
@@ -206,19 +205,18 @@ public class SATManage
                     if(StringContainsString(data[s.Id]["product"],id))
                     {
                         // Bonus is linear in level; value 0.05 at Lv 3 adds 0.15.
-                        v += data[s.Id]["value"].StringToFloat() * s.Lv;
+                        addition += data[s.Id]["value"].StringToFloat() * s.Lv;
                     }
                 }
             }
            
         }
         iter.Dispose();
-        return v;
+        return addition;
     }
     public void JudgeOpen()
     {
-        Dictionary<string, ScienceATechnoloyData>.ValueCollection temp = SATDByID.Values;
-        Dictionary<string, ScienceATechnoloyData>.ValueCollection.Enumerator iter = temp.GetEnumerator();
+        Dictionary<string, ScienceATechnoloyData>.ValueCollection.Enumerator iter = SATDByID.Values.GetEnumerator();
         XmlData data = new XmlData("Tech");
         for (int i = 0; i < SATDByID.Count; i++)
         {
