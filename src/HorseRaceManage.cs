@@ -105,18 +105,18 @@ public class HorseRaceManage
             raceData.Horses.Add(new SaveDataPacket.HorseData());
             raceData.Horses[i].Num = i;
             raceData.Horses[i].BuyNum = 0;
-            int get = RandomTool.GetRandom(1, 50);
+            int right = RandomTool.GetRandom(1, 50);
             // Rejects repeats so no two horses share a threshold and every band has a width.
-            while (JusdgeIsSame(get))
+            while (JusdgeIsSame(right))
             {
-                get = RandomTool.GetRandom(1, 50);
+                right = RandomTool.GetRandom(1, 50);
             }
-            raceData.Horses[i].Right = get;        //概率
-            if (get > raceData.MaxNum)
+            raceData.Horses[i].Right = right;        //概率
+            if (right > raceData.MaxNum)
             {
-                raceData.MaxNum = get;
+                raceData.MaxNum = right;
             }
-            rights.Add(get);
+            rights.Add(right);
         }
         int lastRight = 0;
         // Bubble pass puts the smallest threshold at i-1, so thresholds end up ascending.
@@ -126,31 +126,31 @@ public class HorseRaceManage
             {
                 if (raceData.Horses[j].Right < raceData.Horses[j - 1].Right)
                 {
-                    SaveDataPacket.HorseData m_temp = raceData.Horses[j];
+                    SaveDataPacket.HorseData swap = raceData.Horses[j];
                     raceData.Horses[j] = raceData.Horses[j - 1];
-                    raceData.Horses[j - 1] = m_temp;
+                    raceData.Horses[j - 1] = swap;
                 }
             }
             // Odds are 0.9 × MaxNum over the horse's band width; e.g. thresholds 10 then 20 with
             // MaxNum 50 give 0.9/10*50 = 4.5.
-            raceData.Horses[i - 1].Odds = ((float)0.9 / (raceData.Horses[i - 1].Right - lastRight) * raceData.MaxNum);
+            raceData.Horses[i - 1].Odds = (0.9f / (raceData.Horses[i - 1].Right - lastRight) * raceData.MaxNum);
             // Power 0.75 then ×1.25 flattens odds: 4.5 becomes about 3.87.
-            raceData.Horses[i - 1].Odds = (float)Mathf.Pow(Mathf.Pow(raceData.Horses[i - 1].Odds, 3f), 0.25f) * 1.25f;
+            raceData.Horses[i - 1].Odds = Mathf.Pow(Mathf.Pow(raceData.Horses[i - 1].Odds, 3f), 0.25f) * 1.25f;
 
             lastRight = raceData.Horses[i - 1].Right;
         }
         // The last horse gets the raw formula without the flattening step.
-        raceData.Horses[raceData.Horses.Count - 1].Odds = ((float)0.9 / ((float)raceData.Horses[raceData.Horses.Count - 1].Right - lastRight) * raceData.MaxNum);
+        raceData.Horses[raceData.Horses.Count - 1].Odds = (0.9f / (raceData.Horses[raceData.Horses.Count - 1].Right - lastRight) * raceData.MaxNum);
     }
 
     public void GetResult()
     {
         raceData.NowSkip = 1;
         // The roll falls in the first band whose threshold is at least the roll.
-        int res = RandomTool.GetRandom(0, raceData.MaxNum + 1);
+        int roll = RandomTool.GetRandom(0, raceData.MaxNum + 1);
         for (int i = 0; i < raceData.Horses.Count; i++)
         {
-            if (res <= raceData.Horses[i].Right)
+            if (roll <= raceData.Horses[i].Right)
             {
                 if (raceData.WinHorse == null)
                 {
