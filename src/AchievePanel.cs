@@ -18,19 +18,19 @@ public class AchievePanel : BaseGmManage
             achievesManage = GetObject<AchievesManage>();
         }
 
-        foreach (var dicA in achievesManage.config.data)
+        foreach (var entry in achievesManage.config.data)
         {
-            var data = dicA.Value;
-            BuildItem bi = itemlist.Instantiate();
-            string ach = data["name"];
+            var data = entry.Value;
+            BuildItem row = itemlist.Instantiate();
+            string title = data["name"];
             string info = data["desc"];
             string id = data["id"];
-            SaveDataPacket.AchieveData ad = achievesManage.AchieveData.ContainsKey(id) ? achievesManage.AchieveData[id] : null;
-            bi.transform.Find("mask").gameObject.SetActive(!(ad == null ? true : ad.Iscomplete));
+            SaveDataPacket.AchieveData record = achievesManage.AchieveData.ContainsKey(id) ? achievesManage.AchieveData[id] : null;
+            row.transform.Find("mask").gameObject.SetActive(!(record == null ? true : record.Iscomplete));
             string icon = data["icon"];
-            bi.transform.Find("complete").gameObject.SetActive(ad == null ? false : ad.Iscomplete);
-            string limit = (ad == null ? false : ad.Iscomplete) ? "达成时间:" + MellaZo.ToolExent.ToString(ad.Time, 1) : "";
-            bi.ShowContect(GameCenter.Single.LoadAchieveIcon(icon), ach, info, limit);
+            row.transform.Find("complete").gameObject.SetActive(record == null ? false : record.Iscomplete);
+            string limit = (record == null ? false : record.Iscomplete) ? "达成时间:" + MellaZo.ToolExent.ToString(record.Time, 1) : "";
+            row.ShowContect(GameCenter.Single.LoadAchieveIcon(icon), title, info, limit);
         }
     }
 }

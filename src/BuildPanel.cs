@@ -97,16 +97,16 @@ public class BuildPanel : PopupUIbase
         labinfo.text = "";
         for (int i = 0; i < play.buildManage.GetBuildData().ShowID.Count; i++)
         {
-            BuildItem temp = buildItem.Instantiate();
+            BuildItem row = buildItem.Instantiate();
             BuildData data = play.buildManage.GetBuildData().ShowID[i];
-            string add = play.buildManage.GetAddressString(data);
+            string address = play.buildManage.GetAddressString(data);
             string icon = play.buildManage.houseData[data.Id]["icon"];
             int room = MyConvert.StringToInt(play.buildManage.houseData[data.Id]["room"]);
             int price = MyConvert.StringToInt(play.buildManage.houseData[data.Id]["price"]);
             // TodayFee is a percentage of the listed price: a price of 200000 with TodayFee 90
             // shows 180000. Casting to int drops the fraction.
             price = (int)(price * 0.01f * play.buildManage.GetBuildData().TodayFee);
-            temp.InitShowBuy(GameCenter.Single.LoadBuildIcon(icon), room, add, price, data.IsSell,
+            row.InitShowBuy(GameCenter.Single.LoadBuildIcon(icon), room, address, price, data.IsSell,
                 () =>
                 {
                     ObjectManage.GM.GetObject<HintPanel>().ShowHint("提示", "是否确定购买", new string[] { "确定", "取消" }, new UnityAction[]{()=>{
@@ -143,14 +143,14 @@ public class BuildPanel : PopupUIbase
         labinfo.text = "(已购买" + play.buildManage.GetBuildData().BuyID.Count + ")";
         for (int i = 0; i < play.buildManage.GetBuildData().ShowID.Count; i++)
         {
-            BuildItem temp = buildItem.Instantiate();
+            BuildItem row = buildItem.Instantiate();
             BuildData data = play.buildManage.GetBuildData().ShowID[i];
-            string add = play.buildManage.GetAddressString(data);
+            string address = play.buildManage.GetAddressString(data);
             string icon = play.buildManage.houseData[data.Id]["icon"];
             int room = MyConvert.StringToInt(play.buildManage.houseData[data.Id]["room"]);
             float price = MyConvert.StringToInt(play.buildManage.houseData[data.Id]["price"]);
             price = price * 0.01f * play.buildManage.GetBuildData().TodayFee;
-            temp.InitShowBuy(GameCenter.Single.LoadBuildIcon(icon), room, add, price, data.IsSell,
+            row.InitShowBuy(GameCenter.Single.LoadBuildIcon(icon), room, address, price, data.IsSell,
                 () =>
                 {
                     ObjectManage.GM.GetObject<HintPanel>().ShowHint("提示", "是否确定购买", new string[] { "确定", "取消" }, new UnityAction[]{()=>{
@@ -188,16 +188,16 @@ public class BuildPanel : PopupUIbase
         buildItem.HideAll();
         for (int i = 0; i < play.buildManage.GetBuildData().BuyID.Count; i++)
         {
-            BuildItem temp = buildItem.Instantiate();
+            BuildItem row = buildItem.Instantiate();
             BuildData data = play.buildManage.GetBuildData().BuyID[i];
-            string add = play.buildManage.GetAddressString(data);
+            string address = play.buildManage.GetAddressString(data);
             string icon = play.buildManage.houseData[data.Id]["icon"];
             int room = MyConvert.StringToInt(play.buildManage.houseData[data.Id]["room"]);
             float price = MyConvert.StringToInt(play.buildManage.houseData[data.Id]["price"]);
             price = price * 0.01f * play.buildManage.GetBuildData().TodayFee;
             // Both null and empty Com count as idle, the same rule BuildChangeSllot uses.
             string comname = data.Com == "" || data.Com == null ? "闲置" : xmldata[data.Com]["name"] + "公司";
-            temp.InitShowSell(GameCenter.Single.LoadBuildIcon(icon), room, add, price, comname,
+            row.InitShowSell(GameCenter.Single.LoadBuildIcon(icon), room, address, price, comname,
                 () =>
                 {
                     // The hint shows houseFee as the percentage taken when a property is sold.
