@@ -177,7 +177,7 @@ public class AuctionPanel : BaseGmManage
         for (int index = 0; index < play.auction.Data.Items.Count; index++)
         {
             //需要判断流程，我是先从信息库拿数据//
-            AuctionItem temp = auctionItem.Instantiate();
+            AuctionItem row = auctionItem.Instantiate();
             int bidNum = 0;//出价次数
             AuctionitemData data = play.auction.Data.Items[index];
             string name = play.auction.auctionConfig[data.Id]["name"];
@@ -187,7 +187,7 @@ public class AuctionPanel : BaseGmManage
             // Range is a percent of the config price, e.g. 1000 * 80 * 0.01 = 800 start price.
             price *= data.Range * 0.01f;
             string icon = play.auction.auctionConfig[data.Id]["icon"];
-            temp.InitAuctionPanel(GameCenter.Single.LoadAuctionIcon(icon), name, info, price,data, () =>
+            row.InitAuctionPanel(GameCenter.Single.LoadAuctionIcon(icon), name, info, price,data, () =>
             {
                 if (play.GetAllUseMoney() < price)
                 {
@@ -213,15 +213,15 @@ public class AuctionPanel : BaseGmManage
                     data.BidNum++;
                     bidNum++;
                     data.State = 3;
-                    temp.SetFinel(bidNow);//最终价格是下一个价格
+                    row.SetFinel(bidNow);//最终价格是下一个价格
                     if (bidAction != null)
                     {
                         StopCoroutine(bidAction);
                     }
                 }
 
-                temp.SetButtonText(data.State);
-                temp.StartTween();
+                row.SetButtonText(data.State);
+                row.StartTween();
                 // bidNum is this row's rival-bid target, set when the item was opened. While the
                 // bid count is below it, a rival answers the player's raise; otherwise the player
                 // wins after 4 seconds.
@@ -229,7 +229,7 @@ public class AuctionPanel : BaseGmManage
                 {
                     bidAction = StartCoroutine(StartTickCount(() =>
                     {   /// 出价显示出价后面板； 调用协程等待时间  在父物体的协程里等待，行项目广播事件，这个物体响应
-                        OtherWantBuy(data, temp, price, bidNum);
+                        OtherWantBuy(data, row, price, bidNum);
 
                     }, RandomTool.GetRandom(3000, 4000) * 0.001f));
                 }
@@ -244,9 +244,9 @@ public class AuctionPanel : BaseGmManage
                         {
                             play.AddCollect(data.Id, 1);
                             data.State = 1;
-                            temp.SetButtonText(data.State);
+                            row.SetButtonText(data.State);
                             //如果玩家竞拍到了
-                            temp.SetFinel(bidNow, true);
+                            row.SetFinel(bidNow, true);
                         }
                         else
                         {
@@ -266,7 +266,7 @@ public class AuctionPanel : BaseGmManage
             //如果该拍品已经结束，刷新最终价格
             if (data.State != 0 && data.State != 5)
             {
-                temp.SetFinel(price + price * addValue * data.BidNum * 0.01f, true);
+                row.SetFinel(price + price * addValue * data.BidNum * 0.01f, true);
             }
 
             //需要找到一个未开拍物品    进入拍卖
@@ -278,15 +278,15 @@ public class AuctionPanel : BaseGmManage
 
                 data.State = 4;
                 data.BidNum = 0;
-                temp.SetFinel(price);
-                temp.SetButtonText(4);
+                row.SetFinel(price);
+                row.SetButtonText(4);
                 //启动自己身上的等待机制
                 //文字显示当前价格
-                temp.StartTween();
+                row.StartTween();
                 /// 出价显示出价后面板； 调用协程等待时间  在父物体的协程里等待，行项目广播事件，这个物体响应
                 tempTick = StartCoroutine(StartTickCount(() =>
                 {
-                    OtherWantBuy(data, temp, price, bidNum);
+                    OtherWantBuy(data, row, price, bidNum);
 
                 }, RandomTool.GetRandom(3000, 4000) * 0.001f));
                 // Stop at the first unopened item so only one lot is open at a time; later lots
