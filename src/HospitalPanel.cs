@@ -142,17 +142,17 @@ public class HospitalPanel : BaseGmManage
             {
                 DateTime times = play.GameTime();
                 // The displayed year is offset from 1900: a game year of 2020 shows as year 120.
-                labMoney.text = hospital.lastTotalMoney.ToUnitString() + "(考拉" + (times.AddMonths(-1).Year - 1900) + "年" + times.AddMonths(-1).Month + "月账单)";
+                labMoney.text = hospital.lastTotalMoney.ToUnitString() + "(考拉" + (times.AddMonths(-1).Year - Unit.offsetYear) + "年" + times.AddMonths(-1).Month + "月账单)";
             }
             else
             {
-                labMoney.text = hospital.totalMoney.ToUnitString() + "(考拉" + (play.GameTime().Year - 1900) + "年" + play.GameTime().Month + "月账单)";
+                labMoney.text = hospital.totalMoney.ToUnitString() + "(考拉" + (play.GameTime().Year - Unit.offsetYear) + "年" + play.GameTime().Month + "月账单)";
             }
         }
         else
         {
             DateTime times = play.GameTime();
-            labMoney.text = hospital.lastTotalMoney.ToUnitString() + "(考拉" + (times.AddMonths(-1).Year - 1900) + "年" + times.AddMonths(-1).Month + "月账单)";
+            labMoney.text = hospital.lastTotalMoney.ToUnitString() + "(考拉" + (times.AddMonths(-1).Year - Unit.offsetYear) + "年" + times.AddMonths(-1).Month + "月账单)";
             // Inside this branch isPay is always false, so the unpaid text replaces the bill line
             // set just above.
             if (hospital.isPay == false)
