@@ -17,7 +17,7 @@ public class MusicManage : MonoBehaviour
     public bool AllMute;
     public static Dictionary<MusicType, bool> mutelist;
 
-    public static new MusicManage Single
+    public static MusicManage Single
     {
         get
         {
