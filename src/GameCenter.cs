@@ -141,9 +141,8 @@ public class GameCenter : BaseGmManage
     private void OnDestroy()
     {
         // The SDK outlives this object; the next GameCenter adds its own callbacks.
-        AndroidSDK instance = AndroidSDK.GetSinagle();
-        instance.Setmusicopen -= setmusictrue;
-        instance.Setmusicclose -= setmusicfalse;
+        AndroidSDK.GetSinagle().Setmusicopen -= setmusictrue;
+        AndroidSDK.GetSinagle().Setmusicclose -= setmusicfalse;
         ObjectManage.GM.Destroy();
         if (gameTick != null)
         {
